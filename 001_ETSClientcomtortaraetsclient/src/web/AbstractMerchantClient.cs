@@ -307,7 +307,7 @@ namespace ETSClient.com.tortara.ets.client.web
 				throw new TrxException(TrxException.ERROR_CODE_1014, TrxException.ERROR_MSG_1014);
 			}
 				
-			if (!StringUtil.isEmpty(requestOrder.getProductDescription()) && (requestOrder.getProductDescription().Length > 400)) 
+			if (!StringUtil.isEmpty(requestOrder.getProductDesc()) && (requestOrder.getProductDesc().Length > 400)) 
             {
 				throw new TrxException(TrxException.ERROR_CODE_1015, TrxException.ERROR_MSG_1015);				
 			}
