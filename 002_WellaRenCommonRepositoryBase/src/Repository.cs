@@ -279,7 +279,7 @@ namespace WellaRen.Common.RepositoryBase
             {
                 // Setting Modified attaches the entity and writes every mapped column, so all
                 // properties, including unchanged ones, must hold the values to be stored.
-                dbcontext.Entry(entity).State = System.Data.EntityState.Modified;
+                dbcontext.Entry(entity).State = System.Data.Entity.EntityState.Modified;
             }
             catch (DbEntityValidationException ex)
             {
@@ -333,7 +333,7 @@ namespace WellaRen.Common.RepositoryBase
                 dbcontext = new ZCEntities();
                 // In the new context the entity is normally detached, so it is attached first;
                 // Remove needs a tracked entity, and only the key is needed to delete.
-                if (dbcontext.Entry(tentity).State == EntityState.Detached)
+                if (dbcontext.Entry(tentity).State == System.Data.Entity.EntityState.Detached)
                 {
                     dbcontext.Set<TEntity>().Attach(tentity);
                 }

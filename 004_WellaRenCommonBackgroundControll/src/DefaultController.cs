@@ -28,7 +28,7 @@ using WellaRen.Common.Application.ZCProjects;
 using WellaRen.Common.Application.ZCProjects.Dto;
 using WellaRen.Common.Test;
 using WellaRen.Common.Test.FrameEnum;
-using Microsoft.Ajax.Utilities;
+using MoreLinq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -131,7 +131,7 @@ namespace WellaRen.Common.Background.Controllers
             // of six items is shown, and the total count is not used.
             List<int> categoryId = this._contentCategory.GetContentCategories(26).Select(n => n.Id).ToList();
             categoryId.Add(26);
-            List<OutputContent> contents = this._content.GetContentsByCategory(categoryId, pageIndex: 1, pageSize: 6, totalCount: out index);
+            List<OutputContent> contents = this._content.GetContentsByCategory(categoryId, pageIndex: 1, pageSize: 6, count: out index);
             ViewData["IndustryInformation"] = contents;
             Dictionary<int, string> categories = new Dictionary<int, string>();
             // DistinctBy keeps each category id once, so Add meets no duplicate key as long as

@@ -5,7 +5,7 @@ using WellaRen.Common.Application.ContentCategory.Dto;
 using WellaRen.Common.Application.Links;
 using WellaRen.Common.Application.Links.Dto;
 using WellaRen.Common.Test;
-using Microsoft.Ajax.Utilities;
+using MoreLinq;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using WellaRen.Common.Application.Award;
 using WellaRen.Common.Application.Award.Dto;
-using WellaRen.Common.Application.DbSessionFactory;
 using WellaRen.Common.Application.GoodType;
 using WellaRen.Common.Application.Goods;
 using WellaRen.Common.Application.Goods.Dto;
@@ -15,10 +14,6 @@ using WellaRen.Common.Application.UserPointRule;
 using WellaRen.Common.Application.Users;
 using WellaRen.Common.Application.Users.Dto;
 using WellaRen.Common.Background.Extensions;
-using WellaRen.Common.Config.ConfigModel;
-using WellaRen.Common.Domain.Goods.Entity;
-using WellaRen.Common.Domain.UserPointLog.Entity;
-using PagedList;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -254,14 +249,14 @@ namespace WellaRen.Common.Background.Controllers
                 //如果抽中奖品,则写到中奖列表
                 if (result.Split('|')[1] != "谢谢参与")
                 {
-                    InputUserLuckyRecord model = new InputUserLuckyRecord();
-                    model.UserId = uid;
-                    model.UserName = getUser.Name;
-                    model.AwardName = result.Split('|')[1];
-                    model.WinningTime = DateTime.Now;
-                    model.UserAddress = getUser.Address;
-                    model.UserPhone = getUser.Mobile;
-                    _userLuckyRecord.InsertUserLuckyRecord(model);
+                    InputUserLuckyRecord luckyRecord = new InputUserLuckyRecord();
+                    luckyRecord.UserId = uid;
+                    luckyRecord.UserName = getUser.Name;
+                    luckyRecord.AwardName = result.Split('|')[1];
+                    luckyRecord.WinningTime = DateTime.Now;
+                    luckyRecord.UserAddress = getUser.Address;
+                    luckyRecord.UserPhone = getUser.Mobile;
+                    _userLuckyRecord.InsertUserLuckyRecord(luckyRecord);
                 }
                 //减掉用户积分
                 var Ponint = _userPointRule.GetPointByRule((int)PointEnum.LotteryDraw);

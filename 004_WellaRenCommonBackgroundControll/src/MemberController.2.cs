@@ -116,7 +116,7 @@ namespace WellaRen.Common.Background.Controllers
             int count=0;
             // The service fills count with the total number of rows, so the view can page through
             // the list.
-            var list = _userpointLogService.GetUserPointLogList(uId,page, size,ref count);
+            var list = _userpointLogService.GetUserPointLogList(uId,page, size,out count);
             ViewBag.Count = count;
             return View("PointPageList",list);
         }
@@ -168,7 +168,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             int count = 0;
             int uId = int.Parse(User.Identity.Name.Split('|')[0]);
-            var list = _projectTweetService.GetMySendMessageList(uId, page, size, ref count);
+            var list = _projectTweetService.GetMySendMessageList(uId, page, size, out count);
             ViewBag.Count = count;
             return View(list);
         }
@@ -224,7 +224,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             int count = 0;
             int id = int.Parse(User.Identity.Name.Split('|')[0]);
-            var list = _changeAssetsLogService.GetChangeAssetsLogs(id, page, size, start, end, type, ref count);
+            var list = _changeAssetsLogService.GetChangeAssetsLogs(id, page, size, start, end, type, out count);
             ViewBag.Count = count;
             return View(list);
         }
@@ -262,15 +262,15 @@ namespace WellaRen.Common.Background.Controllers
             // is passed to the service as a status filter.
             if (status == -1)
             {
-                list = _redPacketService.GetUserRedPacket(id, page, size, ref count);
+                list = _redPacketService.GetUserRedPacket(id, page, size, out count);
             }
             else if (status == 40)
             {
-                list = _redPacketService.GetUserRedPacketByExpire(id, page, size, ref count);
+                list = _redPacketService.GetUserRedPacketByExpire(id, page, size, out count);
             }
             else
             {
-                list = _redPacketService.GetUserRedPacket(id, status, page, size, ref count);
+                list = _redPacketService.GetUserRedPacket(id, status, page, size, out count);
             }
             // Keys are the Ids of coupons kept in newlist. A kept coupon missing from the
             // dictionary stands for a single coupon.
@@ -322,11 +322,11 @@ namespace WellaRen.Common.Background.Controllers
             {
                 // The flag decides whether the list is filtered on check status or is the ordinary
                 // project list. Both lists take the same status, page and size.
-                var checkList = _ZcProjectsService.GetMyCheckStatusProject(id, status, page, size, ref count);
+                var checkList = _ZcProjectsService.GetMyCheckStatusProject(id, status, page, size, out count);
                 ViewBag.Count = count;
                 return View(checkList);
             }
-            var list = _ZcProjectsService.GetMyProject(id, status, page, size, ref count);
+            var list = _ZcProjectsService.GetMyProject(id, status, page, size, out count);
             ViewBag.Count = count;
             return View(list);
         }

@@ -16,7 +16,6 @@ namespace WellaRen.Common.Background.Controllers
     using System.Web;
     using System.Web.Mvc;
     using System.Web.Security;
-    using WellaRen.Common.Application.SystemAdmin;
     using WellaRen.Common.Test;
     using WellaRen.Common.Application.MessageCore;
     using WellaRen.Common.Application.SMSConfiguration;
@@ -73,7 +72,7 @@ namespace WellaRen.Common.Background.Controllers
             if (status == 0)
             {
                 // Status 0 uses the service's own paging overload, so all states are returned.
-                var ListBookProject = _BookProjectService.GetBookProjectListByUserId(UserId, true, page, size, ref count);
+                var ListBookProject = _BookProjectService.GetBookProjectListByUserId(UserId, true, page, size, out count);
                 foreach (var a in ListBookProject)
                 {
                     BookProjectAndProject model = new BookProjectAndProject();

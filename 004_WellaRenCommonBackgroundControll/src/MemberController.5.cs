@@ -60,7 +60,7 @@ namespace WellaRen.Common.Background.Controllers
 
             //查询该用户的所有银行信息
             int Count = 0;
-            var model = _userBankService.GetUserBanks(UserId, 1, 30, ref Count);
+            var model = _userBankService.GetUserBanks(UserId, 1, 30, out Count);
 
             //返回
             return View(model);
@@ -195,7 +195,7 @@ namespace WellaRen.Common.Background.Controllers
 
             userBank.UserId = UserId;
             //添加银行账号
-            bool result = _userBankService.AddUserBank(userBank, ref msg);
+            bool result = _userBankService.AddUserBank(userBank, out msg);
             if (!result)
             {
                 data = new { flag = -1, message =msg};
@@ -258,7 +258,7 @@ namespace WellaRen.Common.Background.Controllers
             int UserId = int.Parse(User.Identity.Name.Split('|')[0]);
 
             //通过参数得到提现列表
-            var list = _userWithdrawService.GetUserWithdraw(UserId, page, size, strD, endD, ref Count);
+            var list = _userWithdrawService.GetUserWithdraw(UserId, page, size, strD, endD, out Count);
 
             //总条数
             ViewBag.Count = Count;
@@ -352,7 +352,7 @@ namespace WellaRen.Common.Background.Controllers
                     TakeMoneyPassword = WellaRen.Common.Test.Encrypt.StringToMD5(Password, 32),
                     InvitationCode=InvitationCode,
                     NickName = NickName
-                }, ref msg);
+                }, out msg);
 
                 //添加邀请码邀请人积分
                 if (result != null)
@@ -363,7 +363,7 @@ namespace WellaRen.Common.Background.Controllers
                     UserInfo.Dto.InputUserInfo input = new UserInfo.Dto.InputUserInfo();
                     input.UsersId = result.Id;
                     _userInfoService.UpdateUserInfo(input);
-                    _usersService.UserLogin(new Users.Dto.OutputUser { Name = Name, Password = Password }, ref msg1);
+                    _usersService.UserLogin(new Users.Dto.OutputUser { Name = Name, Password = Password }, out msg1);
 
                     //添加红包
                     _redPacketService.AddUserRedPacket(input.UsersId);
@@ -537,7 +537,7 @@ namespace WellaRen.Common.Background.Controllers
                     RegIp = Test.IPHelp.ClientIP,
                     TakeMoneyPassword = WellaRen.Common.Test.Encrypt.StringToMD5(PasswordTan, 32),
                     NickName = "lorlelia_" + new Random().Next(999) + "88" + new Random().Next(9999)
-                }, ref msg);
+                }, out msg);
 
                 if (result != null)
                 {
@@ -547,7 +547,7 @@ namespace WellaRen.Common.Background.Controllers
                     UserInfo.Dto.InputUserInfo input = new UserInfo.Dto.InputUserInfo();
                     input.UsersId = result.Id;
                     _userInfoService.UpdateUserInfo(input);
-                    _usersService.UserLogin(new Users.Dto.OutputUser { Name = NameTan, Password = PasswordTan }, ref msg1);
+                    _usersService.UserLogin(new Users.Dto.OutputUser { Name = NameTan, Password = PasswordTan }, out msg1);
 
                     //添加红包
                     _redPacketService.AddUserRedPacket(input.UsersId);

@@ -36,54 +36,8 @@ using WellaRen.Common.Background.Models;
 
 namespace WellaRen.Common.Background.Controllers
 {
-	[CustomWEBException]
-	public class MemberController : Controller
+	public partial class MemberController : Controller
     {
-
-		#region field
-
-
-		/// <summary>
-		/// 用户服务
-		/// </summary>
-		protected IUsersService _usersService;
-
-		/// <summary>
-		/// 帐户信息服务
-		/// </summary>
-		protected IUserInfoService _userInfoService;
-
-		/// <summary>
-		/// 用户积分日志
-		/// </summary>
-		protected IUserPointLogService _userpointLogService;
-
-        /// <summary>
-        /// 同步积分服务
-        /// </summary>
-        protected IUserPointService _userPointService;
-		/// <summary>
-		/// 众筹项目
-		/// </summary>
-		IZCProjectsService _ZcProjectsService;
-
-		ILoginRecordService _loginRecord;
-
-		IUserBankService _bankService;
-
-        ISendSmsService _sendSms;
-
-		/// <summary>
-		/// 积分配置服务.
-		/// </summary>
-		IUserPointRuleService _userPointRule;
-
-        IMessageCoreService _messageCore;
-
-        IEmailConfigurationService _emailConfig;
-
-        ISMSConfigurationService _smsConfig;
-		#endregion
 
         #region action()
         //获取手机验证码
@@ -330,7 +284,7 @@ namespace WellaRen.Common.Background.Controllers
                     StringBuilder postString = new StringBuilder();
                     postString.Append("action=send&userid=" + userid + "&account=" + account + "&password=" + password + "&mobile=" + mobile1 + "&content=" + content1);
                     byte[] postData = Encoding.GetEncoding("UTF-8").GetBytes(postString.ToString());
-                    string url = "http://inter.ueswt.com/sms.aspx";
+                    string url = Config.GetAppSettings("SmsInterface");
                     string result = SMS.doPostRequest(url, postData);
                     //返回值
                     string retStr = result;

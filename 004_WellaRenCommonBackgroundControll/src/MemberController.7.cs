@@ -23,7 +23,6 @@ using WellaRen.Common.Application.UserWithdraw.Dto;
 using WellaRen.Common.Application.Users;
 using WellaRen.Common.Application.Users.Dto;
 using WellaRen.Common.Test;
-using WellaRen.Common.WebUtility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,15 +1,8 @@
 using Autofac;
 using WellaRen.Common.Application;
-using WellaRen.Common.Application.Product.Dto;
-using WellaRen.Common.Application.TChangeAssetsLog.Dto;
 using WellaRen.Common.Application.UserBank.Dto;
 using WellaRen.Common.Application.Users.Dto;
-using WellaRen.Common.Application.Users.Util;
-using WellaRen.Common.Infrastructure.Concrete;
-using WellaRen.Common.Infrastructure.Contracts;
 using WellaRen.Common.Test;
-using WellaRen.UEditor;
-using PayCenter.wapPayApi;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -21,23 +14,14 @@ using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Script.Serialization;
 using System.Web.Security;
-using Common.File;
-using WellaRen.Common.Application.ZCProjectStatus.Dto;
 using WellaRen.Common.Application.Bonus.Dto;
 using WellaRen.Common.Application.FinancialStatement.Dto;
 using WellaRen.Common.Application.UserPointLog.Dto;
-using WellaRen.Common.Application.TranSplit;
-using WellaRen.Common.Application.Bill.Dto;
 using WellaRen.Common.Application.BonusDetail.Dto;
 using WellaRen.Common.Application.UserPay.Dto;
 using System.Web.Caching;
 using WellaRen.Common.Application.EmailConfiguration.Dto;
 using WellaRen.Common.Application.SMSConfiguration.Dto;
-using Aop.Api;
-using Aop.Api.Request;
-using Aop.Api.Response;
-using Aop.Api.Util;
-using WellaRen.Common.Application.Products.Dto;
 namespace WellaRen.Common.Background.Controllers
 {
     [WellaRen.Common.Background.Controllers.CustomWEBException]

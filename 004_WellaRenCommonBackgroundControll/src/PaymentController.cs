@@ -340,7 +340,7 @@ namespace WellaRen.Common.Background.Controllers
                                     param.Append("action=send&userid=" + strUserId + "&account=" + account + "&password=" + passWord + "&mobile=" + strMobile + "&content=" + sendContent);
 
                                     byte[] postData = Encoding.GetEncoding("UTF-8").GetBytes(param.ToString());
-                                    string url = "http://inter.ueswt.com/sms.aspx";
+                                    string url = Config.GetAppSettings("SmsInterface");
                                     string pString = SMS.doPostRequest(url, postData);
                                     string result = pString;
                                     XmlDocument xmldoc = new XmlDocument();

@@ -76,7 +76,7 @@ namespace WellaRen.Common.Repository
             // appear. The projection fills only Id, Author, ContentCategoryId and Title, so other
             // fields keep their defaults.
             return GetQuery().Where(m => m.ContentCategoryId == categoryId&&m.IsDeleted==false)
-                .Select(n => new Content { Id = n.Id, Author = n.Author, ContentCategoryId = n.ContentCategoryId, Title = n.Title }).OrderByDescending(N => N.Sort).ToList();
+                .OrderByDescending(N => N.Sort).AsEnumerable().Select(n => new Content { Id = n.Id, Author = n.Author, ContentCategoryId = n.ContentCategoryId, Title = n.Title }).ToList();
         }
 
         /// <summary>

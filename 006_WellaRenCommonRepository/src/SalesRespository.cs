@@ -4,7 +4,7 @@ using WellaRen.Common.RepositoryBase;
 using WellaRen.Common.Test;
 using System;
 using System.Collections.Generic;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Linq.Expressions;
 

@@ -79,9 +79,9 @@ namespace WellaRen.Common.Repository
 
         public string GetUserPayPassword(int uId)
         {
-            // Projecting into Users itself rather than an anonymous type; SingleOrDefault throws
-            // if the id is duplicated.
-            var user = GetQuery().Where(n => n.Id == uId).Select(n => new Users()
+            // Projects just the pay password column; SingleOrDefault throws if the id is
+            // duplicated.
+            var user = GetQuery().Where(n => n.Id == uId).Select(n => new
             {
                 PayPassword = n.PayPassword,
 

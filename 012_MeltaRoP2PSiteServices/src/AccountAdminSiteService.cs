@@ -452,7 +452,7 @@ namespace MeltaRo.P2P.Site.Services
 
                 member = member ?? Admins.SingleOrDefault(w => w.Id == memberId);
                 var expire = IsRember ? DateTime.Now.AddDays(7) : DateTime.Now.Add(FormsAuthentication.Timeout);
-                var roles = string.Join("|", member.Roles.Select(s => s.GetType().GetField("Name").GetValue(s).ToString()).ToArray());
+                var roles = string.Join("|", member.Roles.Select(s => s.GetType().GetProperty("Name").GetValue(s).ToString()).ToArray());
                
 
                 //写cookie
@@ -648,7 +648,7 @@ namespace MeltaRo.P2P.Site.Services
                 list.Add(up1);
 
 
-                return UpdateAdmin(list, key, operationInfo);
+                return UpdateAdmin(key, list, operationInfo);
 
 
             }

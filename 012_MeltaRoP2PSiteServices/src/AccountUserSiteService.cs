@@ -14,6 +14,7 @@ using MeltaRo.P2P.Site.Models.Supports;
 using MeltaRo.P2P.Core.Services;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Site.IServices;
+using MyEnum = MeltaRo.P2P.Common.MyEnum;
 
 
 namespace MeltaRo.P2P.Site.Services
@@ -501,7 +502,7 @@ namespace MeltaRo.P2P.Site.Services
                 var info = new OperationInfo() { OperationUser = 1, Ip = "127.0.0.1", UserName = "平台系统", RealName = "平台系统" };
                 foreach (var m in keys)
                 {
-                    UserActivate(m, true);
+                    UserActivate(m, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -797,7 +798,7 @@ namespace MeltaRo.P2P.Site.Services
                 var info = new OperationInfo() { OperationUser = 1, Ip = "127.0.0.1", UserName = "平台系统", RealName = "平台系统" };
                 foreach (var m in keys)
                 {
-                    LevelsActivate(m, true);
+                    LevelsActivate(m, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -998,7 +999,7 @@ namespace MeltaRo.P2P.Site.Services
                 var info = new OperationInfo() { OperationUser = 1, Ip = "127.0.0.1", UserName = "平台系统", RealName = "平台系统" };
                 foreach (var m in keys)
                 {
-                    UserPayActivate(m, true);
+                    UserPayActivate(m, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -1164,7 +1165,7 @@ namespace MeltaRo.P2P.Site.Services
             {
                 foreach (var m in keys)
                 {
-                    UserWithdrawActivate(m, true);
+                    UserWithdrawActivate(m, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -1229,7 +1230,7 @@ namespace MeltaRo.P2P.Site.Services
             {
                 foreach (var m in keys)
                 {
-                    UserMoneyPayActivate(m, true);
+                    UserMoneyPayActivate(m, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -1494,7 +1495,7 @@ namespace MeltaRo.P2P.Site.Services
         /// <returns>数据集对象</returns>
         public OperationResult GetProjectTweetList(int uid)
         {
-            return base.GetUserBank(uid);
+            return base.GetProjectTweetList();
         }
 
         /// <summary>

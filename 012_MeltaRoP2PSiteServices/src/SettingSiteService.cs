@@ -81,7 +81,7 @@ namespace MeltaRo.P2P.Site.Services
 
         public OperationResult GetSetWebInfoList()
         {
-            return base.GetSetWebInfoList(pageIndex: 1, pageSize: 1);
+            return base.GetSetWebInfoList(pageIndex: 1, pagesize: 1);
         }
 
         public OperationResult UpdateSetWebInfo(SetWebInfo m)

@@ -71,7 +71,7 @@ namespace MeltaRo.P2P.Site.Services
                 declare.RoleName = "--";
                 foreach (var key in keys)
                 {
-                    NavigationActivate(key, true);
+                    NavigationActivate(key, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -273,7 +273,7 @@ namespace MeltaRo.P2P.Site.Services
                 declare.RoleName = "--";
                 foreach (var key in keys)
                 {
-                    LinkActivate(key, true);
+                    LinkActivate(key, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -647,7 +647,7 @@ namespace MeltaRo.P2P.Site.Services
                 declare.RoleName = "--";
                 foreach (var key in keys)
                 {
-                    HomeImageActivate(key, true);
+                    HomeImageActivate(key, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }
@@ -919,7 +919,7 @@ namespace MeltaRo.P2P.Site.Services
                 declare.RoleName = "--";
                 foreach (var key in keys)
                 {
-                    AppHomeImageActivate(key, true);
+                    AppHomeImageActivate(key, isenbale);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
             }

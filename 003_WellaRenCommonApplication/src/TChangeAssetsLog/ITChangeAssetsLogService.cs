@@ -1,4 +1,5 @@
 using WellaRen.Common.Application.ChangeAssetsLog.Dto;
+using WellaRen.Common.Application.TChangeAssetsLog.Dto;
 using System;
 using System.Collections.Generic;
 

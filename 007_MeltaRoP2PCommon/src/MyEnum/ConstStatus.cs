@@ -25,6 +25,11 @@ namespace MeltaRo.P2P.Common.MyEnum
         /// </summary>
         [Description("不通过")]
         Abnormal = 0, 
+        /// <summary>
+        /// 受限（已实名的会员由后台改为此状态）
+        /// </summary>
+        [Description("受限")]
+        Limit = 3,
     }
 
     /// <summary>
@@ -52,6 +57,18 @@ namespace MeltaRo.P2P.Common.MyEnum
         /// </summary>
         [Description("邀请好友")]
         Invite = 4,
+        /// <summary>
+        /// The four members below name the same rules as Sign, Register, Bid and Invite, with
+        /// the same numbers.
+        /// </summary>
+        [Description("签到")]
+        签到送积分 = 1,
+        [Description("注册")]
+        注册送积分 = 2,
+        [Description("投标")]
+        投标送积分 = 3,
+        [Description("邀请好友")]
+        邀请好友送积分 = 4,
     }
 
     /// <summary>
@@ -240,7 +257,36 @@ namespace MeltaRo.P2P.Common.MyEnum
         /// 登陆成功
         /// </summary>
         [System.ComponentModel.Description("登录成功")]
-        Success = 6
+        Success = 6,
+        /// <summary>
+        /// The four members below are the member-login names of PwdError, UserNameEroor,
+        /// OthersError and Success, with the same numbers and texts.
+        /// </summary>
+        [System.ComponentModel.Description("密码错误")]
+        PasswordIncorrect = 1,
+        [System.ComponentModel.Description("用户名错误")]
+        UserNotExists = 2,
+        [System.ComponentModel.Description("其它错误")]
+        InternalExceptionOccured = 5,
+        [System.ComponentModel.Description("登录成功")]
+        LoginSuccess = 6,
+    }
+
+    /// <summary>
+    /// 登录类型
+    /// </summary>
+    public enum LoginTypeEnum
+    {
+        /// <summary>
+        /// 后台管理员登录
+        /// </summary>
+        [Description("管理员登录")]
+        AdminLogin = 1,
+        /// <summary>
+        /// 网站会员登录
+        /// </summary>
+        [Description("会员登录")]
+        MemberLogin = 2,
     }
 
     #endregion
@@ -312,6 +358,28 @@ namespace MeltaRo.P2P.Common.MyEnum
         /// 已过期
         /// </summary>
         已过期=40
+    }
+
+    /// <summary>
+    /// 红包来源与使用状态，数字沿用 EnumUserRedPacket
+    /// </summary>
+    public enum RedPacketType
+    {
+        /// <summary>
+        /// 实名认证赠送，未激活
+        /// </summary>
+        [Description("实名认证送")]
+        实名认证送 = 10,
+        /// <summary>
+        /// 实名认证赠送，可叠加使用
+        /// </summary>
+        [Description("实名认证送")]
+        实名认证送已使用过1 = 25,
+        /// <summary>
+        /// 已在预约项目中使用
+        /// </summary>
+        [Description("预约项目使用")]
+        BookProject = 30,
     }
 
 
@@ -623,6 +691,8 @@ namespace MeltaRo.P2P.Common.MyEnum
       线下充值 = 111,
      [Description("提现")]
       提现 = 120,
+      [Description("提现失败")]
+      XianJinTiXian_Fail = 121,
       [Description("红包")]
       红包=140,
       [Description("返款")]
@@ -892,6 +962,61 @@ namespace MeltaRo.P2P.Common.MyEnum
         [Description("删除网站配置")]
         DeleteBasicSettings =122,
         #endregion
+
+        #region 后台各模块（110-112、120、121 与上面同名同义的成员数字相同）
+        [Description("更新区域地址")]
+        AddressUpdate = 110,
+        [Description("新增区域地址")]
+        AddressAdd = 111,
+        [Description("删除区域地址")]
+        AddressDelete = 112,
+        [Description("更新网站配置")]
+        更新网站配置 = 120,
+        [Description("新增网站配置")]
+        网站配置 = 121,
+        [Description("账户操作")]
+        CateGory_AccountLog = 130,
+        [Description("账户登录")]
+        CateGory_Login_AccountLog = 131,
+        [Description("更新账户")]
+        CateGory_Update_AccountLog = 132,
+        [Description("删除")]
+        Category_Delete = 133,
+        [Description("菜单操作")]
+        CateGory_MenuLog = 140,
+        [Description("新建菜单")]
+        CreateMenu = 141,
+        [Description("新增")]
+        Insert = 150,
+        [Description("更新")]
+        Update = 151,
+        [Description("新增链接")]
+        InsertLinkRole = 160,
+        [Description("更新链接")]
+        UpdateLinkRole = 161,
+        [Description("新增项目动态")]
+        InsertProjectTweet = 170,
+        [Description("更新项目动态")]
+        UpdateProjectTweet = 171,
+        [Description("新增银行卡")]
+        InsertUserBank = 180,
+        [Description("更新银行卡")]
+        UpdateUserBank = 181,
+        [Description("更新会员")]
+        UpdateUser = 190,
+        [Description("更新头像")]
+        UpdateAvarter = 191,
+        [Description("会员审核")]
+        ValidRegingters = 192,
+        [Description("充值信息")]
+        RechargeInfo = 200,
+        [Description("充值提现")]
+        充值提现 = 201,
+        [Description("资产管理")]
+        assetManagement = 210,
+        [Description("商城页面")]
+        商城页面1 = 220,
+        #endregion
     }
     #endregion
 
@@ -938,6 +1063,9 @@ namespace MeltaRo.P2P.Common.MyEnum
 
         [Description("未知")]
         Unknown=3,
+
+        [Description("未知")]
+        UnKnow = 3,
     }
 
     /// <summary>

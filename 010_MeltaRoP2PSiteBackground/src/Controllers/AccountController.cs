@@ -7,7 +7,6 @@ using System.Web.Mvc;
 using System.Web.Security;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Data.Model.Admins;
-using MeltaRo.P2P.Data.Model.ZC;
 using MeltaRo.P2P.Site.IServices;
 using MeltaRo.P2P.Site.Models;
 using MeltaRo.P2P.Site.Models.Background;
@@ -18,7 +17,6 @@ using System.ServiceModel;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.UI;
-using Senparc.Weixin.MP.AdvancedAPIs.WiFi;
 using System.ComponentModel.DataAnnotations;
 using System.Drawing.Imaging;
 
@@ -58,7 +56,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 if (null != _IAccountAdminSiteService)
                 {
                     var ObjAdmins = _IAccountAdminSiteService.GetAllAdminList().AppendData;
-                    if (ObjAdmins == null)
+                    if (ObjAdmins == null || (ObjAdmins as System.Collections.ICollection)?.Count == 0)
                     {
                         var itemAdmins = new AdminModel
                         {
@@ -78,7 +76,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             {
                 Logger.Debug("1111");
             }
-            return Json("");
+            return Json("", JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost, AllowAnonymous, Description("登录")]

@@ -5,23 +5,16 @@ using System.Linq;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Data.Model.Settings;
 using MeltaRo.P2P.Data.Model.User;
-using MeltaRo.P2P.Tools;
 using System.Data.OleDb;
 using System.Data;
 using MeltaRo.P2P.Site.IServices;
 using MeltaRo.P2P.Data.Model.UIs;
-using MeltaRo.P2P.Site.Models.UI;
-using MeltaRo.P2P.Site.Models.Settings;
-using MeltaRo.P2P.Site.Models.Product;
 using MeltaRo.P2P.Site.Models.Account;
-using MeltaRo.P2P.Site.Models.Loans;
-using MeltaRo.P2P.Site.Models.Bank;
 using MeltaRo.P2P.Site.Models;
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using MeltaRo.P2P.Data.Model.Banks;
 using MeltaRo.P2P.Data.Model.Product;
-using MeltaRo.P2P.Data.Model.System;
 using MeltaRo.P2P.Data.Model.Loans;
 
 namespace MeltaRo.P2P.Site.Background.Controllers
@@ -299,7 +292,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
             // Message list pages at a fixed 10 items per page with no filter; id is the page
             // number.
-            List<ProjectTweet> obj = _IAccountUserSiteService.GetProjectTweetList(id, 10, "").AppendData as List<Data.Model.User.ProjectTweet>;
+            List<ProjectTweet> obj = _IAccountUserSiteService.GetProjectTweetList(n => true, id, 10).AppendData as List<Data.Model.User.ProjectTweet>;
             if (Request.IsAjaxRequest()) return PartialView("_Messages", obj);
             return View(obj);
         }

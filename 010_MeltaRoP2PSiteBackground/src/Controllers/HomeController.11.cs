@@ -58,7 +58,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers {
                     else if (tempIds.Count() == 1)
                         _IAccountUserSiteService.DeleteProjectTweet(tempIds[0]);
             }
-            var result = _IAccountUserSiteService.GetProjectTweetList(id, pageSize, name);
+            var result = _IAccountUserSiteService.GetProjectTweetList(n => n.SendContent.Contains(name ?? ""), id, pageSize);
             // If AppendData is not a List<ProjectTweet>, list is null and the view receives null.
             var list = result.AppendData as List<ProjectTweet>;
             if (Request.IsAjaxRequest())
@@ -392,7 +392,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers {
                 tempData.startTime = zc.ProjectOnlineTime;
                 // The end time is the online time plus ProjectRaiseDay days, the same value that
                 // is reported as leftDays.
-                tempData.endTime = zc.ProjectOnlineTime.AddDays(zc.ProjectRaiseDay);
+                tempData.endTime = zc.ProjectOnlineTime.Value.AddDays(zc.ProjectRaiseDay.Value);
                 tempData.complete = zc.ProjectStatus;
                 tempData.detail = new List<Detail>();
                 tempData.detail.Add(tempD);

@@ -206,7 +206,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 // PublishTime on the 1st and BiddingDate 10, the project stays listed through the
                 // 11th. The filter runs on the page already fetched, so a page of 10 may show
                 // fewer rows.
-                m_List = m_List.Where(p => p.PublishTime <= m && p.PublishTime.AddDays(p.BiddingDate) >= m).ToPagedList(id, pageSize);
+                m_List = m_List.Where(p => p.PublishTime <= m && p.PublishTime.Value.AddDays(p.BiddingDate.Value) >= m).ToPagedList(id, pageSize);
             }
             if (Request.IsAjaxRequest())
                 return PartialView("_PreProject", m_List);

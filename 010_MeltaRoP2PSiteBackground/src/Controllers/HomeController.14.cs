@@ -65,7 +65,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             ViewBag.Tab = "Check";
             // The GET page size is fixed at 10 and there is no name filter. The as-cast gives null
             // if AppendData is not a List<ZCProjects>, and the loop below would then throw.
-            var projectList = _ZCSiteService.GetNoFirstCheckProjectList(id, 10).AppendData as List<ZCProjects>;
+            var projectList = _ZCSiteService.GetNoFirstCheckProjectList(id, 10, "").AppendData as List<ZCProjects>;
             for (int i = 0; i < projectList.Count; i++)
             {
                 // ProjectDes is overwritten with the industry name for display only. Whether this
@@ -153,7 +153,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         {
             ViewBag.Title = "项目复审";
             ViewBag.Tab = "Check";
-            var projectList = _ZCSiteService.GetNoTwoCheckProjectList(id, 10).AppendData as List<ZCProjects>;
+            var projectList = _ZCSiteService.GetNoTwoCheckProjectList(id, 10, "").AppendData as List<ZCProjects>;
             for (int i = 0; i < projectList.Count; i++)
             {
                 projectList[i].ProjectDes = GetIndustryName(projectList[i].ProjectType);
@@ -237,7 +237,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             ViewBag.Tab = "Check";
             // The final review GET and POST render the "_Check" partial, not a final-review
             // partial of their own.
-            var projectList = _ZCSiteService.GetCheckEndProjectList(id, 10).AppendData as List<ZCProjects>;
+            var projectList = _ZCSiteService.GetCheckEndProjectList(id, 10, "").AppendData as List<ZCProjects>;
             for (int i = 0; i < projectList.Count; i++)
             {
                 projectList[i].ProjectDes = GetIndustryName(projectList[i].ProjectType);

@@ -10,7 +10,6 @@ using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Data.Model.User;
 using MeltaRo.P2P.Site.Models;
 using MeltaRo.P2P.Common.SystemMessage;
-using MeltaRo.P2P.Site.Background.Models;
 using MeltaRo.P2P.Site.Services;
 using System.ComponentModel.Composition;
 

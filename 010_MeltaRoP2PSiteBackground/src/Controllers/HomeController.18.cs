@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using PushProduct;
-using Senparc.Weixin.MP.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -21,7 +20,6 @@ using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Common.Extensions;
 using MeltaRo.P2P.Component;
 using MeltaRo.P2P.Data.Model;
-using MeltaRo.P2P.Data.Model.Common;
 using MeltaRo.P2P.Data.Model.Message;
 using MeltaRo.P2P.Data.Model.MoneyWorshipping;
 using MeltaRo.P2P.Data.Model.Settings;
@@ -32,10 +30,9 @@ using MeltaRo.P2P.Data.Model.UIs;
 using MeltaRo.P2P.Data.Model.User;
 using MeltaRo.P2P.Data.Model.Zc;
 using MeltaRo.P2P.Site.IServices;
-using MeltaRo.P2P.Site.IServices.FrontPage;
 using MeltaRo.P2P.Site.Models;
 using MeltaRo.P2P.Site.Models.Background;
-using MeltaRo.P2P.Site.Models.FrontPage;
+using ServiceResult = MeltaRo.P2P.Common.OperationResult;
 
 namespace MeltaRo.P2P.Site.Background.Controllers
 {
@@ -48,29 +45,6 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         /// </summary>
         private static bool _IsDebug = ConfigurationManager.AppSettings["IsDebug"].ToBoolean(false);
 
-        #region 申明服务接口
-        /// <summary>
-        /// 支持的需求
-        /// </summary>
-        [Import]
-        protected IZCSiteService _ZCSiteService { get; set; }
-        /// <summary>
-        ///  首页UI服务接口。
-        /// </summary>
-        [Import]
-        protected IUISiteService _IUISiteService { get; set; }
-        /// <summary>
-        /// 首页配置服务接口。
-        /// </summary>
-        [Import]
-        protected ISettingSiteService _ISettingSiteService { get; set; }
-
-        [Import]
-        protected IBookProjectSiteService _IBookProjectSiteService { get; set; }
-
-        [Import]
-        protected IMessageSiteService _IMessageSiteService { get; set; }
-        #endregion
 
         #region 查看用户详情
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.Composition;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Web;
 using System.Web.Mvc;
 using Webdiyer.WebControls.Mvc;
@@ -9,7 +9,6 @@ using MeltaRo.P2P.Data.Model.User;
 using MeltaRo.P2P.Data.Model.Zc;
 using MeltaRo.P2P.Site.IServices;
 using MeltaRo.P2P.Site.Models;
-using MeltaRo.P2P.Site.Models.Zc;
 
 namespace MeltaRo.P2P.Site.Background.Controllers
 {
@@ -19,7 +18,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
     /// </summary>
     [Export]
     [Authorize()]
-    public class HomeController : BaseController
+    public partial class HomeController : BaseController
     {
         public ActionResult Index()
         {

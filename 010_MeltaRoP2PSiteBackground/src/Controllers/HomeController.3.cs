@@ -7,6 +7,7 @@ using MeltaRo.P2P.Site.IServices;
 using MeltaRo.P2P.Site.Models;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Common.Extensions;
+using MyEnum = MeltaRo.P2P.Common.MyEnum;
 using MeltaRo.P2P.Data.Model.Admins;
 using MeltaRo.P2P.Data.Model.Banks;
 using MeltaRo.P2P.Data.Model.Settings;

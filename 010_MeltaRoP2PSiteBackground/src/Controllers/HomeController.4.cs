@@ -8,12 +8,10 @@ using System.ComponentModel.Composition.Hosting;
 
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Common.MyEnum;
-using MeltaRo.P2P.Site.Impls;
 using MeltaRo.P2P.Site.IServices;
 
 using System.Configuration;
 using System.Data.SqlClient;
-using MeltaRo.P2P.Data.Model.Users;
 using MeltaRo.P2P.Data.Model.Borrows;
 using MeltaRo.P2P.Data.Model.UIs;
 using MeltaRo.P2P.Data.Model.Banks;
@@ -23,15 +21,10 @@ using MeltaRo.P2P.Data.Model.Guaranty;
 using MeltaRo.P2P.Data.Model.Settings;
 
 using PushProduct;
-using Senparc.Weixin.MP.AdvancedAPIs.Group;
 
 using MeltaRo.P2P.Component.Base;
-using MeltaRo.P2P.Site.Models.Users;
-using MeltaRo.P2P.Site.Models.Builder;
 using MeltaRo.P2P.Site.Models.User;
-using MeltaRo.P2P.Site.Models.Loan;
 using MeltaRo.P2P.Common.Helpers;
-using MvcPager;
 
 namespace MeltaRo.P2P.Site.Background.Controllers
 {

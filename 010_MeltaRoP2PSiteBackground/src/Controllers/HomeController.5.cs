@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -66,7 +66,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         {
             int tmpcount = 0;
             //获取今日签到用户列表
-            var data = _IAccountUserSiteService.GetPointDate(n => EntityFunctions.DiffDays(n.SignTime, DateTime.Now) == 0, 1, 100000000, ref tmpcount).AppendData as IList<UserPoint>;
+            var data = _IAccountUserSiteService.GetPointDate(n => EntityFunctions.DiffDays(n.SignTime, DateTime.Now) == 0, 1, 100000000, out tmpcount).AppendData as IList<UserPoint>;
             StringBuilder log_Listane = new StringBuilder();
             if (data != null)
             {
@@ -208,7 +208,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             var data = _IUISiteService.GetLinks(id, pageSize, name).AppendData as List<Links>;
 
             //输出结果
-            return (Request.IsAjaxRequest()) ? PartialView("_FriendlyLink", data) : View(data);
+            return (Request.IsAjaxRequest()) ? PartialView("_FriendlyLink", data) : (ActionResult)View(data);
         }
         #endregion
         #region 合作伙伴
@@ -223,7 +223,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
             ViewBag.Tab = "HezuoLink";
             var data = _IUISiteService.GetHeZuoLinkList(id, 10, "").AppendData as List<Links>;
-            return (Request.IsAjaxRequest()) ? PartialView("_HezuoLink", data) : View(data);
+            return (Request.IsAjaxRequest()) ? PartialView("_HezuoLink", data) : (ActionResult)View(data);
         }
         /// <summary>
         /// 合作伙伴
@@ -268,7 +268,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             var data = _IUISiteService.GetHeZuoLinkList(id, pageSize, name).AppendData as List<Links>;
 
             //输出结果
-            return (Request.IsAjaxRequest()) ? PartialView("_HezuoLink", data) : View(data);
+            return (Request.IsAjaxRequest()) ? PartialView("_HezuoLink", data) : (ActionResult)View(data);
         }
         #endregion
     }

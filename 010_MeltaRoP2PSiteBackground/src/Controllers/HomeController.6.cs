@@ -13,14 +13,6 @@ using MeltaRo.P2P.Data.Model;
 using MeltaRo.P2P.Data.Model.Bid;
 using MeltaRo.P2P.Data.Model.ContentManage;
 using MeltaRo.P2P.Data.Model.User;
-using MeltaRo.P2P.Site.Background.Models._01Base;
-using MeltaRo.P2P.Site.Background.Service;
-using MeltaRo.P2P.Site.Models._01Base;
-using MeltaRo.P2P.Site.Models._02enums;
-using Senparc.Weixin.MP.Entities;
-using Senparc.Weixin.MP.CommonAPIs;
-using Senparc.Weixin.MP.Helpers;
-using PushProduct.Service;
 using MeltaRo.P2P.Site.Models;
 #endregion
 

@@ -85,7 +85,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             List<InvestorModel> lstall = new List<InvestorModel>();
             // Loads every record with isall instead of one page. The first argument here is 1,
             // while the offline export passes 2.
-            var userPays = _IAccountUserSiteService.GetUserPayOnline(1, isall: true).AppendData as List<UserPay>;
+            var userPays = _IAccountUserSiteService.GetUserPayOnline(1, true).AppendData as List<UserPay>;
             List<int> list1 = userPays.Distinct(m => m.UserId).Select(m => m.UserId).ToList();
             var userList = _IAccountUserSiteService.GetUserListByUserIdList(list1).AppendData as List<Users>;
             if (userPays != null)
@@ -141,7 +141,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
             // The GET version shows the first or requested page with the service's default size
             // and no name or time filter.
-            List<UserPay> userPays = _IAccountUserSiteService.GetUserPays(id).AppendData as List<UserPay>;
+            List<UserPay> userPays = _IAccountUserSiteService.GetUserPays(id, 10, "").AppendData as List<UserPay>;
 
             List<int> list1 = userPays.Distinct(m => m.UserId).Select(m => m.UserId).ToList();
 
@@ -208,7 +208,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         {
             List<InvestorModel> lstall = new List<InvestorModel>();
             // This offline export reads through GetUserPayOnline with 2 as the first argument.
-            var userPays = _IAccountUserSiteService.GetUserPayOnline(2, isall: true).AppendData as List<UserPay>;
+            var userPays = _IAccountUserSiteService.GetUserPayOnline(2, true).AppendData as List<UserPay>;
             List<int> list1 = userPays.Distinct(m => m.UserId).Select(m => m.UserId).ToList();
             var userList = _IAccountUserSiteService.GetUserListByUserIdList(list1).AppendData as List<Users>;
             if (userPays != null)

@@ -1,5 +1,4 @@
 using MeltaRo.P2P.Data.Model.User;
-using MeltaRo.P2P.Site.AutoMapper;
 using System.Web.Mvc;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Common.MyEnum;
@@ -8,7 +7,6 @@ using MeltaRo.P2P.Site.Models;
 using MeltaRo.P2P.Component;
 using System.Collections.Generic;
 using System.Linq;
-using MeltaRo.P2P.Site.Background.Common;
 using MeltaRo.P2P.Data.Model.Project;
 using Newtonsoft.Json;
 using System;

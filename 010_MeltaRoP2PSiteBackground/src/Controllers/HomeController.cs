@@ -1,9 +1,7 @@
 using System.Web.Mvc;
-using MeltaRo.P2P.Site.Background.Models;
 using MeltaRo.P2P.Site.IServices;
 using MeltaRo.P2P.Site.Models;
 using System.ComponentModel.Composition;
-using MvcPager;
 using MeltaRo.P2P.Common;
 
 namespace MeltaRo.P2P.Site.Background.Controllers

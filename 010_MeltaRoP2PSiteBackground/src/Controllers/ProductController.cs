@@ -1,4 +1,3 @@
-using MvcPager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -872,7 +871,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 excelString += "\n";
             }
 
-            HttpResponse response = HttpContext.Current.Response;
+            HttpResponse response = System.Web.HttpContext.Current.Response;
             response.ContentEncoding = Encoding.GetEncoding("GB2312");//设置编码
             response.AppendHeader("Content-Disposition", "attachment;filename=" + fileName);//添加头信息，指定文件名  
             response.ContentType = "application/ms-excel";//指定返回的是一个不能被客户端读取的流，必须被下载  
@@ -1097,7 +1096,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                         switch (item.ModeId)
                         {
                             case (int)MessageModeEnum.SMS:
-                                var strMobie = item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo);
+                                var strMobie = item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.Value.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo);
                                 MeltaRo.P2P.Common.SMS.CommonSmsSend(user.Mobile, strMobie);
                                 break;
                             case (int)MessageModeEnum.Mail:
@@ -1105,7 +1104,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                 if (msg_Mail != null)
                                 {
                                     EmailHelper.EmailSend(msg_Mail.SMTPService, msg_Mail.EmailAccount, msg_Mail.EmailPassWord, msg_Mail.EmailNikeName, user.Email, item.Theme,
-                                    item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo));
+                                    item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.Value.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo));
                                 }
                                 break;
                             case (int)MessageModeEnum.Station:
@@ -1117,7 +1116,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                 msg.ToUserName = user.RealName;
                                 msg.SendTime = DateTime.Now;
                                 msg.IsRead = false;
-                                msg.SendContent = item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo); ;
+                                msg.SendContent = item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.Value.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo); ;
                                 var addProjectTweetResult = _IAccountUserSiteService.AddProjectTweet(msg, true);
                                 break;
                             default:

@@ -1,9 +1,4 @@
-using MvcPager;
 using PushProduct;
-using Senparc.Weixin.MP.AdvancedAPIs.MassMessage;
-using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
-using Senparc.Weixin.MP.Entities.Request;
-using Senparc.Weixin.MP.MessageHandlers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -19,7 +14,6 @@ using MeltaRo.P2P.Data.Model.User;
 using MeltaRo.P2P.Data.Model.Zc;
 using MeltaRo.P2P.Site.IServices;
 using MeltaRo.P2P.Site.Models;
-using ZCReward = MeltaRo.P2P.Data.Model.Zc.ZCReward;
 
 namespace MeltaRo.P2P.Site.Background.Controllers
 {

@@ -443,7 +443,7 @@ namespace MeltaRo.P2P.Core.Services
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             log.Description = "DeleteAdmin失败";
-            this.OperationLogRepository.Update(log, true);
+            this.OperationLogRepository.Insert(log, true);
             return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
@@ -461,7 +461,7 @@ namespace MeltaRo.P2P.Core.Services
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             log.Description = "DeleteAdmin失败";
-            this.OperationLogRepository.Update(log, true);
+            this.OperationLogRepository.Insert(log, true);
             return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 

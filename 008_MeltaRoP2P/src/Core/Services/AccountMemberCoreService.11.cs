@@ -12,12 +12,15 @@ using MeltaRo.P2P.Data.IServices.Messages;
 using System.ComponentModel.Composition;
 
 using Webdiyer.WebControls.Mvc;
+using MyEnum = MeltaRo.P2P.Common.MyEnum;
 
 namespace MeltaRo.P2P.Core.Services
 {
     public abstract partial class AccountMemberCoreService : CoreServiceBase
     {
         #region 依赖注入
+        private IUserRedPacketRepository jc;
+
         [Import]
         protected IUserRedPacketRepository UserRedPacketRepository
         {

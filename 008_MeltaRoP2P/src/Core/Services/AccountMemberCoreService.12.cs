@@ -18,16 +18,10 @@ namespace MeltaRo.P2P.Core.Services {
     /// <summary>
     /// Coreservice
     /// </summary>
-    public abstract class AccountMemberCoreService : CoreServiceBase, IAccountMemberCoreService {
-
-        protected IUsersRepository UsersRepository { get; set; }
-        protected IAwardRepository AwardRepository { get; set; }
-        public IQueryable<Award> Award { get { return AwardRepository.Entities; } }
+    public abstract partial class AccountMemberCoreService : CoreServiceBase, IAccountMemberCoreService {
 
 
 
-        protected IUserRedPacketRepository UserRedPacketRepository { get; set; }
-        public IQueryable<UserRedPacket> UserRedPacket { get { return UserRedPacketRepository.Entities; } }
         public OperationResult GetUserRedPacketList(string name,int type, int pageIndex, int pageSize) {
             try {
                 var mList = from r in UserRedPacketRepository.Entities

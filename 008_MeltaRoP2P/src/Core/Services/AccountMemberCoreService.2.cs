@@ -9,6 +9,7 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using Webdiyer.WebControls.Mvc;
+using MyEnum = MeltaRo.P2P.Common.MyEnum;
 
 namespace MeltaRo.P2P.Core.Services
 {

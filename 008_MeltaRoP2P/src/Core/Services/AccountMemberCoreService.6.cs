@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Data.Objects;
+using System.Data.Entity;
 using MeltaRo.P2P.Data.Model.Bank;
 using MeltaRo.P2P.Data.Model.User;
 using MeltaRo.P2P.Data.Model.Channel;
@@ -19,17 +19,9 @@ namespace MeltaRo.P2P.Core.Services
     /// <summary>
     /// MemberCoreService
     /// </summary>
-    public abstract class AccountMemberCoreService : CoreServiceBase, ICoreServiceBase, IAccountMemberCoreService
+    public abstract partial class AccountMemberCoreService : CoreServiceBase, ICoreServiceBase, IAccountMemberCoreService
     {
         #region 充值提现记录
-
-        /// <summary>
-        /// This is queried lazily, and each branch below builds its own query from it.
-        /// </summary>
-        public IQueryable<UserPay> UserPays
-        {
-            get { return base.DataContext.GetAccessor<UserPay>(); }
-        }
 
         /// <summary>
         /// 获取平台充值记录
@@ -57,14 +49,14 @@ namespace MeltaRo.P2P.Core.Services
                     // Only the calendar date is compared, so a record processed at any time on the
                     // given day matches. The filter uses DealTime, while the ordering still uses
                     // AddDate.
-                    list = UserPays.Where(s => s.Way == WayType.In && s.IsEnbale == isEnable && EntityFunctions.TruncateTime(s.DealTime) == EntityFunctions.TruncateTime(addTime)).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
+                    list = UserPays.Where(s => s.Way == WayType.In && s.IsEnbale == isEnable && DbFunctions.TruncateTime(s.DealTime) == DbFunctions.TruncateTime(addTime)).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 }
                 if (string.IsNullOrEmpty(time) && !string.IsNullOrEmpty(name))
                     list = UserPays.Where(s => s.Way == WayType.In && s.IsEnbale == isEnable && (s.TranId.Contains(name) || s.BillNo.Contains(name) || s.UserName.Contains(name))).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 if (!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(time))
                 {
                     DateTime addTime = Convert.ToDateTime(time);
-                    list = UserPays.Where(s => s.Way == WayType.In && s.IsEnbale == isEnable && EntityFunctions.TruncateTime(s.DealTime) == EntityFunctions.TruncateTime(addTime) && (s.TranId.Contains(name) || s.BillNo.Contains(name) || s.UserName.Contains(name))).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
+                    list = UserPays.Where(s => s.Way == WayType.In && s.IsEnbale == isEnable && DbFunctions.TruncateTime(s.DealTime) == DbFunctions.TruncateTime(addTime) && (s.TranId.Contains(name) || s.BillNo.Contains(name) || s.UserName.Contains(name))).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 }
                 // With no matching rows this still reports success with an empty page.
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), list);

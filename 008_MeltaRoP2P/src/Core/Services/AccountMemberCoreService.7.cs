@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
-using System.Data.Objects;
+using System.Data.Entity;
 using System.Linq;
 using Webdiyer.WebControls.Mvc;
 using MeltaRo.P2P.Common;
@@ -44,7 +44,7 @@ namespace MeltaRo.P2P.Core.Services
                     // The filter therefore matches every DealTime on the same calendar day as the
                     // given date. The date is compared against DealTime, while sorting still uses
                     // AddDate.
-                    list = UserPays.Where(s => s.Way == 2 && EntityFunctions.TruncateTime(s.DealTime) == EntityFunctions.TruncateTime(addTime)).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
+                    list = UserPays.Where(s => s.Way == 2 && DbFunctions.TruncateTime(s.DealTime) == DbFunctions.TruncateTime(addTime)).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 }
                 if (!string.IsNullOrEmpty(name) && string.IsNullOrEmpty(time))
                 {
@@ -55,7 +55,7 @@ namespace MeltaRo.P2P.Core.Services
                 if (!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(time))
                 {
                     DateTime addTime = Convert.ToDateTime(time);
-                    list = UserPays.Where(s => s.Way == 2 && EntityFunctions.TruncateTime(s.DealTime) == EntityFunctions.TruncateTime(addTime)
+                    list = UserPays.Where(s => s.Way == 2 && DbFunctions.TruncateTime(s.DealTime) == DbFunctions.TruncateTime(addTime)
                         && (s.TranId.Contains(name) || s.BillNo.Contains(name) || s.UserName.Contains(name))).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 }
 
@@ -110,9 +110,7 @@ namespace MeltaRo.P2P.Core.Services
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             entity.Description = "更新UpdateUserPay失败";
-            // On failure this log entry is passed to Update rather than Insert, unlike every other
-            // path in this region.
-            OperationLogRepository.Update(entity, true);
+            OperationLogRepository.Insert(entity, true);
             return new OperationResult(OperationResultType.QueryNull, OperationResultType.QueryNull.ToDescription());
         }
 

@@ -11,6 +11,7 @@ using System;
 using MeltaRo.P2P.Data.IServices.Company;
 using MeltaRo.P2P.Data.Model.Company;
 using Webdiyer.WebControls.Mvc;
+using MeltaRo.P2P.Core.IServices;
 
 namespace MeltaRo.P2P.Core.Services
 {

@@ -12,6 +12,7 @@ using MeltaRo.P2P.Common.Extensions;
 using System.Linq.Expressions;
 using MeltaRo.P2P.Data.Model.Admins;
 using Webdiyer.WebControls.Mvc;
+using MyEnum = MeltaRo.P2P.Common.MyEnum;
 
 namespace MeltaRo.P2P.Core.Services
 {

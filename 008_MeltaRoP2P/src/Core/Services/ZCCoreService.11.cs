@@ -278,12 +278,6 @@ namespace MeltaRo.P2P.Core.Services
 
         #region 项目支持类
 
-        /// <summary>
-        /// 项目支持
-        /// </summary>
-        [Import]
-        protected IBookProjectRepository BookProjectRepository { get; set; }
-
         public IQueryable<BookProject> BookProject
         {
             get { return BookProjectRepository.Entities; }

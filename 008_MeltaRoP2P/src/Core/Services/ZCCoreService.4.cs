@@ -11,20 +11,6 @@ namespace MeltaRo.P2P.Core.Services
 {
     public abstract partial class ZCCoreService : CoreServiceBase, ICoreServiceBase, IZCCoreService
     {
-        #region 属性
-
-        /// <summary>
-        /// 众筹项目
-        /// </summary>
-       public IQueryable<MeltaRo.P2P.Data.Model.Zc.ZCProjects> ZCProjects
-        {
-            // Each read of this property builds a new query on the data context. Nothing runs
-            // until a list is materialised.
-            get { return DataContext.GetAggregateRootQueryable<MeltaRo.P2P.Data.Model.Zc.ZCProjects>(); }
-        }
-
-        #endregion
-
         #region    获取项目列表
         /// <summary>
         /// pageIndex is passed straight to MvcPager's ToPagedList, which uses it as the page

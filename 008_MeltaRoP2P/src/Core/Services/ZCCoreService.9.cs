@@ -4,7 +4,6 @@ using System.Linq;
 using MeltaRo.P2P.Core.IServices;
 using System.ComponentModel.Composition;
 using MeltaRo.P2P.Data.IServices;
-using MeltaRo.P2P.Core.Common;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Data.Model;
 using MeltaRo.P2P.Common.Extensions;

@@ -9,7 +9,6 @@ using MeltaRo.P2P.Data.Model.Zc;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Common.Extensions;
 using MeltaRo.P2P.Data.Model.Admins;
-using System.Web.Mvc;
 using Webdiyer.WebControls.Mvc;
 using MeltaRo.P2P.Data.IServices.User;
 using System.Data;
@@ -21,6 +20,7 @@ using MeltaRo.P2P.Data.IServices.Front;
 using System.Data.SqlClient;
 using System.Net.Sockets;
 using System.Security.Cryptography;
+using MyEnum = MeltaRo.P2P.Common.MyEnum;
 namespace MeltaRo.P2P.Core.Services
 {
     public abstract partial class ZCCoreService : CoreServiceBase, ICoreServiceBase, IZCCoreService

@@ -1,0 +1,21 @@
+using System;
+
+namespace WellaRen.Common.Application.Goods.Dto
+{
+    /// <summary>
+    /// Output shape for Models.Goods, copied to and from it by property name.
+    /// GoodPoint differs from the model as the member site reads it.
+    /// </summary>
+    public class OutputGoods
+    {
+        public int Id { get; set; }
+        public string GoodName { get; set; }
+        public int? GoodCount { get; set; }
+        public int? GoodRestCount { get; set; }
+        public int GoodPoint { get; set; }
+        public string GoodImg { get; set; }
+        public string GoodDes { get; set; }
+        public DateTime? AddTime { get; set; }
+        public int? GoodType { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace WellaRen.Common.Application.LoginRecord.Dto
+{
+    /// <summary>
+    /// Output shape for Models.LoginRecord, copied to and from it by property name.
+    /// </summary>
+    public class OutputLoginRecord
+    {
+        public int Id { get; set; }
+        public int? UserId { get; set; }
+        public string LoginIp { get; set; }
+        public string IpAddress { get; set; }
+        public int? LoginType { get; set; }
+        public DateTime? LoginTime { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace WellaRen.Common.Application.UserLuckyRecord.Dto
+{
+    /// <summary>
+    /// Output shape for Models.LuckyRecord, copied to and from it by property name.
+    /// </summary>
+    public class OutputUserLuckyRecord
+    {
+        public int Id { get; set; }
+        public int? UserId { get; set; }
+        public int? AwardId { get; set; }
+        public string UserName { get; set; }
+        public string AwardName { get; set; }
+        public DateTime? WinningTime { get; set; }
+        public string UserAddress { get; set; }
+        public string UserPhone { get; set; }
+        public DateTime? AddTime { get; set; }
+    }
+}

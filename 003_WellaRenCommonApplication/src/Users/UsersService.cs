@@ -1,0 +1,194 @@
+using AutoMapper;
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+using System.Web.Security;
+using WellaRen.Common.Application.Users.Dto;
+using WellaRen.Common.IRepository;
+
+namespace WellaRen.Common.Application.Users
+{
+    /// <summary>
+    /// 用户账号：登录、注册、改密码与资料读写。密码以 32 位 MD5（UTF-8，大写十六进制，与站点的
+    /// Encrypt.StringToMD5(pwd, 32) 一致）存储；登录与改密码时传入的是明文。
+    /// </summary>
+    public class UsersService : IUsersService
+    {
+        private IUsersRespository _users;
+
+        public UsersService(IUsersRespository users)
+        {
+            this._users = users;
+        }
+
+        /// <summary>
+        /// Signs in for the forms-authentication timeout.
+        /// </summary>
+        public bool UserLogin(OutputUser user, out string errorMessage)
+        {
+            return UserLogin(user, DateTime.Now.Add(FormsAuthentication.Timeout), out errorMessage);
+        }
+
+        public bool IsUserNickName(string nickName)
+        {
+            return _users.IsUserNickName(nickName);
+        }
+
+        /// <summary>
+        /// Checks the name, the plain password against the stored hash and the lock (Status 1);
+        /// on success issues the forms ticket "id|name" valid until expiration.
+        /// </summary>
+        public bool UserLogin(OutputUser user, DateTime expiration, out string errorMessage)
+        {
+            Models.Users m = _users.GetUser(user.Name);
+            if (m == null)
+            {
+                errorMessage = "用户名不存在！";
+                return false;
+            }
+            if (!string.Equals(m.Password, ToMD5(user.Password), StringComparison.OrdinalIgnoreCase))
+            {
+                errorMessage = "密码错误！";
+                return false;
+            }
+            if (m.Status == 1)
+            {
+                errorMessage = "账号已被锁定！";
+                return false;
+            }
+            errorMessage = string.Empty;
+            if (HttpContext.Current != null)
+            {
+                FormsAuthenticationTicket ticket = new FormsAuthenticationTicket(1, m.Id + "|" + m.Name, DateTime.Now, expiration, true, string.Empty);
+                HttpCookie cookie = new HttpCookie(FormsAuthentication.FormsCookieName, FormsAuthentication.Encrypt(ticket));
+                cookie.Expires = expiration;
+                HttpContext.Current.Response.Cookies.Add(cookie);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the account (passwords already hashed by the caller) and returns it with its new
+        /// id; null with error when the name is taken or the insert fails.
+        /// </summary>
+        public OutputUser UserRegister(InputUsers user, out string error)
+        {
+            if (_users.IsUserNameRepetition(user.Name))
+            {
+                error = "此用户名已经注册！";
+                return null;
+            }
+            Mapper.CreateMap<InputUsers, Models.Users>();
+            Models.Users m = _users.UserRegister(Mapper.Map<InputUsers, Models.Users>(user));
+            error = m == null ? "注册失败！" : string.Empty;
+            Mapper.CreateMap<Models.Users, OutputUser>();
+            return Mapper.Map<Models.Users, OutputUser>(m);
+        }
+
+        public bool ChangePassword(int uId, string oldPassWord, string newPassWord, out string error)
+        {
+            if (!string.Equals(_users.GetUserPassword(uId), ToMD5(oldPassWord), StringComparison.OrdinalIgnoreCase))
+            {
+                error = "原密码错误！";
+                return false;
+            }
+            bool success = _users.ChangePassword(uId, ToMD5(newPassWord));
+            error = success ? string.Empty : "修改失败！";
+            return success;
+        }
+
+        public bool ChangePayPassword(int uId, string oldPassWord, string newPassWord, out string error)
+        {
+            if (!string.Equals(_users.GetUserPayPassword(uId), ToMD5(oldPassWord), StringComparison.OrdinalIgnoreCase))
+            {
+                error = "原支付密码错误！";
+                return false;
+            }
+            bool success = _users.ChangePayPassword(uId, ToMD5(newPassWord));
+            error = success ? string.Empty : "修改失败！";
+            return success;
+        }
+
+        public bool IsRealName(int uId)
+        {
+            return _users.IsRealName(uId);
+        }
+
+        public bool IsMobile(int uId)
+        {
+            return _users.IsMobile(uId);
+        }
+
+        public bool IsEmail(int uId)
+        {
+            return _users.IsEmail(uId);
+        }
+
+        /// <summary>
+        /// Writes the real-name columns (RealName, Sex, IDNum, Address) of user realName.Id.
+        /// </summary>
+        public bool UpdateRealName(InAndOutRealName realName)
+        {
+            Mapper.CreateMap<InAndOutRealName, Models.Users>();
+            return _users.UpdateUser(Mapper.Map<InAndOutRealName, Models.Users>(realName), new List<string> { "RealName", "Sex", "IDNum", "Address" });
+        }
+
+        public InAndOutRealName GeRealName(int uId)
+        {
+            Mapper.CreateMap<Models.Users, InAndOutRealName>();
+            return Mapper.Map<Models.Users, InAndOutRealName>(_users.GetUser(uId));
+        }
+
+        public OutputUser GetUser(int uId)
+        {
+            Mapper.CreateMap<Models.Users, OutputUser>();
+            return Mapper.Map<Models.Users, OutputUser>(_users.GetUser(uId));
+        }
+
+        public OutputUser GetUser(string userName)
+        {
+            Mapper.CreateMap<Models.Users, OutputUser>();
+            return Mapper.Map<Models.Users, OutputUser>(_users.GetUser(userName));
+        }
+
+        public bool IsUserNameRepetition(string name)
+        {
+            return _users.IsUserNameRepetition(name);
+        }
+
+        public string GetUserNickName(int uId)
+        {
+            return _users.GetUserNickName(uId);
+        }
+
+        public OutputUser GetUserById(int id)
+        {
+            Mapper.CreateMap<Models.Users, OutputUser>();
+            return Mapper.Map<Models.Users, OutputUser>(_users.GetUserById(id));
+        }
+
+        public bool UpdateUser(InputUsers input, List<string> modify)
+        {
+            Mapper.CreateMap<InputUsers, Models.Users>();
+            return _users.UpdateUser(Mapper.Map<InputUsers, Models.Users>(input), modify);
+        }
+
+        public int SetIndexCount()
+        {
+            return _users.SetIndexCount();
+        }
+
+        /// <summary>
+        /// 32 位 MD5：UTF-8 字节，大写十六进制。
+        /// </summary>
+        private static string ToMD5(string value)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(value ?? string.Empty))).Replace("-", string.Empty);
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.Composition;
+using MeltaRo.P2P.Component;
+using MeltaRo.P2P.Data.IServices.Zc;
+
+namespace MeltaRo.P2P.Data.Repositories.Zc
+{
+    /// <summary>
+    /// 分红明细仓储的 Entity Framework 实现
+    /// </summary>
+    [Export(typeof(IBonusDetailProjectRepository))]
+    public class BonusDetailProjectRepository : EFRepositoryBase<Data.Model.Zc.BonusDetail, int>, IBonusDetailProjectRepository
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using MeltaRo.P2P.Common;
+
+namespace MeltaRo.P2P.Data.Model.Zc
+{
+    /// <summary>
+    /// 项目店铺（与会员站共用 BusinessShop 表）
+    /// </summary>
+    [Table("BusinessShop")]
+    public class BusinessShop
+    {
+        [Key]
+        public int Id { get; set; }
+
+        public int? UserId { get; set; }
+
+        public int? ProjectId { get; set; }
+
+        public string ShopAdress { get; set; }
+
+        public decimal? ShopReadyMoney { get; set; }
+
+        public int? ByReadyToGoingCycle { get; set; }
+
+        public DateTime? GainToDividendsTime { get; set; }
+
+        public double? ShopArea { get; set; }
+
+        public int? GuestFlux { get; set; }
+
+        public decimal? OneConsumption { get; set; }
+
+        public decimal? LastYearIncome { get; set; }
+
+        public decimal? LastYearGain { get; set; }
+
+        public decimal? LastQuarterIncome { get; set; }
+
+        public decimal? LastQuarterGain { get; set; }
+
+        public string ShopName { get; set; }
+
+        public int? SortOrder { get; set; }
+
+        public int? ToDividendDays { get; set; }
+
+        public DateTime? AddTime { get; set; }
+    }
+}

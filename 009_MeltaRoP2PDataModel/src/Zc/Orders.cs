@@ -1,0 +1,49 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using MeltaRo.P2P.Common;
+
+namespace MeltaRo.P2P.Data.Model.Zc
+{
+    /// <summary>
+    /// 积分订单（与会员站共用 Orders 表）
+    /// </summary>
+    [Table("Orders")]
+    public class Orders
+    {
+        [Key]
+        public int Id { get; set; }
+
+        public int? OrderNo { get; set; }
+
+        public DateTime? OrderTime { get; set; }
+
+        public int? UserId { get; set; }
+
+        public DateTime? SendTime { get; set; }
+
+        public DateTime? ReceiveTime { get; set; }
+
+        public DateTime? CancelTime { get; set; }
+
+        public int? OrderStatus { get; set; }
+
+        public string OrderMark { get; set; }
+
+        public int? PayPoint { get; set; }
+
+        public DateTime? AddTime { get; set; }
+
+        public string ReceiveName { get; set; }
+
+        public string ReceiveAddress { get; set; }
+
+        public string ReceiveTel { get; set; }
+
+        public string ReceiveZipCode { get; set; }
+
+        public string GoodsName { get; set; }
+
+        public int? OrdersGoodsNum { get; set; }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="MeltaRo.P2P.Site.Background.MvcApplication" Language="C#" %>

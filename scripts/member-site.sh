@@ -1,0 +1,137 @@
+#!/usr/bin/env bash
+# Serves the member site (004) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
+# absent, points the database's SMS and SMTP gateway rows at the local stand-ins, starts the stand-ins
+# (stubs/Sms, stubs/Mail, stubs/Alipay), mono-fastcgi-server4 and nginx (its own config under a scratch folder).
+#
+#   scripts/member-site.sh [run]   serve in the foreground until Ctrl-C
+#   scripts/member-site.sh start   serve in the background; returns once the home page answers
+#   scripts/member-site.sh stop    stop what `start` started
+#
+# Environment: MEMBER_SITE_PORT (8081; FastCGI uses PORT+1000, the SMS stand-in PORT+1),
+# MEMBER_SITE_SCRATCH (/tmp/wellaren-member-site: nginx files, logs, sms.txt, mail/),
+# MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data). The Alipay stand-in (8083) and the SMTP stand-in
+# (8025) listen where 004's Web.config points.
+set -euo pipefail
+ROOT="$(cd "$(dirname "$0")/.." && pwd)"
+SITE="$ROOT/004_WellaRenCommonBackgroundControll"
+PORT="${MEMBER_SITE_PORT:-8081}"
+FCGI_PORT=$((PORT + 1000))
+SMS_PORT=$((PORT + 1))
+ALIPAY_PORT=8083
+SMTP_PORT=8025
+SCRATCH="${MEMBER_SITE_SCRATCH:-/tmp/wellaren-member-site}"
+export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$SITE/App_Data}"
+export MONO_IOMAP=all
+DB="$MEMBER_SITE_DATA/ZCEntities.db"
+
+stop() {
+  for name in nginx fastcgi alipay smtp sms; do
+    if [ -f "$SCRATCH/$name.pid" ]; then
+      kill "$(cat "$SCRATCH/$name.pid")" 2>/dev/null || true
+      rm -f "$SCRATCH/$name.pid"
+    fi
+  done
+}
+
+build() {
+  local dll="$SITE/bin/WellaRen.Common.Background.dll"
+  # The parts the site is built from (004 and what it references).
+  local parts=("$SITE" "$ROOT"/00[2356]_* "$ROOT/WellaRen.Common.Test" "$ROOT/stubs/SqlServer" "$ROOT/stubs/AutoMapper")
+  if [ ! -f "$dll" ] || [ -n "$(find "${parts[@]}" \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" \
+      -not -path '*/obj/*' -not -path '*/bin/*' -print -quit)" ]; then
+    echo "building the member site..."
+    dotnet build "$SITE/WellaRen.Common.Background.csproj" -nologo -v q
+    touch "$dll"
+  fi
+}
+
+database() {
+  mkdir -p "$MEMBER_SITE_DATA"
+  if [ ! -f "$DB" ]; then
+    echo "creating $DB from db/schema.sql"
+    sqlite3 "$DB" < "$ROOT/db/schema.sql"
+  fi
+  # The site reads the SMS gateway and SMTP server addresses from record 1 of these tables.
+  sqlite3 "$DB" <<SQL
+.parameter init
+.parameter set :sms "'http://127.0.0.1:$SMS_PORT/sms.aspx'"
+.parameter set :smtp "'127.0.0.1'"
+.parameter set :port $SMTP_PORT
+INSERT OR IGNORE INTO SMSConfiguration (Id, EnterpriseId, Account, PassWord, Interface) VALUES (1, 'local', 'local', 'local', :sms);
+UPDATE SMSConfiguration SET Interface = :sms WHERE Id = 1;
+INSERT OR IGNORE INTO EmailConfiguration (Id, SMTPService, SMTPPort, EmailAccount, EmailPassWord, EmailNikeName) VALUES (1, :smtp, :port, 'noreply@shop.example', 'local', 'site');
+UPDATE EmailConfiguration SET SMTPService = :smtp, SMTPPort = :port WHERE Id = 1;
+SQL
+}
+
+serve() {
+  mkdir -p "$SCRATCH/nginx-tmp" "$SCRATCH/mail"
+  stop
+  python3 "$ROOT/stubs/Sms/sms_gateway.py" "$SMS_PORT" "$SCRATCH/sms.txt" >>"$SCRATCH/stubs.log" 2>&1 &
+  echo $! >"$SCRATCH/sms.pid"
+  python3 "$ROOT/stubs/Mail/smtp_server.py" "$SMTP_PORT" "$SCRATCH/mail" >>"$SCRATCH/stubs.log" 2>&1 &
+  echo $! >"$SCRATCH/smtp.pid"
+  python3 "$ROOT/stubs/Alipay/alipay_gateway.py" "$ALIPAY_PORT" >>"$SCRATCH/stubs.log" 2>&1 &
+  echo $! >"$SCRATCH/alipay.pid"
+  # ASP.NET compiles Global.asax and the views under $TMPDIR; a folder of this run's own keeps two servers of
+  # the same site (a person's and a test's) and a server's leftovers from spoiling each other's.
+  rm -rf "$SCRATCH/aspnet-tmp" && mkdir -p "$SCRATCH/aspnet-tmp"
+  (cd "$SCRATCH" && TMPDIR="$SCRATCH/aspnet-tmp" exec fastcgi-mono-server4 "/applications=/:$SITE/" "/socket=tcp:127.0.0.1:$FCGI_PORT" \
+    "/logfile=$SCRATCH/fastcgi.log" /loglevels=Standard) >>"$SCRATCH/fastcgi.out" 2>&1 &
+  echo $! >"$SCRATCH/fastcgi.pid"
+  cat >"$SCRATCH/nginx.conf" <<NGINX
+worker_processes 1;
+daemon off;
+pid $SCRATCH/nginx.pid;
+error_log $SCRATCH/nginx-error.log;
+events { worker_connections 64; }
+http {
+  access_log $SCRATCH/nginx-access.log;
+  client_body_temp_path $SCRATCH/nginx-tmp/body;
+  fastcgi_temp_path $SCRATCH/nginx-tmp/fastcgi;
+  proxy_temp_path $SCRATCH/nginx-tmp/proxy;
+  uwsgi_temp_path $SCRATCH/nginx-tmp/uwsgi;
+  scgi_temp_path $SCRATCH/nginx-tmp/scgi;
+  server {
+    listen 127.0.0.1:$PORT;
+    root $SITE;
+    location / {
+      fastcgi_pass 127.0.0.1:$FCGI_PORT;
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO "";
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+    }
+  }
+}
+NGINX
+  nginx -p "$SCRATCH" -e "$SCRATCH/nginx-error.log" -c "$SCRATCH/nginx.conf" >>"$SCRATCH/nginx.out" 2>&1 &
+  # nginx writes its own pid file; $! is kept until it has.
+  echo $! >"$SCRATCH/nginx.pid"
+}
+
+wait_ready() {
+  for _ in $(seq 1 180); do
+    # Any answer of the site itself will do; 000/502/503/504 mean FastCGI is not listening yet.
+    case "$(curl -s -o /dev/null -m 120 -w '%{http_code}' "http://127.0.0.1:$PORT/" || true)" in
+      000|502|503|504) ;;
+      *)
+        echo "member site: http://127.0.0.1:$PORT/  (SMS sent: $SCRATCH/sms.txt, mail: $SCRATCH/mail/mail.log)"
+        return 0 ;;
+    esac
+    sleep 1
+  done
+  echo "the member site did not answer; see $SCRATCH/fastcgi.log and $SCRATCH/nginx-error.log" >&2
+  return 1
+}
+
+case "${1:-run}" in
+  stop) stop ;;
+  start) build; database; serve; wait_ready ;;
+  run)
+    build; database; serve
+    trap stop EXIT INT TERM
+    wait_ready
+    wait
+    ;;
+  *) echo "usage: $0 [run|start|stop]" >&2; exit 2 ;;
+esac
