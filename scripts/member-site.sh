@@ -62,6 +62,22 @@ UPDATE SMSConfiguration SET Interface = :sms WHERE Id = 1;
 INSERT OR IGNORE INTO EmailConfiguration (Id, SMTPService, SMTPPort, EmailAccount, EmailPassWord, EmailNikeName) VALUES (1, :smtp, :port, 'noreply@shop.example', 'local', 'site');
 UPDATE EmailConfiguration SET SMTPService = :smtp, SMTPPort = :port WHERE Id = 1;
 SQL
+  # What the member jobs read and a new database lacks (the admin site edits but does not add these): the SMS and
+  # mail templates (TypeId, ModeId), the points for registering (2) and for binding an e-mail (4), the sign-up red
+  # packet setting (money-minimum-count-months-flag) and one bank for the card forms.
+  sqlite3 "$DB" <<'SQL'
+WITH t(TypeId, ModeId, Theme, Contents) AS (VALUES (6, 1, NULL, '<p>您的注册验证码是{0}</p>'), (1, 1, NULL, '<p>{0}，欢迎您注册</p>'),
+  (5, 1, NULL, '<p>{0}，您的登录密码已于{1}修改</p>'), (4, 1, NULL, '<p>{0}，您找回密码的验证码是{1}</p>'), (4, 2, '找回密码', '{0}，您找回密码的验证码是{1}'))
+INSERT INTO MessageCore (TypeId, ModeId, Contents, IsEnable, AddTime, Theme)
+  SELECT TypeId, ModeId, Contents, 1, datetime('now'), Theme FROM t WHERE NOT EXISTS (SELECT 1 FROM MessageCore m WHERE m.TypeId = t.TypeId AND m.ModeId = t.ModeId);
+WITH r(PointEnum, Point, Name) AS (VALUES (2, 10, '注册'), (4, 10, '邮箱认证'))
+INSERT INTO UserPointRule (PointEnum, Point, Name, IsDeleted, AddDate)
+  SELECT PointEnum, Point, Name, 0, datetime('now') FROM r WHERE NOT EXISTS (SELECT 1 FROM UserPointRule u WHERE u.PointEnum = r.PointEnum);
+INSERT INTO SysSetting (SettingName, [Default], RedPacketSwitch, RedPacketConfigByWeb, IsDeleted, AddDate)
+  SELECT '注册红包', 1, 1, '10-100-1-3-true', 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM SysSetting);
+INSERT INTO BandManager (CutName, Name, IsEnbale, Rate, Sort, IsDeleted, AddDate)
+  SELECT 'ICBC', '工商银行', 0, 0, 1, 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM BandManager);
+SQL
 }
 
 serve() {
@@ -76,6 +92,8 @@ serve() {
   # ASP.NET compiles Global.asax and the views under $TMPDIR; a folder of this run's own keeps two servers of
   # the same site (a person's and a test's) and a server's leftovers from spoiling each other's.
   rm -rf "$SCRATCH/aspnet-tmp" && mkdir -p "$SCRATCH/aspnet-tmp"
+  # The actions that read the SMS gateway from the SmsInterface setting (Config.GetAppSettings) use this run's one.
+  export APPSETTING_SmsInterface="http://127.0.0.1:$SMS_PORT/sms.aspx"
   (cd "$SCRATCH" && TMPDIR="$SCRATCH/aspnet-tmp" exec fastcgi-mono-server4 "/applications=/:$SITE/" "/socket=tcp:127.0.0.1:$FCGI_PORT" \
     "/logfile=$SCRATCH/fastcgi.log" /loglevels=Standard) >>"$SCRATCH/fastcgi.out" 2>&1 &
   echo $! >"$SCRATCH/fastcgi.pid"

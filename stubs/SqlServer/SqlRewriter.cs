@@ -28,6 +28,9 @@ namespace SqlServerStandIn
             {
                 // T-SQL runs the statements of a batch without separators; SQLite needs ';' between them.
                 sql = Regex.Replace(sql, @"\s*\n(?=SELECT\b)", ";\n", Options);
+                // SQLite names a selected column as its table declares it ([Id]); EF reads the generated key back by
+                // the mapped name ([id]), so the columns selected after the write keep that name as an alias.
+                sql = Regex.Replace(sql, @"(?<=;\n\s*SELECT\s+(?:\[\w+\]\s*,\s*)*)\[(\w+)\](?=\s*(?:,|FROM\b))", "[$1] AS [$1]", Options);
             }
             sql = Regex.Replace(sql, @"@@ROWCOUNT", "changes()", Options);
             sql = Regex.Replace(sql, @"\bscope_identity\s*\(\s*\)", "last_insert_rowid()", Options);

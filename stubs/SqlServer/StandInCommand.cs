@@ -59,7 +59,9 @@ namespace SqlServerStandIn
         public override UpdateRowSource UpdatedRowSource { get { return _inner.UpdatedRowSource; } set { _inner.UpdatedRowSource = value; } }
         public override bool DesignTimeVisible { get { return _inner.DesignTimeVisible; } set { _inner.DesignTimeVisible = value; } }
         protected override DbConnection DbConnection { get { return _inner.Connection; } set { _inner.Connection = value; } }
-        protected override DbTransaction DbTransaction { get { return _inner.Transaction; } set { _inner.Transaction = value; } }
+        // EF sets the transaction before the connection; Mono.Data.Sqlite's command fails on a null one (inside a
+        // TransactionScope, where EF starts none) while it has no connection yet, and there is nothing to clear then.
+        protected override DbTransaction DbTransaction { get { return _inner.Transaction; } set { if (value != null || _inner.Connection != null) { _inner.Transaction = value; } } }
 
         protected override DbParameterCollection DbParameterCollection
         {

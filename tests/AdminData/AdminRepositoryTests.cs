@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
-using System.Data.Entity.Validation;
 using System.Linq;
 using MeltaRo.P2P.Common;
 using MeltaRo.P2P.Common.Extensions;
@@ -131,9 +130,14 @@ namespace Tests.AdminData
                 Assert.False(container.GetExportedValue<IUnitOfWork>().IsCommitted);
                 Assert.Equal(2, admins.Insert(NewAdmin("a2")));
 
-                var wrong = NewAdmin("a3");
-                wrong.Password = "123456";
-                Assert.Throws<DbEntityValidationException>(() => admins.Insert(wrong));
+                // A row the database refuses (its key is taken) fails the save of the shared unit of work.
+                var log = new OperationLog { Description = "a3" };
+                using (var other = Compose())
+                {
+                    other.GetExportedValue<IOperationLogRepository>().Insert(log);
+                }
+                var logs = container.GetExportedValue<IOperationLogRepository>();
+                Assert.ThrowsAny<Exception>(() => logs.Insert(new OperationLog { Id = log.Id, Description = "a3" }));
                 Assert.True(container.GetExportedValue<IUnitOfWork>().IsCommitted);
                 Assert.Equal(1, admins.Insert(NewAdmin("a4")));
                 Assert.Equal(1, admins.Delete(m => m.Name == "a1"));

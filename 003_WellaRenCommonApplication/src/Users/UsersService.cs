@@ -24,11 +24,12 @@ namespace WellaRen.Common.Application.Users
         }
 
         /// <summary>
-        /// Signs in for the forms-authentication timeout.
+        /// Signs in for the forms-authentication timeout (read from the authentication section: Mono's
+        /// FormsAuthentication.Timeout is zero, which made the cookie expire at once).
         /// </summary>
         public bool UserLogin(OutputUser user, out string errorMessage)
         {
-            return UserLogin(user, DateTime.Now.Add(FormsAuthentication.Timeout), out errorMessage);
+            return UserLogin(user, DateTime.Now.Add(((System.Web.Configuration.AuthenticationSection)System.Web.Configuration.WebConfigurationManager.GetSection("system.web/authentication")).Forms.Timeout), out errorMessage);
         }
 
         public bool IsUserNickName(string nickName)

@@ -23,6 +23,8 @@ namespace MeltaRo.P2P.Data
         public EFDbContext()
             : base("name=MeltaRoP2P")
         {
+            // 行也由前台站点写入，且试用安装与登录日志不填管理员的必填项：保存时不做数据注解验证
+            Configuration.ValidateOnSaveEnabled = false;
         }
 
         public DbSet<Model.Admins.Admin> Admin { get; set; }

@@ -64,7 +64,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                             IsDeleted = false,
                             Name = "admin",
                             OperationTime = DateTime.Now,
-                            Password = EncryptionHelper.StringToMD5("000000", 32),
+                            Password = "000000",
                             StatusNum = 1
                         };
                         _IAccountAdminSiteService.AdminAct(itemAdmins);

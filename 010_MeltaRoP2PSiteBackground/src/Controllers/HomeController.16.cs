@@ -107,13 +107,13 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 string account = "YOUR_SMS_ACCOUNT";
                 string password = "YOUR_SMS_PASSWORD";
                 string mobile = phone;
-                string content = "短信内容";
+                string content = "验证码：" + Code;
 
                 StringBuilder strbuffer = new StringBuilder();
                 strbuffer.Append("action=send&userid=" + userid + "&account=" + account + "&password=" + password + "&mobile=" + mobile + "&content=" + content);
 
                 byte[] postData = Encoding.GetEncoding("UTF-8").GetBytes(strbuffer.ToString());
-                string url = "http://inter.ueswt.com/sms.aspx";
+                string url = System.Configuration.ConfigurationManager.AppSettings["SmsInterface"];
                 string strresult = SMS.doPostRequest(url, postData);
                 string temstr = strresult;
 

@@ -92,7 +92,14 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             ViewData["thisUserWithdraw"] = allWithdraw.ToString("F2");
             ViewData["thisBookProjectCount"] = thisBook.ToString("F2");
             ViewData["thisBookProject"] = thisBook.ToString("F2");
-            ViewData["thisUserRise"] = ((decimal)thisUserCount / (decimal)allCount * 100).ToString("F2");
+            if (allCount.ToString() == "0")
+            {
+                ViewData["thisUserRise"] = 0;
+            }
+            else
+            {
+                ViewData["thisUserRise"] = ((decimal)thisUserCount / (decimal)allCount * 100).ToString("F2");
+            }
 
             // Guard so the ratio is only computed when today's booking sum is non-zero. Otherwise
             // the view gets the integer 0 instead of a formatted string.
@@ -169,7 +176,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
             // Same guard for yesterday's rise: with no sign-ups yesterday the view receives the
             // integer 0.
-            if (lastUserCount.ToString() == "0")
+            if (lastUserCount.ToString() == "0" || lastCountBalance.ToString() == "0")
             {
                 ViewData["lastUserRise"] = 0;
             }

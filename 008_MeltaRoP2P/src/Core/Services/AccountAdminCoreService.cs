@@ -166,7 +166,7 @@ namespace MeltaRo.P2P.Core.Services
                     string roleName = string.Join("|", admin.Roles.Select(s => s.Name).ToArray());
                     log.RoleName = roleName == "" ? "无角色" : roleName;
 
-                    if (admin.Password != model.Password)
+                    if (admin.Password != EncryptionHelper.StringToMD5(model.Password, 32))
                     {
                         log.Description = "登陆密码不正确";
                         OperationLogRepository.Insert(log, true);
