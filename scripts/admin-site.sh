@@ -20,6 +20,9 @@ PUSH_PORT=8085
 SCRATCH="${ADMIN_SITE_SCRATCH:-/tmp/meltaro-admin-site}"
 export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$ROOT/004_WellaRenCommonBackgroundControll/App_Data}"
 export MONO_IOMAP=all
+# Each instance compiles its views in its own temporary folder (Mono's default is shared by every site in the folder).
+export TMPDIR="$SCRATCH/tmp"
+mkdir -p "$TMPDIR"
 DB="$MEMBER_SITE_DATA/ZCEntities.db"
 
 stop() {

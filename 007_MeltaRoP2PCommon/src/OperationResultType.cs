@@ -25,8 +25,12 @@ namespace MeltaRo.P2P.Common
         [Description("写入数据失败")]
         WriteError = 5,
 
+        /// <summary>
+        /// The same result as Success under the name some core services use, so callers that test for
+        /// Success accept it.
+        /// </summary>
         [Description("成功")]
-        OK = 6,
+        OK = Success,
 
         [Description("执行失败")]
         ExecutedFailed = 7,

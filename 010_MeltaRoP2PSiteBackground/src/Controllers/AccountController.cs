@@ -170,7 +170,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         #region 注册
 
         [Description("注册")]
-        [HttpPost]
+        [HttpGet]
         public ActionResult Registration(string ReturnUrl)
         {
             return View();

@@ -301,7 +301,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers {
         {
             // The project list is fetched with status 5 and a page size of 10, and id is passed as
             // the page number.
-            var result = _ZCSiteService.GetProjectByStatus(5, 10, id);
+            var result = _ZCSiteService.GetProjectByStatus(id, 10, 5);
             var list = result.AppendData as List<ZCProjects>;
             var data = new List<ZNProjectList>();
             var _response = new ZNResult();

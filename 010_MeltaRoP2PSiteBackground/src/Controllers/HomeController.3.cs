@@ -190,7 +190,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             {
                 return View();
             }
-            hpFile.SaveAs(Server.MapPath("UploadFile\\\\newfile"));
+            hpFile.SaveAs(Server.MapPath("~/UploadFile\\\\newfile"));
             return View();
         }
         #endregion

@@ -98,7 +98,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
             ViewBag.Tab = "Users";
             var data = _IAccountUserSiteService.GetAllUserList(id, 10, "").AppendData as List<Users>;
-            if (Request.IsAjaxRequest()) return PartialView("_Module", data);
+            if (Request.IsAjaxRequest()) return PartialView("_Users", data);
             return View(data);
         }
         /// <summary>

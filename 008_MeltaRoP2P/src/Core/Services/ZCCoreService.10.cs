@@ -127,7 +127,7 @@ namespace MeltaRo.P2P.Core.Services
             {
                 // The message text comes from the description attribute of the enum value, so
                 // renaming that description changes what callers display.
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
             }
             return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
         }
@@ -144,7 +144,7 @@ namespace MeltaRo.P2P.Core.Services
             var rows = UserAdminRoleRepository.Update(model, true);
             if (rows > 0)
             {
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
             }
             return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
         }
