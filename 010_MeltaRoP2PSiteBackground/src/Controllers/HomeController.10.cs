@@ -292,7 +292,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
             // Message list pages at a fixed 10 items per page with no filter; id is the page
             // number.
-            List<ProjectTweet> obj = _IAccountUserSiteService.GetProjectTweetList(n => true, id, 10).AppendData as List<Data.Model.User.ProjectTweet>;
+            List<ProjectTweet> obj = _IAccountUserSiteService.GetProjectTweetList(id, 10, "").AppendData as List<Data.Model.User.ProjectTweet>;
             if (Request.IsAjaxRequest()) return PartialView("_Messages", obj);
             return View(obj);
         }

@@ -58,7 +58,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers {
                     else if (tempIds.Count() == 1)
                         _IAccountUserSiteService.DeleteProjectTweet(tempIds[0]);
             }
-            var result = _IAccountUserSiteService.GetProjectTweetList(n => n.SendContent.Contains(name ?? ""), id, pageSize);
+            var result = _IAccountUserSiteService.GetProjectTweetList(id, pageSize, name);
             // If AppendData is not a List<ProjectTweet>, list is null and the view receives null.
             var list = result.AppendData as List<ProjectTweet>;
             if (Request.IsAjaxRequest())

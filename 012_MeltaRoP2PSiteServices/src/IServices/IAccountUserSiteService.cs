@@ -590,6 +590,11 @@ namespace MeltaRo.P2P.Site.IServices
         OperationResult GetProjectTweetList(int uid);
 
         /// <summary>
+        /// 留言分页列表（基类 AccountMemberCoreService 提供）：name 为空时列出全部
+        /// </summary>
+        OperationResult GetProjectTweetList(int page, int pagesize, string name);
+
+        /// <summary>
         /// 授权借口实现
         /// 删除类型
         /// </summary>
