@@ -24,14 +24,10 @@ export MONO_IOMAP=all
 export TMPDIR="$SCRATCH/tmp"
 mkdir -p "$TMPDIR"
 DB="$MEMBER_SITE_DATA/ZCEntities.db"
+. "$ROOT/scripts/serve.sh"
 
 stop() {
-  for name in nginx fastcgi push; do
-    if [ -f "$SCRATCH/$name.pid" ]; then
-      kill "$(cat "$SCRATCH/$name.pid")" 2>/dev/null || true
-      rm -f "$SCRATCH/$name.pid"
-    fi
-  done
+  site_stop "$SCRATCH" nginx fastcgi push
 }
 
 build() {
@@ -44,75 +40,26 @@ build() {
 }
 
 database() {
-  mkdir -p "$MEMBER_SITE_DATA"
-  if [ ! -f "$DB" ]; then
-    echo "creating $DB from db/schema.sql"
-    sqlite3 "$DB" < "$ROOT/db/schema.sql"
-  fi
+  site_database "$DB"
   # Files the admin imports (Excel) and uploads are saved under the site.
   mkdir -p "$SITE/Upload/Excel" "$SITE/UploadFile"
 }
 
 serve() {
-  mkdir -p "$SCRATCH/nginx-tmp"
   stop
   python3 "$ROOT/stubs/PartnerPush/partner_push.py" "$PUSH_PORT" "$SCRATCH/pushed.txt" >>"$SCRATCH/stubs.log" 2>&1 &
   echo $! >"$SCRATCH/push.pid"
-  (cd "$SCRATCH" && exec fastcgi-mono-server4 "/applications=/:$SITE/" "/socket=tcp:127.0.0.1:$FCGI_PORT" \
-    "/logfile=$SCRATCH/fastcgi.log" /loglevels=Standard) >>"$SCRATCH/fastcgi.out" 2>&1 &
-  echo $! >"$SCRATCH/fastcgi.pid"
-  cat >"$SCRATCH/nginx.conf" <<NGINX
-worker_processes 1;
-daemon off;
-pid $SCRATCH/nginx.pid;
-error_log $SCRATCH/nginx-error.log;
-events { worker_connections 64; }
-http {
-  access_log $SCRATCH/nginx-access.log;
-  client_max_body_size 5m;
-  client_body_temp_path $SCRATCH/nginx-tmp/body;
-  fastcgi_temp_path $SCRATCH/nginx-tmp/fastcgi;
-  proxy_temp_path $SCRATCH/nginx-tmp/proxy;
-  uwsgi_temp_path $SCRATCH/nginx-tmp/uwsgi;
-  scgi_temp_path $SCRATCH/nginx-tmp/scgi;
-  server {
-    listen 127.0.0.1:$PORT;
-    root $SITE;
-    location / {
-      fastcgi_pass 127.0.0.1:$FCGI_PORT;
-      include /etc/nginx/fastcgi_params;
-      fastcgi_param PATH_INFO "";
-      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
-    }
-  }
+  site_serve "$SITE" "$PORT" "$FCGI_PORT" "$SCRATCH" "$TMPDIR" 5m
 }
-NGINX
-  nginx -p "$SCRATCH" -e "$SCRATCH/nginx-error.log" -c "$SCRATCH/nginx.conf" >>"$SCRATCH/nginx.out" 2>&1 &
-  # nginx writes its own pid file; $! is kept until it has.
-  echo $! >"$SCRATCH/nginx.pid"
+
+ready() {
+  curl -sf -o /dev/null -m 60 "http://127.0.0.1:$PORT/Account/Login" || return 1
+  echo "admin site: http://127.0.0.1:$PORT/  (first run: http://127.0.0.1:$PORT/Account/Install makes admin / 000000;" \
+    "pushed projects: $SCRATCH/pushed.txt)"
 }
 
 wait_ready() {
-  for _ in $(seq 1 180); do
-    if curl -sf -o /dev/null -m 60 "http://127.0.0.1:$PORT/Account/Login"; then
-      echo "admin site: http://127.0.0.1:$PORT/  (first run: http://127.0.0.1:$PORT/Account/Install makes admin / 000000;" \
-        "pushed projects: $SCRATCH/pushed.txt)"
-      return 0
-    fi
-    sleep 1
-  done
-  echo "the admin site did not answer; see $SCRATCH/fastcgi.log and $SCRATCH/nginx-error.log" >&2
-  return 1
+  site_wait admin "$SCRATCH" ready
 }
 
-case "${1:-run}" in
-  stop) stop ;;
-  start) build; database; serve; wait_ready ;;
-  run)
-    build; database; serve
-    trap stop EXIT INT TERM
-    wait_ready
-    wait
-    ;;
-  *) echo "usage: $0 [run|start|stop]" >&2; exit 2 ;;
-esac
+site_main "$@"

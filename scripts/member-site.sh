@@ -23,14 +23,10 @@ SCRATCH="${MEMBER_SITE_SCRATCH:-/tmp/wellaren-member-site}"
 export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$SITE/App_Data}"
 export MONO_IOMAP=all
 DB="$MEMBER_SITE_DATA/ZCEntities.db"
+. "$ROOT/scripts/serve.sh"
 
 stop() {
-  for name in nginx fastcgi alipay smtp sms; do
-    if [ -f "$SCRATCH/$name.pid" ]; then
-      kill "$(cat "$SCRATCH/$name.pid")" 2>/dev/null || true
-      rm -f "$SCRATCH/$name.pid"
-    fi
-  done
+  site_stop "$SCRATCH" nginx fastcgi alipay smtp sms
 }
 
 build() {
@@ -46,11 +42,7 @@ build() {
 }
 
 database() {
-  mkdir -p "$MEMBER_SITE_DATA"
-  if [ ! -f "$DB" ]; then
-    echo "creating $DB from db/schema.sql"
-    sqlite3 "$DB" < "$ROOT/db/schema.sql"
-  fi
+  site_database "$DB"
   # The site reads the SMS gateway and SMTP server addresses from record 1 of these tables.
   sqlite3 "$DB" <<SQL
 .parameter init
@@ -64,7 +56,7 @@ UPDATE EmailConfiguration SET SMTPService = :smtp, SMTPPort = :port WHERE Id = 1
 SQL
   # What the member jobs read and a new database lacks (the admin site edits but does not add these): the SMS and
   # mail templates (TypeId, ModeId), the points for registering (2) and for binding an e-mail (4), the sign-up red
-  # packet setting (money-minimum-count-months-flag) and one bank for the card forms.
+  # packet setting (money-minimum-count-months-flag), one bank for the card forms and the home page's base counts.
   sqlite3 "$DB" <<'SQL'
 WITH t(TypeId, ModeId, Theme, Contents) AS (VALUES (6, 1, NULL, '<p>您的注册验证码是{0}</p>'), (1, 1, NULL, '<p>{0}，欢迎您注册</p>'),
   (5, 1, NULL, '<p>{0}，您的登录密码已于{1}修改</p>'), (4, 1, NULL, '<p>{0}，您找回密码的验证码是{1}</p>'), (4, 2, '找回密码', '{0}，您找回密码的验证码是{1}'))
@@ -77,11 +69,13 @@ INSERT INTO SysSetting (SettingName, [Default], RedPacketSwitch, RedPacketConfig
   SELECT '注册红包', 1, 1, '10-100-1-3-true', 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM SysSetting);
 INSERT INTO BandManager (CutName, Name, IsEnbale, Rate, Sort, IsDeleted, AddDate)
   SELECT 'ICBC', '工商银行', 0, 0, 1, 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM BandManager);
+INSERT INTO SetIndexBaseNumber (AllProjectCount, AllPeopleCount, AllPreProjectMoney, AllSuccessProjectMoney)
+  SELECT 0, 0, 0, 0 WHERE NOT EXISTS (SELECT 1 FROM SetIndexBaseNumber);
 SQL
 }
 
 serve() {
-  mkdir -p "$SCRATCH/nginx-tmp" "$SCRATCH/mail"
+  mkdir -p "$SCRATCH/mail"
   stop
   python3 "$ROOT/stubs/Sms/sms_gateway.py" "$SMS_PORT" "$SCRATCH/sms.txt" >>"$SCRATCH/stubs.log" 2>&1 &
   echo $! >"$SCRATCH/sms.pid"
@@ -94,62 +88,19 @@ serve() {
   rm -rf "$SCRATCH/aspnet-tmp" && mkdir -p "$SCRATCH/aspnet-tmp"
   # The actions that read the SMS gateway from the SmsInterface setting (Config.GetAppSettings) use this run's one.
   export APPSETTING_SmsInterface="http://127.0.0.1:$SMS_PORT/sms.aspx"
-  (cd "$SCRATCH" && TMPDIR="$SCRATCH/aspnet-tmp" exec fastcgi-mono-server4 "/applications=/:$SITE/" "/socket=tcp:127.0.0.1:$FCGI_PORT" \
-    "/logfile=$SCRATCH/fastcgi.log" /loglevels=Standard) >>"$SCRATCH/fastcgi.out" 2>&1 &
-  echo $! >"$SCRATCH/fastcgi.pid"
-  cat >"$SCRATCH/nginx.conf" <<NGINX
-worker_processes 1;
-daemon off;
-pid $SCRATCH/nginx.pid;
-error_log $SCRATCH/nginx-error.log;
-events { worker_connections 64; }
-http {
-  access_log $SCRATCH/nginx-access.log;
-  client_body_temp_path $SCRATCH/nginx-tmp/body;
-  fastcgi_temp_path $SCRATCH/nginx-tmp/fastcgi;
-  proxy_temp_path $SCRATCH/nginx-tmp/proxy;
-  uwsgi_temp_path $SCRATCH/nginx-tmp/uwsgi;
-  scgi_temp_path $SCRATCH/nginx-tmp/scgi;
-  server {
-    listen 127.0.0.1:$PORT;
-    root $SITE;
-    location / {
-      fastcgi_pass 127.0.0.1:$FCGI_PORT;
-      include /etc/nginx/fastcgi_params;
-      fastcgi_param PATH_INFO "";
-      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
-    }
-  }
+  site_serve "$SITE" "$PORT" "$FCGI_PORT" "$SCRATCH" "$SCRATCH/aspnet-tmp"
 }
-NGINX
-  nginx -p "$SCRATCH" -e "$SCRATCH/nginx-error.log" -c "$SCRATCH/nginx.conf" >>"$SCRATCH/nginx.out" 2>&1 &
-  # nginx writes its own pid file; $! is kept until it has.
-  echo $! >"$SCRATCH/nginx.pid"
+
+ready() {
+  # Any answer of the site itself will do; 000/502/503/504 mean FastCGI is not listening yet.
+  case "$(curl -s -o /dev/null -m 120 -w '%{http_code}' "http://127.0.0.1:$PORT/" || true)" in
+    000|502|503|504) return 1 ;;
+  esac
+  echo "member site: http://127.0.0.1:$PORT/  (SMS sent: $SCRATCH/sms.txt, mail: $SCRATCH/mail/mail.log)"
 }
 
 wait_ready() {
-  for _ in $(seq 1 180); do
-    # Any answer of the site itself will do; 000/502/503/504 mean FastCGI is not listening yet.
-    case "$(curl -s -o /dev/null -m 120 -w '%{http_code}' "http://127.0.0.1:$PORT/" || true)" in
-      000|502|503|504) ;;
-      *)
-        echo "member site: http://127.0.0.1:$PORT/  (SMS sent: $SCRATCH/sms.txt, mail: $SCRATCH/mail/mail.log)"
-        return 0 ;;
-    esac
-    sleep 1
-  done
-  echo "the member site did not answer; see $SCRATCH/fastcgi.log and $SCRATCH/nginx-error.log" >&2
-  return 1
+  site_wait member "$SCRATCH" ready
 }
 
-case "${1:-run}" in
-  stop) stop ;;
-  start) build; database; serve; wait_ready ;;
-  run)
-    build; database; serve
-    trap stop EXIT INT TERM
-    wait_ready
-    wait
-    ;;
-  *) echo "usage: $0 [run|start|stop]" >&2; exit 2 ;;
-esac
+site_main "$@"

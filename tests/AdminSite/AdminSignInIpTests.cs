@@ -33,8 +33,8 @@ namespace Tests.AdminSite
                 ipAuth.SetValue(null, true);
                 try
                 {
-                    Assert.Equal(OperationResultType.WrongPassword, admins.Login(new LoginModel { Name = "admin", Password = "123456", Ip = "10.0.0.1" }).ResultType);
-                    var refused = admins.Login(new LoginModel { Name = "admin", Password = "000000", Ip = "10.0.0.1" });
+                    Assert.Equal(OperationResultType.WrongPassword, admins.Login(new LoginModel { Name = "admin", Password = "123456", Ip = "127.0.0.9" }).ResultType);
+                    var refused = admins.Login(new LoginModel { Name = "admin", Password = "000000", Ip = "127.0.0.9" });
                     Assert.Equal(OperationResultType.IllegalOperation, refused.ResultType);
                     Assert.Equal("登陆成功|登陆Ip发生变化", refused.Message);
                 }
@@ -42,7 +42,7 @@ namespace Tests.AdminSite
                 {
                     ipAuth.SetValue(null, false);
                 }
-                Assert.Equal(OperationResultType.Success, admins.Login(new LoginModel { Name = "admin", Password = "000000", Ip = "10.0.0.1" }).ResultType);
+                Assert.Equal(OperationResultType.Success, admins.Login(new LoginModel { Name = "admin", Password = "000000", Ip = "127.0.0.9" }).ResultType);
             }
         }
     }
