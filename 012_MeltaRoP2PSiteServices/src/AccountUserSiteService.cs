@@ -1495,7 +1495,7 @@ namespace MeltaRo.P2P.Site.Services
         /// <returns>数据集对象</returns>
         public OperationResult GetProjectTweetList(int uid)
         {
-            return base.GetProjectTweetList();
+            return base.GetUserBank(uid);
         }
 
         /// <summary>

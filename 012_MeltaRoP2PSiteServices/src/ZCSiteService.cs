@@ -282,9 +282,7 @@ namespace MeltaRo.P2P.Site.Services
             if (keys.Count == 0)
             { return new OperationResult(OperationResultType.WriteError, OperationResultType.WriteError.ToDescription(), "删除失败"); }
             OperationInfo currentOperator = new OperationInfo { OperationUser = 1, Ip = "127.0.0.1", UserName = "平台系统", RealName = "平台系统", RoleName = "--" };
-            // The base deletes one key at a time; the last key's result is reported.
-            OperationResult result = null;
-            foreach (var key in keys) result = base.DeleteZCProjects(key);
+            OperationResult result =  base.DeleteZCProjects(keys, currentOperator);
             return result;
         }
         #endregion

@@ -111,7 +111,7 @@ namespace Tests.AdminSite
             Assert.DoesNotContain(name, site.Send(cookies, "/Home/CheckEnd", "ids=" + project + "&type=1"));
             Assert.Equal("1/0", State(project));
 
-            // Sent back: it waits in the fail list, then returns to the first check; deleted from there.
+            // Sent back: it waits in the fail list, then returns to the first check; deleted from there with the first one.
             string back = "退回" + AdminSiteFixture.Unique(6);
             int other = NewProject(back, 0, 0, member);
             site.Send(cookies, "/Home/Check", "ids=" + other + "&type=1");
@@ -119,7 +119,8 @@ namespace Tests.AdminSite
             Assert.Contains(back, site.Send(cookies, "/Home/FirstCheckFail"));
             site.Send(cookies, "/Home/FirstCheckFail", "ids=" + other + "&type=10");
             Assert.Equal("0/0", State(other));
-            Assert.DoesNotContain(back, site.Send(cookies, "/Home/Check", "ids=" + other + "&type=-2"));
+            Assert.DoesNotContain(back, site.Send(cookies, "/Home/Check", "ids=" + project + "," + other + "&type=-2"));
+            Assert.Null(State(project));
             Assert.Null(State(other));
         }
 

@@ -41,6 +41,7 @@ namespace Tests.MemberSite
                 captcha = ReadCaptcha(browser.Data("/Member/RegisterVerificationCode"));
             }
             Assert.Contains("账号 " + mobile + " 已注册，积分 10", browser.Get("/Member/NewReg"));
+            Assert.Contains("欢迎您注册", SmsLine(mobile));
             Assert.Contains("注册赠送", browser.Post("/Member/MyRedPacketList", Form("page", "1", "size", "10", "status", "-1")));
 
             // The image code that passed stays in the session: a wrong SMS code, then the number already taken.
@@ -105,7 +106,7 @@ namespace Tests.MemberSite
         }
 
         [Fact]
-        public void ForgottenPassword_IsResetWithTheCodeMailedToTheBoundAddress()
+        public void ForgottenPassword_IsResetWithTheCodeMailedToTheBoundAddress_OrTextedToTheMobile()
         {
             string name = site.Member(0);
             var browser = new Browser();
@@ -117,6 +118,11 @@ namespace Tests.MemberSite
             Assert.Equal("\"yiyang\"", browser.Post("/Member/UpdatePwd", Form("Name", name, "emailCode", code, "Pwd", Password)));
             Assert.Equal("\"ok\"", browser.Post("/Member/UpdatePwd", Form("Name", name, "emailCode", code, "Pwd", "secret9")));
             Assert.Equal(Md5("secret9"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", name));
+
+            Assert.Equal("\"ok\"", browser.Post("/Member/PhonePwdValidate", Form("name", name)));
+            Assert.Contains("您找回密码的验证码是", SmsLine(name));
+            Assert.Equal("\"ok\"", browser.Post("/Member/UpdatePwd", Form("Name", name, "emailCode", SmsCode(name), "Pwd", "secret8")));
+            Assert.Equal(Md5("secret8"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", name));
         }
 
         [Fact]

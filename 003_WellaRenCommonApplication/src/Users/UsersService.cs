@@ -1,18 +1,17 @@
 using AutoMapper;
 using System;
 using System.Collections.Generic;
-using System.Security.Cryptography;
-using System.Text;
 using System.Web;
 using System.Web.Security;
 using WellaRen.Common.Application.Users.Dto;
 using WellaRen.Common.IRepository;
+using WellaRen.Common.Test;
 
 namespace WellaRen.Common.Application.Users
 {
     /// <summary>
-    /// 用户账号：登录、注册、改密码与资料读写。密码以 32 位 MD5（UTF-8，大写十六进制，与站点的
-    /// Encrypt.StringToMD5(pwd, 32) 一致）存储；登录与改密码时传入的是明文。
+    /// 用户账号：登录、注册、改密码与资料读写。密码以 WellaRen.Common.Test 的
+    /// Encrypt.StringToMD5(pwd, 32)（32 位 MD5，UTF-8，大写十六进制）存储；登录与改密码时传入的是明文。
     /// </summary>
     public class UsersService : IUsersService
     {
@@ -24,8 +23,7 @@ namespace WellaRen.Common.Application.Users
         }
 
         /// <summary>
-        /// Signs in for the forms-authentication timeout (read from the authentication section: Mono's
-        /// FormsAuthentication.Timeout is zero, which made the cookie expire at once).
+        /// Signs in until now plus the forms timeout of the system.web/authentication section.
         /// </summary>
         public bool UserLogin(OutputUser user, out string errorMessage)
         {
@@ -49,7 +47,7 @@ namespace WellaRen.Common.Application.Users
                 errorMessage = "用户名不存在！";
                 return false;
             }
-            if (!string.Equals(m.Password, ToMD5(user.Password), StringComparison.OrdinalIgnoreCase))
+            if (!string.Equals(m.Password, Encrypt.StringToMD5(user.Password, 32), StringComparison.OrdinalIgnoreCase))
             {
                 errorMessage = "密码错误！";
                 return false;
@@ -71,8 +69,8 @@ namespace WellaRen.Common.Application.Users
         }
 
         /// <summary>
-        /// Stores the account (passwords already hashed by the caller) and returns it with its new
-        /// id; null with error when the name is taken or the insert fails.
+        /// Stores the account (passwords already hashed by the caller, the name also as the mobile)
+        /// and returns it with its new id; null with error when the name is taken or the insert fails.
         /// </summary>
         public OutputUser UserRegister(InputUsers user, out string error)
         {
@@ -81,6 +79,7 @@ namespace WellaRen.Common.Application.Users
                 error = "此用户名已经注册！";
                 return null;
             }
+            user.Mobile = user.Name;
             Mapper.CreateMap<InputUsers, Models.Users>();
             Models.Users m = _users.UserRegister(Mapper.Map<InputUsers, Models.Users>(user));
             error = m == null ? "注册失败！" : string.Empty;
@@ -90,24 +89,24 @@ namespace WellaRen.Common.Application.Users
 
         public bool ChangePassword(int uId, string oldPassWord, string newPassWord, out string error)
         {
-            if (!string.Equals(_users.GetUserPassword(uId), ToMD5(oldPassWord), StringComparison.OrdinalIgnoreCase))
+            if (!string.Equals(_users.GetUserPassword(uId), Encrypt.StringToMD5(oldPassWord, 32), StringComparison.OrdinalIgnoreCase))
             {
                 error = "原密码错误！";
                 return false;
             }
-            bool success = _users.ChangePassword(uId, ToMD5(newPassWord));
+            bool success = _users.ChangePassword(uId, Encrypt.StringToMD5(newPassWord, 32));
             error = success ? string.Empty : "修改失败！";
             return success;
         }
 
         public bool ChangePayPassword(int uId, string oldPassWord, string newPassWord, out string error)
         {
-            if (!string.Equals(_users.GetUserPayPassword(uId), ToMD5(oldPassWord), StringComparison.OrdinalIgnoreCase))
+            if (!string.Equals(_users.GetUserPayPassword(uId), Encrypt.StringToMD5(oldPassWord, 32), StringComparison.OrdinalIgnoreCase))
             {
                 error = "原支付密码错误！";
                 return false;
             }
-            bool success = _users.ChangePayPassword(uId, ToMD5(newPassWord));
+            bool success = _users.ChangePayPassword(uId, Encrypt.StringToMD5(newPassWord, 32));
             error = success ? string.Empty : "修改失败！";
             return success;
         }
@@ -179,17 +178,6 @@ namespace WellaRen.Common.Application.Users
         public int SetIndexCount()
         {
             return _users.SetIndexCount();
-        }
-
-        /// <summary>
-        /// 32 位 MD5：UTF-8 字节，大写十六进制。
-        /// </summary>
-        private static string ToMD5(string value)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(value ?? string.Empty))).Replace("-", string.Empty);
-            }
         }
     }
 }

@@ -425,6 +425,11 @@ namespace MeltaRo.P2P.Core.IServices
         OperationResult DeleteZCProjects(int Id);
 
         /// <summary>
+        /// 批量删除
+        /// </summary>
+        OperationResult DeleteZCProjects(List<int> ids, OperationInfo operation);
+
+        /// <summary>
         /// 项目评论列表
         /// </summary>
         OperationResult GetProjectCommentList(int pageIndex, int pageSize, string name, int status);

@@ -203,5 +203,25 @@ namespace MeltaRo.P2P.Core.Services
             }
             return new OperationResult(OperationResultType.NoChanged, "删除失败", null);
         }
+
+        /// <summary>
+        /// 批量删除：一次删除全部主键，并记一条操作日志
+        /// </summary>
+        public virtual OperationResult DeleteZCProjects(List<int> ids, OperationInfo operation)
+        {
+            int count = ZCProjectsRepository.Delete(ids, true);
+            var log = operation.ConvertToEntity<Data.Model.Admins.OperationLog>();
+            log.AddDate = DateTime.Now;
+            log.Category = Common.MyEnum.OperationLogEnum.Category_Delete;
+            if (count > 0)
+            {
+                log.Description = "DeleteZCProjects成功";
+                OperationLogRepository.Insert(log, true);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
+            }
+            log.Description = "DeleteZCProjects失败";
+            OperationLogRepository.Insert(log, true);
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
+        }
     }
 }
