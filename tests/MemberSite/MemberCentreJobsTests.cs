@@ -73,7 +73,9 @@ namespace Tests.MemberSite
             string tag = Tag();
             Assert.Equal("\"ok\"", browser.Post("/Member/MemberInfo", Form("NickName", "昵称" + tag, "sexRadio", "1", "qq", "10001", "CompanyAddress", "上海", "RealName", "王五", "gainTel", "13900000000", "gainAdress", "人民路" + tag)));
             Assert.Equal("\"ok\"", browser.Post("/Member/MemberInfo", Form("NickName", "昵称" + tag, "RealName", "赵六", "gainTel", "13900000001", "gainAdress", "西湖路" + tag)));
-            Assert.Contains("value=\"昵称" + tag + "\"", browser.Get("/Member/MemberInfo"));
+            string info = browser.Get("/Member/MemberInfo");
+            Assert.Contains("value=\"昵称" + tag + "\"", info);
+            Assert.Contains("name=\"RealName\" value=\"赵六\"", info);
 
             var rows = Form("page", "1", "size", "10");
             string list = browser.Post("/Member/AddressManager", rows);
@@ -82,6 +84,7 @@ namespace Tests.MemberSite
             long second = site.Number("SELECT Id FROM ProductReceiveAddress WHERE ReceiveAddress = @p0", "西湖路" + tag);
             Assert.Equal("\"ok\"", browser.Post("/Member/SetDefaultAddress", Form("AddressId", first.ToString())));
             Assert.False((bool)site.Scalar("SELECT IsDefault FROM ProductReceiveAddress WHERE Id = @p0", second));
+            Assert.Contains("name=\"RealName\" value=\"王五\"", browser.Get("/Member/MemberInfo"));
             Assert.Contains("西湖路" + tag, browser.Get("/Member/UpdateAddress/" + second));
             Assert.Equal("\"ok\"", browser.Post("/Member/DeleteAddress", Form("AddressId", second.ToString())));
             Assert.DoesNotContain("西湖路" + tag, browser.Post("/Member/AddressManager", rows));
@@ -215,7 +218,9 @@ namespace Tests.MemberSite
             long id = site.UserId(name);
             site.Scalar("UPDATE Users SET AvailableMoney = 321.5, RealName = '钱七' WHERE Id = @p0", id);
             site.Scalar("INSERT INTO UserPay (UserId, UserName, Money, Fee, Status, Way, DealTime, DealAdmin, IsEnbale, AddDate, IsDeleted) VALUES (@p0, @p1, 888, 0, 1, 1, @p2, 0, 1, @p2, 0)", id, name, Now());
-            Assert.Contains("可用余额：321.5", browser.Get("/Member/AccountDetails"));
+            string details = browser.Get("/Member/AccountDetails");
+            Assert.Contains("可用余额：321.5", details);
+            Assert.Contains("充值金额：888", details);
             Assert.Contains("户名：钱七", browser.Get("/Member/Recharge"));
             Assert.Contains("<td>888</td>", browser.Post("/Member/RechargeRecordList", Form("page", "1", "size", "10", "start_time", "", "end_time", "")));
         }
@@ -319,9 +324,14 @@ namespace Tests.MemberSite
             Assert.Contains(text, sender.Post("/Member/SendMailList", page));
             Assert.Contains(text, receiver.Post("/Member/InboxList", page));
 
-            site.Scalar("INSERT INTO UserRedPacket (UsersId, Money, MinInvestmentMoney, ValidTime, Description, IsDeleted, AddDate, Type) VALUES (@p0, 10, 100, @p1, '老红包', 0, @p2, 0), (@p0, 20, 200, @p3, '新红包', 0, @p2, 1)", site.UserId(name), Now(-1), Now(), Now(30));
+            site.Scalar("INSERT INTO UserRedPacket (UsersId, Money, MinInvestmentMoney, ValidTime, Description, IsDeleted, AddDate, Type) VALUES (@p0, 10, 100, @p1, '老红包', 0, @p2, 10), (@p0, 20, 200, @p3, '新红包', 0, @p2, 20)", site.UserId(name), Now(-1), Now(), Now(30));
             page.Add("status", "-1");
             Assert.Contains("新红包", receiver.Post("/Member/MyRedPacketList", page));
+            Assert.Contains("<option value=\"20\">已激活</option>", receiver.Get("/Member/MyRedPacket"));
+            page["status"] = "20";
+            string active = receiver.Post("/Member/MyRedPacketList", page);
+            Assert.Contains("新红包", active);
+            Assert.DoesNotContain("老红包", active);
             page["status"] = "40";
             string expired = receiver.Post("/Member/MyRedPacketList", page);
             Assert.Contains("老红包", expired);
