@@ -205,12 +205,15 @@ namespace Tests.AdminSite
         public void Industries_A16_AreListed_AndOnlyOneWithoutSubIndustriesIsDeleted()
         {
             var cookies = site.SignIn();
-            string parent = "行业" + AdminSiteFixture.Unique(6), child = "子行业" + AdminSiteFixture.Unique(6);
+            string unique = AdminSiteFixture.Unique(6), parent = "行业" + unique, child = "子行业" + unique;
             site.Execute("INSERT INTO ZCIndustry (IndustryTypeName, FatherId) VALUES (@p0, 0)", parent);
             object parentId = site.Scalar("SELECT Id FROM ZCIndustry WHERE IndustryTypeName = @p0", parent);
             site.Execute("INSERT INTO ZCIndustry (IndustryTypeName, FatherId) VALUES (@p0, @p1)", child, parentId);
             object childId = site.Scalar("SELECT Id FROM ZCIndustry WHERE IndustryTypeName = @p0", child);
             Assert.Contains(child, site.Send(cookies, "/Home/Industry", "name=&pageSize=100"));
+            // 第二页经列表自己的 POST（pageIndex）可到
+            string first = site.Send(cookies, "/Home/Industry", "name=" + unique + "&pageSize=1&pageIndex=1"), second = site.Send(cookies, "/Home/Industry", "name=" + unique + "&pageSize=1&pageIndex=2");
+            Assert.True(first.Contains(child) != second.Contains(child) && second.Contains(unique + "</td>"), second);
             site.Send(cookies, "/Home/Industry", "ids=" + parentId);
             Assert.Equal(2L, Number("SELECT COUNT(*) FROM ZCIndustry WHERE Id IN (@p0, @p1)", parentId, childId));
             site.Send(cookies, "/Home/Industry", "ids=" + childId);
@@ -232,9 +235,10 @@ namespace Tests.AdminSite
             var cookies = site.SignIn();
             string text = "评论" + AdminSiteFixture.Unique(6);
             int member = Member();
+            site.Execute("UPDATE Users SET NickName = @p0 WHERE Id = @p1", "昵称" + text, member);
             site.Execute("INSERT INTO ProjectComment (FromUserId, ProjectId, CommentTime, CommentContent, status, AddTime) VALUES (@p2, @p3, @p1, @p0, 0, @p1)", text, DateTime.Now, member, NewProject("被评" + AdminSiteFixture.Unique(6), 1, 2, member));
             object id = site.Scalar("SELECT Id FROM ProjectComment WHERE CommentContent = @p0", text);
-            Assert.Contains(text, site.Send(cookies, "/Home/Comment", "pageSize=1000"));
+            Assert.Contains("<td>昵称" + text + "</td>", site.Send(cookies, "/Home/Comment", "pageSize=1000"));
             site.Send(cookies, "/Home/Comment", "ids=" + id + "&type=1&pageSize=1000");
             Assert.Equal(1L, Number("SELECT status FROM ProjectComment WHERE Id = @p0", id));
             Assert.Contains(text, site.Send(cookies, "/Home/CommentShow/" + id));
