@@ -1,7 +1,10 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests.AdminSite
@@ -79,14 +82,34 @@ namespace Tests.AdminSite
             Assert.Contains("\"ResultType\":0", site.Send(new CookieContainer(), "/Account/Login", "Name=" + name + "&Password=222222"));
         }
 
+        private static decimal Figure(string page, string id)
+        {
+            return decimal.Parse(Regex.Match(page, "id=\"" + id + "\">([^<]*)<").Groups[1].Value, CultureInfo.InvariantCulture);
+        }
+
         [Fact]
-        public void StatisticPages_A4_Open()
+        public void Dashboard_A4_ShowsTheFiguresOfTheRowsAdded()
         {
             var cookies = site.SignIn();
-            foreach (string page in new[] { "FundTj", "UsersTj", "ProjectTj", "IncomeTj", "CheckTj", "MonthStatistics", "Credits", "Excel" })
-            {
-                Assert.Contains("<h2>", site.Send(cookies, "/Home/" + page));
-            }
+            string[] ids = { "UserBalance", "UserPay", "thisUserPay", "BookProject", "thisUserCount", "UsersCheckCount" };
+            string page = site.Send(cookies, "/Home/Index");
+            decimal[] before = ids.Select(id => Figure(page, id)).ToArray();
+
+            DateTime earlier = DateTime.Now.AddDays(-3);
+            int member = site.InsertMember("138" + AdminSiteFixture.Unique(8), 100.25m, 1, 0, earlier);
+            site.InsertMember("138" + AdminSiteFixture.Unique(8), 250.25m, 2, 0, earlier);
+            site.InsertMember("138" + AdminSiteFixture.Unique(8), 0m, 1, null, DateTime.Now);
+            const string pay = "INSERT INTO UserPay (UserId, Money, Fee, Way, Status, DealAdmin, IsEnbale, IsDeleted, AddDate, DealTime) VALUES (@p0, @p1, 0, 1, 1, 0, @p2, 0, @p3, @p3)";
+            site.Execute(pay, member, 20m, 1, earlier);
+            site.Execute(pay, member, 80m, 1, DateTime.Now);
+            site.Execute(pay, member, 1000m, 0, DateTime.Now);
+            const string book = "INSERT INTO BookProject (UserId, ProjectId, BookNum, BookMoney, AddTime, ProjectStatus, IsBook) VALUES (@p0, 1, 5, @p1, @p2, @p3, 1)";
+            site.Execute(book, member, 500m, earlier, 2);
+            site.Execute(book, member, 700m, earlier, 1);
+
+            // All balances and recharges; today's enabled recharges; bookings of status 2; today's members; members of status 2 with a type.
+            page = site.Send(cookies, "/Home/Index");
+            Assert.Equal(new[] { 350.50m, 1100m, 80m, 500m, 1m, 1m }, ids.Select((id, i) => Figure(page, id) - before[i]));
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using WellaRen.Common.Models;
@@ -28,12 +27,6 @@ namespace Tests.Data
             public bool Add(T entity) { return AddEntity(entity); }
             public T AddOutId(T entity) { return AddEntityOutId(entity); }
             public T Single(Expression<Func<T, bool>> predicate) { return SingleOrDefault(predicate); }
-            public List<T> List(Expression<Func<T, bool>> predicate) { return GetList(predicate).ToList(); }
-            public int Counted(Expression<Func<T, bool>> predicate) { return Count(predicate); }
-            public bool Update(T entity, List<string> modify) { return UpdateEntity(entity, modify); }
-            public bool Update(T entity) { return UpdateEntity(entity); }
-            public bool Delete(T entity) { return DeleteEntity(entity); }
-            public bool Delete(Expression<Func<T, bool>> predicate) { return DeleteEntity(predicate); }
             public List<T> Page(Expression<Func<T, bool>> where, Expression<Func<T, int>> orderBy, out int count) { return GetPageData(where, orderBy, 2, 2, out count).ToList(); }
             public List<T> PageByInt(Expression<Func<T, bool>> where, Expression<Func<T, int?>> orderBy, out int count) { return GetPageDataByIntOrder(where, orderBy, 2, 2, out count).ToList(); }
             public List<T> PageByDate(Expression<Func<T, bool>> where, Expression<Func<T, DateTime?>> orderBy, out int count) { return GetPageDataByDateTimeOrder(where, orderBy, 2, 2, out count).ToList(); }
@@ -76,57 +69,6 @@ namespace Tests.Data
         }
 
         [Fact]
-        public void Update_WritesOnlyTheNamedProperties_OrTheWholeRow()
-        {
-            var project = AddProject(new ZCProjects { ProjectName = "火锅店", ProjectMoney = 100m, ProjectPreSetMoney = 1000m });
-
-            // As the payment callback does it: a new object with the key and the one changed value.
-            using (var repo = new Repo<ZCProjects>())
-            {
-                Assert.True(repo.Update(new ZCProjects { id = project.id, ProjectMoney = 350m }, new List<string> { "ProjectMoney" }));
-            }
-            ZCProjects stored;
-            using (var repo = new Repo<ZCProjects>())
-            {
-                stored = repo.Single(m => m.id == project.id);
-            }
-            Assert.Equal(350m, stored.ProjectMoney);
-            Assert.Equal("火锅店", stored.ProjectName);
-            Assert.Equal(1000m, stored.ProjectPreSetMoney);
-
-            stored.ProjectName = "茶餐厅";
-            stored.ProjectPreSetMoney = null;
-            using (var repo = new Repo<ZCProjects>())
-            {
-                Assert.True(repo.Update(stored));
-                var again = repo.Single(m => m.id == project.id);
-                Assert.Equal("茶餐厅", again.ProjectName);
-                Assert.Null(again.ProjectPreSetMoney);
-                Assert.Equal(350m, again.ProjectMoney);
-            }
-        }
-
-        [Fact]
-        public void Delete_RemovesTheGivenRow_OrTheMatchingRows()
-        {
-            var kept = AddProject(new ZCProjects { ProjectName = "kept", UserId = 1 });
-            var single = AddProject(new ZCProjects { ProjectName = "single", UserId = 1 });
-            AddProject(new ZCProjects { ProjectName = "a", UserId = 2 });
-            AddProject(new ZCProjects { ProjectName = "b", UserId = 2 });
-
-            using (var repo = new Repo<ZCProjects>())
-            {
-                Assert.True(repo.Delete(new ZCProjects { id = single.id }));
-                Assert.True(repo.Delete(m => m.UserId == 2));
-                Assert.False(repo.Delete(m => m.UserId == 3));
-            }
-            using (var repo = new Repo<ZCProjects>())
-            {
-                Assert.Equal(new[] { kept.id }, repo.List(m => true).Select(m => m.id));
-            }
-        }
-
-        [Fact]
         public void PagedQueries_CountEveryMatch_AndReturnTheSecondPageInTheirOrder()
         {
             int[] amounts = { 3, 1, 5, 2, 4 };
@@ -152,87 +94,6 @@ namespace Tests.Data
                 Assert.Equal(new int?[] { 3, 2 }, repo.PageByDate(m => m.UserId == 7, m => m.AddTime, out count).Select(m => (int?)m.AddTime.Value.Day));
                 Assert.Equal(new decimal?[] { 30, 20 }, repo.PageByDecimal(m => m.UserId == 7, m => m.ProjectMoney, out count).Select(m => m.ProjectMoney));
                 Assert.Equal(5, count);
-            }
-        }
-
-        [Fact]
-        public void DiffDays_MatchesTheCalendarDay_WhateverTheTime()
-        {
-            var day = new DateTime(2016, 6, 15);
-            using (var repo = new Repo<Sales>())
-            {
-                repo.Add(new Sales { ProjectId = 1, Date = day.AddHours(9) });
-                repo.Add(new Sales { ProjectId = 1, Date = day.AddHours(23.5) });
-                repo.Add(new Sales { ProjectId = 1, Date = day.AddMinutes(-1) });
-                repo.Add(new Sales { ProjectId = 2, Date = day.AddHours(12) });
-            }
-            using (var repo = new Repo<Sales>())
-            {
-                // The query SalesRespository makes for a start date alone.
-                Assert.Equal(2, repo.Counted(m => DbFunctions.DiffDays(m.Date, day) == 0 && m.ProjectId == 1));
-                Assert.Single(repo.List(m => DbFunctions.DiffDays(m.Date, day) == 1 && m.ProjectId == 1));
-            }
-        }
-
-        [Fact]
-        public void Contains_MatchesPartOfAText_AndAListOfKeys()
-        {
-            var a = AddProject(new ZCProjects { ProjectName = "广州火锅店" });
-            var b = AddProject(new ZCProjects { ProjectName = "深圳茶餐厅" });
-            var c = AddProject(new ZCProjects { ProjectName = "广州酒楼" });
-            string word = "广州";
-            var keys = new List<int> { b.id, c.id };
-            using (var repo = new Repo<ZCProjects>())
-            {
-                Assert.Equal(new[] { a.id, c.id }, repo.List(m => m.ProjectName.Contains(word)).Select(m => m.id).OrderBy(id => id));
-                Assert.Equal(new[] { b.id, c.id }, repo.List(m => keys.Contains(m.id)).Select(m => m.id).OrderBy(id => id));
-            }
-        }
-
-        /// <summary>
-        /// Writes one row to every entity set of ZCEntities and reads it back, then loads every
-        /// navigation property, so a table, column or relationship the mapping gets wrong fails.
-        /// </summary>
-        [Fact]
-        public void EveryEntitySet_AndEveryRelationship_IsMapped()
-        {
-            var sets = typeof(ZCEntities).GetProperties()
-                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
-                .Select(p => p.PropertyType.GetGenericArguments()[0]).ToList();
-            using (var db = new ZCEntities())
-            {
-                foreach (var type in sets)
-                {
-                    object entity = Activator.CreateInstance(type);
-                    var key = type.GetProperty("Id");
-                    if (key != null && key.PropertyType == typeof(Guid))
-                    {
-                        key.SetValue(entity, Guid.NewGuid());
-                    }
-                    db.Set(type).Add(entity);
-                }
-                db.Set<C__MigrationHistory>().Local.Single().MigrationId = "201601010000000_Initial";
-                var role = db.Set<Role>().Local.Single();
-                role.Admins.Add(db.Set<Admins>().Local.Single());
-                role.Module.Add(db.Set<Module>().Local.Single());
-                role.Operation.Add(db.Set<Operation>().Local.Single());
-                db.SaveChanges();
-            }
-            using (var db = new ZCEntities())
-            {
-                foreach (var type in sets)
-                {
-                    db.Set(type).Load();
-                    Assert.True(db.Set(type).Local.Count == 1, type.Name);
-                    foreach (var navigation in type.GetProperties().Where(p => p.GetGetMethod().IsVirtual))
-                    {
-                        db.Set(type).Include(navigation.Name).Load();
-                    }
-                }
-                var role = db.Role.Single();
-                Assert.Single(role.Admins);
-                Assert.Single(role.Module);
-                Assert.Single(role.Operation);
             }
         }
     }

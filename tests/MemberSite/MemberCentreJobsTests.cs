@@ -32,6 +32,10 @@ namespace Tests.MemberSite
             // Without an image code in the session (no image fetched) nothing passes.
             Assert.Contains("验证码错误", browser.Post("/Member/RegisterDataTan", Register(mobile, "123456", "abcdef")));
 
+            // Asked for from another site (Referer not the configured host), no code is sent.
+            Assert.Contains("\"Status\":-1", site.Get("/Member/GetRegisterCode?mobile=" + mobile + "&TanVerification=ab12", "http://elsewhere.example/"));
+            Assert.Equal(0L, site.Number("SELECT COUNT(*) FROM SendSms WHERE Mobile = @p0", mobile));
+
             string captcha = ReadCaptcha(browser.Data("/Member/RegisterVerificationCode"));
             Assert.Contains("\"Status\":0", browser.Get("/Member/GetRegisterCode?mobile=" + mobile + "&TanVerification=" + captcha));
             string sms = SmsCode(mobile);

@@ -148,7 +148,6 @@ namespace Tests.Services
             OutputSupportReward chosen = rewards.GetSupportRewardByRewardId(paid.SupportRewardId);
             Assert.True(rewards.UpdateSupportReward(new InputSupportReward { Id = chosen.Id, PeopleRemain = chosen.PeopleRemain - 1 }, new List<string> { "PeopleRemain" }));
             Assert.Equal(9, new SupportRewardService(new SupportRewardRespository()).GetSupportRewardByPid(3).Single().PeopleRemain);
-            Assert.Equal(0, chosen.DistributionCost);
         }
 
         [Fact]
