@@ -16,11 +16,11 @@ namespace WellaRen.Common.Repository
     public class ZCProjectsRespository : Repository<ZCProjects>, IZCProjectsRespository, IDependency
     {
         /// <summary>
-        /// 热门项目：众包中的项目，支持人数多者在前
+        /// 热门项目：众包中（融资中，即融资列表的项目预热）的项目，支持人数多者在前
         /// </summary>
         public List<ZCProjects> GetHotProjects()
         {
-            int status = (int)EnumProjectStatus.开始众包;
+            int status = (int)EnumProjectStatus.项目预热;
             return GetList(m => m.ProjectStatus == status).OrderByDescending(m => m.ProjectBoosters).ToList();
         }
 

@@ -48,12 +48,12 @@ namespace MeltaRo.P2P.Site.Background
     }
 
     /// <summary>
-    /// 项目状态（ZCProjects.ProjectStatus）：2 预热中、3 融资中、4 成功（只推送 2、3；首页以 4 计成功项目）
+    /// 项目状态（ZCProjects.ProjectStatus），即 MeltaRo.P2P.Common.MyEnum.ProjecctStatusEnum 的编号：3 预热中、2 融资中、4 融资完成、-2 失败
     /// </summary>
     public enum ProductStatus
     {
-        Preheat = 2,
-        Financing = 3,
+        Preheat = 3,
+        Financing = 2,
         Success = 4,
         Fail = -2
     }
@@ -100,14 +100,14 @@ namespace MeltaRo.P2P.Site.Background
     }
 
     /// <summary>
-    /// 项目星级评价的项目
+    /// 项目星级评价的项目（ProjectStar.ProjectStatus）：会员站评分表单所写的 4 总评、6 口味、7 环境、8 价格
     /// </summary>
     public enum ProjectStarType
     {
-        Popular = 1,
-        Schedule = 2,
-        Performance = 3,
-        Demand = 4
+        Popular = 4,
+        Schedule = 6,
+        Performance = 7,
+        Demand = 8
     }
 
     /// <summary>

@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests.AdminSite
@@ -25,9 +27,7 @@ namespace Tests.AdminSite
         {
             site.Execute("INSERT INTO ZCProjects (UserId, ProjectName, ProjectCheckStatus, ProjectStatus, ProjectType, Category, ProjectPreSetMoney, ProjectMoney, ProjectInvestor, ProjectSingleMoney, ProjectResidueAmount, ProjectRaiseDay, ProjectOnlineTime, AddTime) " +
                 "VALUES (@p0, @p1, @p2, @p3, 0, 0, 10000, 0, 0, 100, 100, 30, @p4, @p4)", userId, name, checkStatus, status, DateTime.Now);
-            int id = Convert.ToInt32(site.Scalar("SELECT Id FROM ZCProjects WHERE ProjectName = @p0", name));
-            site.Execute("UPDATE ZCProjects SET ProjectNo = Id WHERE Id = @p0", id);
-            return id;
+            return Convert.ToInt32(site.Scalar("SELECT Id FROM ZCProjects WHERE ProjectName = @p0", name));
         }
 
         private string State(int project)
@@ -218,12 +218,18 @@ namespace Tests.AdminSite
         }
 
         [Fact]
-        public void StarRatings_A17_AreAveraged()
+        public void StarRatings_A17_AreAveragedPerProjectAndKind()
         {
             var cookies = site.SignIn();
-            int project = NewProject("评分" + AdminSiteFixture.Unique(6), 1, 2, null);
-            site.Execute("INSERT INTO ProjectStar (UserId, ProjectId, ProjectStatus, ProjectStarRate, AddTime) VALUES (1, @p0, 1, 3, @p1), (2, @p0, 1, 5, @p1)", project, DateTime.Now);
-            Assert.Contains("<td>" + project + "</td>", site.Send(cookies, "/Home/ProjectStarList", "pageIndex=1&pageSize=1000"));
+            int first = NewProject("评分" + AdminSiteFixture.Unique(6), 1, 2, null), second = NewProject("评分" + AdminSiteFixture.Unique(6), 1, 2, null);
+            // Two members' marks as the member site's rating form writes them (Member/ProjectStar): 4 总评, 6 口味, 7 环境, 8 价格
+            site.Execute("INSERT INTO ProjectStar (UserId, ProjectId, ProjectStatus, ProjectStarRate, AddTime) VALUES (@p0, @p2, 4, 5, @p4), (@p1, @p2, 4, 3, @p4), (@p0, @p2, 6, 2, @p4), (@p1, @p2, 6, 4, @p4), " +
+                "(@p0, @p2, 7, 1, @p4), (@p0, @p2, 8, 1, @p4), (@p1, @p2, 8, 5, @p4), (@p0, @p3, 4, 1, @p4), (@p1, @p3, 4, 1, @p4), (@p1, @p3, 8, 2, @p4)", Member(), Member(), first, second, DateTime.Now);
+            string list = site.Send(cookies, "/Home/ProjectStarList", "pageIndex=1&pageSize=1000");
+            // kind:average of each row of a project
+            Func<int, string> averages = project => string.Join(" ", Regex.Matches(list, "<td>" + project + "</td>\\s*<td>(\\d+)</td>\\s*<td>(\\d+)</td>").Cast<Match>().Select(m => m.Groups[2].Value + ":" + m.Groups[1].Value));
+            Assert.Equal("4:4 6:3 7:1 8:3", averages(first));
+            Assert.Equal("4:1 8:2", averages(second));
         }
 
         [Fact]

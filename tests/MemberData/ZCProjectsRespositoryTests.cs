@@ -29,20 +29,20 @@ namespace Tests.MemberData
         [Fact]
         public void StatusQueries_KeepOnlyTheirStatus_AndCountAndSumIt()
         {
-            MemberRepositoryTests.Save(Project("hot-a", EnumProjectStatus.开始众包, 100, 5, 1),
-                Project("hot-b", EnumProjectStatus.开始众包, 200, 9, 2),
-                Project("pre", EnumProjectStatus.项目预热, 0, 0, 3),
+            MemberRepositoryTests.Save(Project("hot-a", EnumProjectStatus.项目预热, 100, 5, 1),
+                Project("hot-b", EnumProjectStatus.项目预热, 200, 9, 2),
+                Project("pre", EnumProjectStatus.预约开店, 0, 0, 3),
                 Project("done", EnumProjectStatus.众包成功, 700, 1, 4),
                 Project("building", EnumProjectStatus.筹建中, 300, 1, 5),
                 new ZCProjects { ProjectName = "product", Category = 1 });
             using (var repo = new ZCProjectsRespository())
             {
                 Assert.Equal(new[] { "hot-b", "hot-a" }, repo.GetHotProjects().Select(m => m.ProjectName));
-                Assert.Equal("pre", repo.GetPreHeatProjects(EnumProjectStatus.项目预热).Single().ProjectName);
+                Assert.Equal("pre", repo.GetPreHeatProjects(EnumProjectStatus.预约开店).Single().ProjectName);
                 Assert.Equal("done", repo.GetSuccessProjects(EnumProjectStatus.众包成功).Single().ProjectName);
                 Assert.Empty(repo.GetProductProjects(EnumProjectStatus.已下线));
                 Assert.Equal(new[] { "pre", "building" }, repo.GetProjectsStatusList(new List<int> { 3, 6 }).Select(m => m.ProjectName));
-                Assert.Equal(2, repo.GetSuccessProjectCount(EnumProjectStatus.开始众包));
+                Assert.Equal(2, repo.GetSuccessProjectCount(EnumProjectStatus.项目预热));
                 Assert.Equal(1, repo.GetDividendProjectCount(EnumProjectType.Product));
                 Assert.Equal(6, repo.SetIndexCount());
                 Assert.Equal(1000L, repo.SetIndexCountSuccess());

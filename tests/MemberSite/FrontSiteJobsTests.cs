@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Net;
@@ -36,19 +37,33 @@ namespace Tests.MemberSite
         }
 
         [Fact]
-        public void ProjectLists_ShowProjectsOfTheirStage()
+        public void ProjectLists_ShowAProductMovedThroughTheAdminStagesOnTheMatchingListOnly()
         {
-            string tag = Tag();
-            Project("预热" + tag, 5);
-            Project("众筹" + tag, 3);
-            long done = Project("成功" + tag, 4);
-            site.Insert("INSERT INTO OpenShopPlan (ProjectId, OpenShopCount) VALUES (@p0, 1)", done);
-            site.Insert("INSERT INTO Bonus (ProjectId, BonusStartTime, BonusEndTime, Periods, BonusYear, ThisReturnRate) VALUES (@p0, '2026-03-01 00:00:00.0000000', '2026-05-31 00:00:00.0000000', '1', '2026', 0.05)", done);
+            var admin = site.Admin;
+            var cookies = admin.SignIn();
+            string tag = Tag(), raised = "成功" + tag, failed = "失败" + tag;
+            var ids = new Dictionary<string, int> { { raised, admin.ProductAdd(cookies, raised) }, { failed, admin.ProductAdd(cookies, failed) } };
+            // The lists show the newest online first (4 or 8 of them); nothing in either site sets the online time.
+            site.Scalar("UPDATE ZCProjects SET ProjectOnlineTime = @p0 WHERE Id IN (@p1, @p2)", Now(1), ids[raised], ids[failed]);
+            site.Insert("INSERT INTO OpenShopPlan (ProjectId, OpenShopCount) VALUES (@p0, 1)", ids[raised]);
+            site.Insert("INSERT INTO Bonus (ProjectId, BonusStartTime, BonusEndTime, Periods, BonusYear, ThisReturnRate) VALUES (@p0, '2026-03-01 00:00:00.0000000', '2026-05-31 00:00:00.0000000', '1', '2026', 0.05)", ids[raised]);
+            string[] lists = { "/Default/FinancingProject", "/Default/PreHeatProject", "/Default/SuccessProject" };
             var browser = new Browser();
-            Assert.Contains("众筹" + tag, browser.Get("/Default/FinancingProject?financeType=3"));
-            Assert.Contains("预热" + tag, browser.Get("/Default/PreHeatProject"));
+            // The product, the admin list and its button that moves it on, the member list it then shows on (-1: none)
+            foreach (var move in new[] { Tuple.Create(raised, "FirstTrialList", "初审通过", 1), Tuple.Create(raised, "PreheatProductList", "开始融资", 0), Tuple.Create(raised, "FinancingProductList", "融资成功", 2),
+                Tuple.Create(failed, "FirstTrialList", "初审通过", 1), Tuple.Create(failed, "ReCheckList", "开始融资", 0), Tuple.Create(failed, "FinancingProductList", "融资失败", -1) })
+            {
+                string rows = admin.Send(cookies, "/Product/" + move.Item2, "pageIndex=1&pageSize=10&name=" + Uri.EscapeDataString(move.Item1));
+                var form = Regex.Match(rows, "action=\"/Product/UpdateStatus/" + ids[move.Item1] + "\"[^>]*>\\s*<input type=\"hidden\" name=\"type\" value=\"(\\d+)\" /><input type=\"hidden\" name=\"status\" value=\"(-?\\d+)\" />\\s*<button type=\"submit\">" + move.Item3 + "<");
+                Assert.True(form.Success, move.Item3 + " on " + move.Item2);
+                Assert.Contains("审核成功", admin.Send(cookies, "/Product/UpdateStatus/" + ids[move.Item1], "type=" + form.Groups[1].Value + "&status=" + form.Groups[2].Value));
+                for (int i = 0; i < lists.Length; i++)
+                {
+                    Assert.True(browser.Get(lists[i]).Contains(move.Item1) == (i == move.Item4), move.Item1 + " after " + move.Item3 + " on " + lists[i]);
+                }
+            }
             string success = browser.Get("/Default/SuccessProject?successType=2");
-            Assert.Contains("成功" + tag, success);
+            Assert.Contains(raised, success);
             Assert.Contains("首次分红 2026-03-01", success);
         }
 
@@ -124,7 +139,11 @@ namespace Tests.MemberSite
             var browser = new Browser();
             string name = site.Member(10);
             browser.SignIn(name);
-            string orderNo = Order(name);
+            // A product as the admin site adds it, with its add time
+            var admin = site.Admin;
+            int product = admin.ProductAdd(admin.SignIn(), "订单产品" + Tag());
+            Assert.True(Math.Abs((Convert.ToDateTime(site.Scalar("SELECT AddTime FROM ZCProjects WHERE Id = @p0", product)) - DateTime.Now).TotalMinutes) < 5);
+            string orderNo = Order(name, product);
             Assert.Contains("name=\"orderId\"", browser.Get("/Payment/Buy?orderId=" + site.Scalar("SELECT Id FROM ProductOrders WHERE OrderNo = @p0", orderNo)));
 
             // The request form the site hands the browser, sent on to the gateway stand-in: shown, not paid.
@@ -155,7 +174,7 @@ namespace Tests.MemberSite
             var browser = new Browser();
             string name = site.Member(0);
             browser.SignIn(name);
-            string orderNo = Order(name);
+            string orderNo = Order(name, Project("订单项目" + Tag(), 2));
             Assert.Contains("无返回参数", browser.Get("/Payment/AlipayReturn.html"));
 
             string notifyId = Guid.NewGuid().ToString("N");
@@ -228,11 +247,10 @@ namespace Tests.MemberSite
         }
 
         /// <summary>
-        /// A project, a reward of 100 + 10 delivery (quota 10) and an unpaid order of the member; returns its number.
+        /// A reward of the project of 100 + 10 delivery (quota 10) and an unpaid order of the member; returns its number.
         /// </summary>
-        private string Order(string name)
+        private string Order(string name, long project)
         {
-            long project = Project("订单项目" + Tag(), 2);
             long reward = site.Insert("INSERT INTO SupportReward (ProjectId, SupportMoney, RewardTitle, PeopleTopLimit, PeopleRemain, DistributionCost, Subscription) VALUES (@p0, 100, '招牌菜', 10, 10, 10, 0)", project);
             string orderNo = "P" + Tag();
             site.Insert("INSERT INTO ProductOrders (UserId, ProjectId, SupportRewardId, OrderNo, OrderTime, IsPay, IsDelete, AddTime) SELECT Id, @p0, @p1, @p2, @p3, 0, 0, @p3 FROM Users WHERE Name = @p4", project, reward, orderNo, Now(), name);

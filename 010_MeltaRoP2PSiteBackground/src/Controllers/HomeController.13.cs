@@ -243,7 +243,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             if (projectList != null)
             {
                 //获取实际存在的项目
-                projectList = projectList.Where(m => projectIdList.Contains(m.ProjectNo)).ToList();
+                projectList = projectList.Where(m => projectIdList.Contains(m.Id)).ToList();
                 if (projectStars != null)
                 {
 
