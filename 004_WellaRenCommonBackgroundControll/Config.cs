@@ -9,7 +9,7 @@ namespace WellaRen.Common.Background
     public static class Config
     {
         /// <summary>
-        /// 读取 appSettings 中的值，没有时为 null；环境变量 APPSETTING_键名 优先（启动脚本用它指向本次的短信替身端口）
+        /// 读取 appSettings 中的值，没有时为 null；环境变量 APPSETTING_键名 优先（启动脚本用它指向本次的替身端口）
         /// </summary>
         public static string GetAppSettings(string key)
         {

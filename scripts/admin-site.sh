@@ -1,22 +1,26 @@
 #!/usr/bin/env bash
 # Serves the admin site (010) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
-# absent (the member site's database file: both sites use one), starts the partner push stand-in
-# (stubs/PartnerPush), mono-fastcgi-server4 and nginx (its own config under a scratch folder).
+# absent (the member site's database file: both sites use one), points the database's SMS and SMTP gateway rows at
+# the member site's stand-ins and starts them (stubs/Sms, stubs/Mail) unless they already answer (the member site's
+# script started them), starts the partner push stand-in (stubs/PartnerPush), mono-fastcgi-server4 and nginx (its
+# own config under a scratch folder).
 #
 #   scripts/admin-site.sh [run]   serve in the foreground until Ctrl-C
 #   scripts/admin-site.sh start   serve in the background; returns once the sign-in page answers
 #   scripts/admin-site.sh stop    stop what `start` started
 #
-# Environment: ADMIN_SITE_PORT (8084; FastCGI uses PORT+1000), ADMIN_SITE_SCRATCH (/tmp/meltaro-admin-site:
-# nginx files, logs, pushed.txt), MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data). The partner
-# push stand-in listens on 8085, where 010's Web.config points.
+# Environment: ADMIN_SITE_PORT (8084; FastCGI uses PORT+1000, the partner push stand-in PORT+1: 8085, where 010's
+# Web.config points), MEMBER_SITE_PORT (8081: the SMS and SMTP stand-ins are the member site's, PORT+1 and PORT-56:
+# 8082 and 8025, where 010's Web.config points; the site is given the others through its environment),
+# ADMIN_SITE_SCRATCH (/tmp/meltaro-admin-site: nginx files, logs, pushed.txt, and sms.txt and mail/ when this
+# script started those stand-ins), MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data).
 # The trial: /Account/Install creates the administrator admin / 000000 when there is none.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 SITE="$ROOT/010_MeltaRoP2PSiteBackground"
 PORT="${ADMIN_SITE_PORT:-8084}"
 FCGI_PORT=$((PORT + 1000))
-PUSH_PORT=8085
+PUSH_PORT=$((PORT + 1))
 SCRATCH="${ADMIN_SITE_SCRATCH:-/tmp/meltaro-admin-site}"
 export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$ROOT/004_WellaRenCommonBackgroundControll/App_Data}"
 export MONO_IOMAP=all
@@ -25,9 +29,10 @@ export TMPDIR="$SCRATCH/tmp"
 mkdir -p "$TMPDIR"
 DB="$MEMBER_SITE_DATA/ZCEntities.db"
 . "$ROOT/scripts/serve.sh"
+site_standin_ports "${MEMBER_SITE_PORT:-8081}"
 
 stop() {
-  site_stop "$SCRATCH" nginx fastcgi push
+  site_stop "$SCRATCH" nginx fastcgi push smtp sms
 }
 
 build() {
@@ -46,9 +51,16 @@ database() {
 }
 
 serve() {
+  mkdir -p "$SCRATCH/mail"
   stop
-  python3 "$ROOT/stubs/PartnerPush/partner_push.py" "$PUSH_PORT" "$SCRATCH/pushed.txt" >>"$SCRATCH/stubs.log" 2>&1 &
-  echo $! >"$SCRATCH/push.pid"
+  site_standin "$SCRATCH" sms "$SMS_PORT" Sms/sms_gateway.py "$SCRATCH/sms.txt"
+  site_standin "$SCRATCH" smtp "$SMTP_PORT" Mail/smtp_server.py "$SCRATCH/mail"
+  site_standin "$SCRATCH" push "$PUSH_PORT" PartnerPush/partner_push.py "$SCRATCH/pushed.txt"
+  # The site's settings (ConfigHelper.GetAppSettings) and SMTP port (Global.asax) name this run's stand-ins.
+  export APPSETTING_SmsInterface="http://127.0.0.1:$SMS_PORT/sms.aspx"
+  export APPSETTING_PushProductUrl="http://127.0.0.1:$PUSH_PORT/push/project"
+  export APPSETTING_PushCsaiUrl="http://127.0.0.1:$PUSH_PORT/csai/project"
+  export SMTP_PORT
   site_serve "$SITE" "$PORT" "$FCGI_PORT" "$SCRATCH" "$TMPDIR" 5m
 }
 

@@ -1,29 +1,28 @@
 #!/usr/bin/env bash
 # Serves the member site (004) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
 # absent, points the database's SMS and SMTP gateway rows at the local stand-ins, starts the stand-ins
-# (stubs/Sms, stubs/Mail, stubs/Alipay), mono-fastcgi-server4 and nginx (its own config under a scratch folder).
+# (stubs/Sms, stubs/Mail, stubs/Alipay) unless they already answer (the admin site's script started them),
+# mono-fastcgi-server4 and nginx (its own config under a scratch folder).
 #
 #   scripts/member-site.sh [run]   serve in the foreground until Ctrl-C
 #   scripts/member-site.sh start   serve in the background; returns once the home page answers
 #   scripts/member-site.sh stop    stop what `start` started
 #
-# Environment: MEMBER_SITE_PORT (8081; FastCGI uses PORT+1000, the SMS stand-in PORT+1),
+# Environment: MEMBER_SITE_PORT (8081; FastCGI uses PORT+1000, the SMS stand-in PORT+1, Alipay PORT+2, SMTP PORT-56:
+# 8082, 8083 and 8025, where 004's Web.config points; the site is given the others through its environment),
 # MEMBER_SITE_SCRATCH (/tmp/wellaren-member-site: nginx files, logs, sms.txt, mail/),
-# MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data). The Alipay stand-in (8083) and the SMTP stand-in
-# (8025) listen where 004's Web.config points.
+# MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 SITE="$ROOT/004_WellaRenCommonBackgroundControll"
 PORT="${MEMBER_SITE_PORT:-8081}"
 FCGI_PORT=$((PORT + 1000))
-SMS_PORT=$((PORT + 1))
-ALIPAY_PORT=8083
-SMTP_PORT=8025
 SCRATCH="${MEMBER_SITE_SCRATCH:-/tmp/wellaren-member-site}"
 export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$SITE/App_Data}"
 export MONO_IOMAP=all
 DB="$MEMBER_SITE_DATA/ZCEntities.db"
 . "$ROOT/scripts/serve.sh"
+site_standin_ports "$PORT"
 
 stop() {
   site_stop "$SCRATCH" nginx fastcgi alipay smtp sms
@@ -43,17 +42,6 @@ build() {
 
 database() {
   site_database "$DB"
-  # The site reads the SMS gateway and SMTP server addresses from record 1 of these tables.
-  sqlite3 "$DB" <<SQL
-.parameter init
-.parameter set :sms "'http://127.0.0.1:$SMS_PORT/sms.aspx'"
-.parameter set :smtp "'127.0.0.1'"
-.parameter set :port $SMTP_PORT
-INSERT OR IGNORE INTO SMSConfiguration (Id, EnterpriseId, Account, PassWord, Interface) VALUES (1, 'local', 'local', 'local', :sms);
-UPDATE SMSConfiguration SET Interface = :sms WHERE Id = 1;
-INSERT OR IGNORE INTO EmailConfiguration (Id, SMTPService, SMTPPort, EmailAccount, EmailPassWord, EmailNikeName) VALUES (1, :smtp, :port, 'noreply@shop.example', 'local', 'site');
-UPDATE EmailConfiguration SET SMTPService = :smtp, SMTPPort = :port WHERE Id = 1;
-SQL
   # What the member jobs read and a new database lacks (the admin site edits but does not add these): the SMS and
   # mail templates (TypeId, ModeId), the points for registering (2) and for binding an e-mail (4), the sign-up red
   # packet setting (money-minimum-count-months-flag), one bank for the card forms and the home page's base counts.
@@ -77,17 +65,16 @@ SQL
 serve() {
   mkdir -p "$SCRATCH/mail"
   stop
-  python3 "$ROOT/stubs/Sms/sms_gateway.py" "$SMS_PORT" "$SCRATCH/sms.txt" >>"$SCRATCH/stubs.log" 2>&1 &
-  echo $! >"$SCRATCH/sms.pid"
-  python3 "$ROOT/stubs/Mail/smtp_server.py" "$SMTP_PORT" "$SCRATCH/mail" >>"$SCRATCH/stubs.log" 2>&1 &
-  echo $! >"$SCRATCH/smtp.pid"
-  python3 "$ROOT/stubs/Alipay/alipay_gateway.py" "$ALIPAY_PORT" >>"$SCRATCH/stubs.log" 2>&1 &
-  echo $! >"$SCRATCH/alipay.pid"
+  site_standin "$SCRATCH" sms "$SMS_PORT" Sms/sms_gateway.py "$SCRATCH/sms.txt"
+  site_standin "$SCRATCH" smtp "$SMTP_PORT" Mail/smtp_server.py "$SCRATCH/mail"
+  site_standin "$SCRATCH" alipay "$ALIPAY_PORT" Alipay/alipay_gateway.py
   # ASP.NET compiles Global.asax and the views under $TMPDIR; a folder of this run's own keeps two servers of
   # the same site (a person's and a test's) and a server's leftovers from spoiling each other's.
   rm -rf "$SCRATCH/aspnet-tmp" && mkdir -p "$SCRATCH/aspnet-tmp"
-  # The actions that read the SMS gateway from the SmsInterface setting (Config.GetAppSettings) use this run's one.
+  # The site's settings (Config.GetAppSettings) and SMTP port (Global.asax) name this run's stand-ins.
   export APPSETTING_SmsInterface="http://127.0.0.1:$SMS_PORT/sms.aspx"
+  export APPSETTING_AlipayGateway="http://127.0.0.1:$ALIPAY_PORT/gateway.do?"
+  export SMTP_PORT
   site_serve "$SITE" "$PORT" "$FCGI_PORT" "$SCRATCH" "$SCRATCH/aspnet-tmp"
 }
 

@@ -15,13 +15,45 @@ site_stop() {
   done
 }
 
-# site_database DB: makes the database file DB from db/schema.sql when absent.
+# site_standin_ports MEMBER_PORT: the stand-in ports of the member site on MEMBER_PORT, which the admin site shares:
+# SMS_PORT (PORT+1), ALIPAY_PORT (PORT+2) and SMTP_PORT (PORT-56); 8082, 8083 and 8025 for the default 8081.
+site_standin_ports() {
+  SMS_PORT=$(($1 + 1))
+  ALIPAY_PORT=$(($1 + 2))
+  SMTP_PORT=$(($1 - 56))
+}
+
+# site_standin SCRATCH NAME PORT SCRIPT ARGS...: starts stubs/SCRIPT on PORT (its id in SCRATCH/NAME.pid) unless
+# something already answers there (the stand-in the other site's script started).
+site_standin() {
+  local scratch="$1" name="$2" port="$3" script="$4"
+  shift 4
+  if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+    echo "$name: port $port already answers; using it"
+    return 0
+  fi
+  python3 "$ROOT/stubs/$script" "$port" "$@" >>"$scratch/stubs.log" 2>&1 &
+  echo $! >"$scratch/$name.pid"
+}
+
+# site_database DB: makes the database file DB from db/schema.sql when absent and points its SMS gateway and SMTP
+# server rows (record 1, which both sites read) at the stand-ins on SMS_PORT and SMTP_PORT.
 site_database() {
   mkdir -p "$(dirname "$1")"
   if [ ! -f "$1" ]; then
     echo "creating $1 from db/schema.sql"
     sqlite3 "$1" < "$ROOT/db/schema.sql"
   fi
+  sqlite3 "$1" <<SQL
+.parameter init
+.parameter set :sms "'http://127.0.0.1:$SMS_PORT/sms.aspx'"
+.parameter set :smtp "'127.0.0.1'"
+.parameter set :port $SMTP_PORT
+INSERT OR IGNORE INTO SMSConfiguration (Id, EnterpriseId, Account, PassWord, Interface) VALUES (1, 'local', 'local', 'local', :sms);
+UPDATE SMSConfiguration SET Interface = :sms WHERE Id = 1;
+INSERT OR IGNORE INTO EmailConfiguration (Id, SMTPService, SMTPPort, EmailAccount, EmailPassWord, EmailNikeName) VALUES (1, :smtp, :port, 'noreply@shop.example', 'local', 'site');
+UPDATE EmailConfiguration SET SMTPService = :smtp, SMTPPort = :port WHERE Id = 1;
+SQL
 }
 
 # site_serve SITE PORT FCGI_PORT SCRATCH TMP [MAX_BODY]: starts fastcgi-mono-server4 on FCGI_PORT with TMPDIR=TMP

@@ -19,7 +19,7 @@ namespace MeltaRo.P2P.Common
         public static string CommonSmsSend(string mobile, string content)
         {
             var settings = ConfigurationManager.AppSettings;
-            return CommonSmsSend(settings["SmsEnterpriseId"], settings["SmsAccount"], settings["SmsPassword"], mobile, content, settings["SmsInterface"]);
+            return CommonSmsSend(settings["SmsEnterpriseId"], settings["SmsAccount"], settings["SmsPassword"], mobile, content, ConfigHelper.GetAppSettings("SmsInterface"));
         }
 
         /// <summary>

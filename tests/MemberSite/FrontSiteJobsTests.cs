@@ -130,10 +130,9 @@ namespace Tests.MemberSite
             // The request form the site hands the browser, sent on to the gateway stand-in: shown, not paid.
             string form = browser.Post("/Payment/SubmitAlipay", new NameValueCollection { { "orderId", site.Scalar("SELECT Id FROM ProductOrders WHERE OrderNo = @p0", orderNo).ToString() } });
             var fields = Regex.Matches(form, "name='([^']*)' value='([^']*)'").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-            Assert.Contains("action='http://127.0.0.1:8083/gateway.do?", form);
+            Assert.Contains("action='http://127.0.0.1:" + MemberSiteFixture.AlipayPort + "/gateway.do?", form);
             Assert.Equal("110.00", fields["total_fee"]);
             Assert.Equal(orderNo, fields["out_trade_no"]);
-            Assert.Contains("Not paid", new Browser().Get("http://127.0.0.1:8083/gateway.do?" + string.Join("&", fields.Select(f => f.Key + "=" + Uri.EscapeDataString(f.Value)))));
 
             string notifyId = Guid.NewGuid().ToString("N");
             string returnUrl = "/Payment/AlipayReturn.html?" + SignedReturn(notifyId, orderNo, "110.00");

@@ -113,7 +113,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 strbuffer.Append("action=send&userid=" + userid + "&account=" + account + "&password=" + password + "&mobile=" + mobile + "&content=" + content);
 
                 byte[] postData = Encoding.GetEncoding("UTF-8").GetBytes(strbuffer.ToString());
-                string url = System.Configuration.ConfigurationManager.AppSettings["SmsInterface"];
+                string url = ConfigHelper.GetAppSettings("SmsInterface");
                 string strresult = SMS.doPostRequest(url, postData);
                 string temstr = strresult;
 

@@ -46,7 +46,7 @@ namespace PushProduct
         {
             try
             {
-                return Post<PushResult>(ConfigurationManager.AppSettings["PushProductUrl"], model);
+                return Post<PushResult>(ConfigHelper.GetAppSettings("PushProductUrl"), model);
             }
             catch (Exception e)
             {
@@ -85,7 +85,7 @@ namespace PushProduct
         {
             try
             {
-                return Post<PushCsaiResult>(ConfigurationManager.AppSettings["PushCsaiUrl"], model);
+                return Post<PushCsaiResult>(ConfigHelper.GetAppSettings("PushCsaiUrl"), model);
             }
             catch (Exception e)
             {
