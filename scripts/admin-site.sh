@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
 # Serves the admin site (010) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
-# absent (the member site's database file: both sites use one), points the database's SMS and SMTP gateway rows at
-# the member site's stand-ins and starts them (stubs/Sms, stubs/Mail) unless they already answer (the member site's
-# script started them), starts the partner push stand-in (stubs/PartnerPush), mono-fastcgi-server4 and nginx (its
-# own config under a scratch folder).
+# absent (the member site's database file: both sites use one), adds the rows of db/seed.sql it lacks, points the
+# database's SMS and SMTP gateway rows at the member site's stand-ins and starts them (stubs/Sms, stubs/Mail)
+# unless they already answer (the member site's script started them), starts the partner push stand-in
+# (stubs/PartnerPush), mono-fastcgi-server4 and nginx (its own config under a scratch folder).
 #
 #   scripts/admin-site.sh [run]   serve in the foreground until Ctrl-C
 #   scripts/admin-site.sh start   serve in the background; returns once the sign-in page answers

@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Serves the member site (004) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
-# absent, points the database's SMS and SMTP gateway rows at the local stand-ins, starts the stand-ins
+# absent, points the database's SMS and SMTP gateway rows at the local stand-ins and adds the rows of db/seed.sql
+# it lacks (templates, point rules, prizes, settings: scripts/serve.sh, site_database), starts the stand-ins
 # (stubs/Sms, stubs/Mail, stubs/Alipay) unless they already answer (the admin site's script started them),
 # mono-fastcgi-server4 and nginx (its own config under a scratch folder).
 #
@@ -42,24 +43,6 @@ build() {
 
 database() {
   site_database "$DB"
-  # What the member jobs read and a new database lacks (the admin site edits but does not add these): the SMS and
-  # mail templates (TypeId, ModeId), the points for registering (2) and for binding an e-mail (4), the sign-up red
-  # packet setting (money-minimum-count-months-flag), one bank for the card forms and the home page's base counts.
-  sqlite3 "$DB" <<'SQL'
-WITH t(TypeId, ModeId, Theme, Contents) AS (VALUES (6, 1, NULL, '<p>您的注册验证码是{0}</p>'), (1, 1, NULL, '<p>{0}，欢迎您注册</p>'),
-  (5, 1, NULL, '<p>{0}，您的登录密码已于{1}修改</p>'), (4, 1, NULL, '<p>{0}，您找回密码的验证码是{1}</p>'), (4, 2, '找回密码', '{0}，您找回密码的验证码是{1}'))
-INSERT INTO MessageCore (TypeId, ModeId, Contents, IsEnable, AddTime, Theme)
-  SELECT TypeId, ModeId, Contents, 1, datetime('now'), Theme FROM t WHERE NOT EXISTS (SELECT 1 FROM MessageCore m WHERE m.TypeId = t.TypeId AND m.ModeId = t.ModeId);
-WITH r(PointEnum, Point, Name) AS (VALUES (2, 10, '注册'), (4, 10, '邮箱认证'))
-INSERT INTO UserPointRule (PointEnum, Point, Name, IsDeleted, AddDate)
-  SELECT PointEnum, Point, Name, 0, datetime('now') FROM r WHERE NOT EXISTS (SELECT 1 FROM UserPointRule u WHERE u.PointEnum = r.PointEnum);
-INSERT INTO SysSetting (SettingName, [Default], RedPacketSwitch, RedPacketConfigByWeb, IsDeleted, AddDate)
-  SELECT '注册红包', 1, 1, '10-100-1-3-true', 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM SysSetting);
-INSERT INTO BandManager (CutName, Name, IsEnbale, Rate, Sort, IsDeleted, AddDate)
-  SELECT 'ICBC', '工商银行', 0, 0, 1, 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM BandManager);
-INSERT INTO SetIndexBaseNumber (AllProjectCount, AllPeopleCount, AllPreProjectMoney, AllSuccessProjectMoney)
-  SELECT 0, 0, 0, 0 WHERE NOT EXISTS (SELECT 1 FROM SetIndexBaseNumber);
-SQL
 }
 
 serve() {

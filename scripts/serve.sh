@@ -36,8 +36,9 @@ site_standin() {
   echo $! >"$scratch/$name.pid"
 }
 
-# site_database DB: makes the database file DB from db/schema.sql when absent and points its SMS gateway and SMTP
-# server rows (record 1, which both sites read) at the stand-ins on SMS_PORT and SMTP_PORT.
+# site_database DB: makes the database file DB from db/schema.sql when absent, points its SMS gateway and SMTP
+# server rows (record 1, which both sites read) at the stand-ins on SMS_PORT and SMTP_PORT and adds the rows of
+# db/seed.sql that it lacks.
 site_database() {
   mkdir -p "$(dirname "$1")"
   if [ ! -f "$1" ]; then
@@ -54,6 +55,7 @@ UPDATE SMSConfiguration SET Interface = :sms WHERE Id = 1;
 INSERT OR IGNORE INTO EmailConfiguration (Id, SMTPService, SMTPPort, EmailAccount, EmailPassWord, EmailNikeName) VALUES (1, :smtp, :port, 'noreply@shop.example', 'local', 'site');
 UPDATE EmailConfiguration SET SMTPService = :smtp, SMTPPort = :port WHERE Id = 1;
 SQL
+  sqlite3 "$1" < "$ROOT/db/seed.sql"
 }
 
 # site_serve SITE PORT FCGI_PORT SCRATCH TMP [MAX_BODY]: starts fastcgi-mono-server4 on FCGI_PORT with TMPDIR=TMP

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -21,7 +22,6 @@ namespace Tests.MemberSite
         {
             this.site = site;
             Assert.True(site.Started, "scripts/member-site.sh start failed; see " + site.Scratch);
-            EnsureSharedRows();
         }
 
         [Fact]
@@ -146,6 +146,9 @@ namespace Tests.MemberSite
             Assert.Equal(15L, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             Assert.Equal(9L, site.Number("SELECT r.PeopleRemain FROM SupportReward r JOIN ProductOrders o ON o.SupportRewardId = r.Id WHERE o.OrderNo = @p0", orderNo));
             Assert.Equal(110.0, Convert.ToDouble(site.Scalar("SELECT p.ProjectMoney FROM ZCProjects p JOIN ProductOrders o ON o.ProjectId = p.Id WHERE o.OrderNo = @p0", orderNo)));
+            // The payment notices of the start script's templates (MessageCore type 10), by SMS and by mail
+            Assert.Contains(name + "\t会员，您于", File.ReadAllText(Path.Combine(site.Scratch, "sms.txt")));
+            Assert.Contains("<" + name + "@shop.example>\t支付成功", File.ReadAllText(Path.Combine(site.Scratch, "mail", "mail.log")));
         }
 
         [Fact]
@@ -258,28 +261,6 @@ namespace Tests.MemberSite
         {
             var signed = site.SignedByGateway(notifyId, orderNo, "T" + orderNo, fee);
             return string.Join("&", signed.AllKeys.Select(k => k + "=" + signed[k]));
-        }
-
-        /// <summary>
-        /// Rows the mall and payment jobs need once: the lottery's draw cost and 8 prizes, the payment's message templates.
-        /// </summary>
-        private void EnsureSharedRows()
-        {
-            lock (typeof(FrontSiteJobsTests))
-            {
-                if (site.Number("SELECT COUNT(*) FROM UserPointRule WHERE PointEnum = 9") > 0)
-                {
-                    return;
-                }
-                site.Insert("INSERT INTO UserPointRule (Point, Name, PointEnum, IsDeleted, AddDate) VALUES (20, '抽奖', 9, 0, @p0)", Now());
-                foreach (string prize in new[] { "1|谢谢参与", "2|10积分", "1|谢谢参与", "3|保温杯", "1|谢谢参与", "2|10积分", "1|谢谢参与", "3|餐券" })
-                {
-                    site.Insert("INSERT INTO Award (AwardTypeId, AwardName, Probability, IsDeleted, AddDate) VALUES (@p0, @p1, 1000, 0, @p2)", int.Parse(prize.Split('|')[0]), prize.Split('|')[1], Now());
-                }
-                // Payment notices: by mail (the SMTP stand-in, 8025); the SMS one is off, its gateway setting being the default site's.
-                site.Insert("INSERT INTO MessageCore (TypeId, ModeId, Contents, IsEnable, Theme) VALUES (10, 2, '<p>{0} {1} 支持了 {2} {4} 元</p>', 1, '支持成功')");
-                site.Insert("INSERT INTO MessageCore (TypeId, ModeId, Contents, IsEnable, Theme) VALUES (10, 1, '{0} {1} 支持了 {2} {4} 元', 0, '')");
-            }
         }
     }
 }
