@@ -1,18 +1,7 @@
 // Stands in for SQL Server: an EF6 provider that lets EF's own SQL Server provider write the SQL and runs it,
 // rewritten for SQLite, on a SQLite file through Mono.Data.Sqlite.
-//
-// Configuration, any of these (each worked under Mono, the config file also in a `dotnet test` xunit host):
-//   config file, entityFramework section:
-//     <providers><provider invariantName="Mono.Data.Sqlite" type="SqlServerStandIn.SqlServerStandInServices, SqlServerStandIn" /></providers>
-//     (Mono's machine.config already registers the Mono.Data.Sqlite ADO.NET factory)
-//   or code: DbConfiguration.SetConfiguration(new SqlServerStandInConfiguration()) before the first context,
-//     or <entityFramework codeConfigurationType="SqlServerStandIn.SqlServerStandInConfiguration, SqlServerStandIn">.
-// Connection strings: "Data Source=<file>" with providerName="Mono.Data.Sqlite", or for an EDMX model
-//   metadata=res://*/X.csdl|res://*/X.ssdl|res://*/X.msl;provider=Mono.Data.Sqlite;provider connection string="Data Source=<file>"
-//   with the ssdl's Provider="Mono.Data.Sqlite" ProviderManifestToken="2008".
 using System;
 using System.Data.Common;
-using System.Data.Entity;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
 using System.Data.Entity.Core.Metadata.Edm;
@@ -32,8 +21,7 @@ namespace SqlServerStandIn
 
         public static readonly SqlServerStandInServices Instance = new SqlServerStandInServices();
 
-        // Made on first use: SqlProviderServices reads the EF configuration, which must not be fixed while a
-        // SqlServerStandInConfiguration is still being built.
+        // Made on first use: SqlProviderServices reads the EF configuration.
         private static readonly Lazy<DbProviderManifest> Manifest =
             new Lazy<DbProviderManifest>(() => SqlProviderServices.Instance.GetProviderManifest("2008"));
 
@@ -90,62 +78,6 @@ namespace SqlServerStandIn
                 row = update.Returning.ResultType.EdmType;
             }
             return (row as RowType)?.Properties.Select(p => (p.TypeUsage.EdmType as PrimitiveType)?.ClrEquivalentType).ToArray();
-        }
-    }
-
-    /// <summary>The Mono.Data.Sqlite ADO.NET factory that also hands EF the stand-in provider services.</summary>
-    public sealed class SqlServerStandInFactory : DbProviderFactory, IServiceProvider
-    {
-        public static readonly SqlServerStandInFactory Instance = new SqlServerStandInFactory();
-
-        static SqlServerStandInFactory()
-        {
-            StandInFunction.Register();
-        }
-
-        public override DbConnection CreateConnection()
-        {
-            return SqliteFactory.Instance.CreateConnection();
-        }
-
-        public override DbCommand CreateCommand()
-        {
-            return SqliteFactory.Instance.CreateCommand();
-        }
-
-        public override DbParameter CreateParameter()
-        {
-            return SqliteFactory.Instance.CreateParameter();
-        }
-
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder()
-        {
-            return SqliteFactory.Instance.CreateConnectionStringBuilder();
-        }
-
-        public override DbCommandBuilder CreateCommandBuilder()
-        {
-            return SqliteFactory.Instance.CreateCommandBuilder();
-        }
-
-        public override DbDataAdapter CreateDataAdapter()
-        {
-            return SqliteFactory.Instance.CreateDataAdapter();
-        }
-
-        public object GetService(Type serviceType)
-        {
-            return serviceType == typeof(DbProviderServices) ? SqlServerStandInServices.Instance : null;
-        }
-    }
-
-    /// <summary>Code-based configuration: the stand-in provider for "Mono.Data.Sqlite".</summary>
-    public class SqlServerStandInConfiguration : DbConfiguration
-    {
-        public SqlServerStandInConfiguration()
-        {
-            SetProviderFactory(SqlServerStandInServices.InvariantName, SqlServerStandInFactory.Instance);
-            SetProviderServices(SqlServerStandInServices.InvariantName, SqlServerStandInServices.Instance);
         }
     }
 }
