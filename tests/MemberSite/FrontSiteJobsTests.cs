@@ -32,6 +32,7 @@ namespace Tests.MemberSite
             site.Insert("INSERT INTO Links (Name, Url, Type, IsFirst, IsDeleted, AddDate) VALUES (@p0, 'http://a.example/', 1, 0, 0, @p1)", "友链" + tag, Now());
             site.Insert("INSERT INTO Links (Name, Url, Type, IsFirst, IsDeleted, AddDate) VALUES (@p0, 'http://b.example/', 2, 0, 0, @p1)", "伙伴" + tag, Now());
             site.Insert("INSERT INTO Links (Name, Img, Url, Type, IsFirst, IsDeleted, AddDate) VALUES (@p0, @p1, '/Information/Contents/1.html', 2, 1, 0, @p2)", "推广" + tag, "/upload/" + tag + ".png", Now());
+            Project("计数" + tag, 2);
             Project("计数" + tag, 3);
             Project("计数" + tag, 5);
             string page = new Browser().Get("/");
@@ -39,9 +40,9 @@ namespace Tests.MemberSite
             Assert.Contains("友链" + tag, page);
             Assert.Contains("<img src=\"/upload/banner-spring.jpg\"", page);
             Assert.Contains("<a class=\"promotion\" href=\"/Information/Contents/1.html\"><img src=\"/upload/" + tag + ".png\" />", page);
-            Assert.Contains("<b class=\"success-count\">" + site.Number("SELECT COUNT(*) FROM ZCProjects WHERE ProjectStatus = 2") + "</b>", page);
-            Assert.Contains("<b class=\"dividend-count\">" + site.Number("SELECT COUNT(*) FROM ZCProjects WHERE ProjectStatus = 3") + "</b>", page);
-            Assert.Contains("<b class=\"preheat-count\">" + site.Number("SELECT COUNT(*) FROM ZCProjects WHERE ProjectStatus = 5") + "</b>", page);
+            Assert.Contains("<b class=\"success-count\">" + site.Number("SELECT COUNT(*) FROM ZCProjects WHERE ProjectStatus = 5") + "</b>", page);
+            Assert.Contains("<b class=\"dividend-count\">" + site.Number("SELECT COUNT(*) FROM ZCProjects WHERE ProjectStatus = 2") + "</b>", page);
+            Assert.Contains("<b class=\"preheat-count\">" + site.Number("SELECT COUNT(*) FROM ZCProjects WHERE ProjectStatus = 3") + "</b>", page);
         }
 
         [Fact]
