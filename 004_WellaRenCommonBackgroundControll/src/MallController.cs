@@ -150,11 +150,11 @@ namespace WellaRen.Common.Background.Controllers
                 orderModel.PayPoint = integerNum * getGoods.GoodPoint;
                 orderModel.UserId = uid;
                 orderModel.ReceiveName = getUser.RealName;
-                if (getUser.Address == null)
+                if (getUser.GainAdress == null)
                 {
                     return Json("noaddress");
                 }
-                orderModel.ReceiveAddress = getUser.Address;
+                orderModel.ReceiveAddress = getUser.GainAdress;
                 orderModel.ReceiveTel = getUser.Mobile;
                 if (getUser.GainCode == null)
                 {
@@ -254,7 +254,7 @@ namespace WellaRen.Common.Background.Controllers
                     luckyRecord.UserName = getUser.Name;
                     luckyRecord.AwardName = result.Split('|')[1];
                     luckyRecord.WinningTime = DateTime.Now;
-                    luckyRecord.UserAddress = getUser.Address;
+                    luckyRecord.UserAddress = getUser.GainAdress;
                     luckyRecord.UserPhone = getUser.Mobile;
                     _userLuckyRecord.InsertUserLuckyRecord(luckyRecord);
                 }

@@ -398,7 +398,7 @@ namespace WellaRen.Common.Background.Controllers
             if (user != null)
             {
                 // Tel is likewise set only for an existing user.
-                ViewBag.Tel = user.Tel;
+                ViewBag.Tel = user.Mobile;
             }
             return View();
         }

@@ -75,6 +75,6 @@ namespace MeltaRo.P2P.Common.Pay
         /// <summary>
         /// 充值（资金转入）
         /// </summary>
-        public const int In = 2;
+        public const int In = 1;
     }
 }

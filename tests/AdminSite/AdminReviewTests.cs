@@ -210,7 +210,8 @@ namespace Tests.AdminSite
         [Fact]
         public void SubscriptionNotice_A10_AddsTheMemberAndTheBooking_WhenSigned()
         {
-            int project = NewProject("认购" + AdminSiteFixture.Unique(6), 1, 2, null);
+            string name = "认购" + AdminSiteFixture.Unique(6);
+            int project = NewProject(name, 1, 2, null);
             string phone = "136" + AdminSiteFixture.Unique(8), card = "110101199001011234";
             string sign = Md5("YOUR_CUSTOMER_NO" + phone + project + "500" + card + "YOUR_SIGN_KEY").ToLowerInvariant();
             string form = "phonenumber=" + phone + "&projectid=" + project + "&fullname=zhang&idnumber=" + card;
@@ -221,6 +222,9 @@ namespace Tests.AdminSite
             Assert.Equal(Md5("888888"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", phone));
             Assert.Equal(5L, Number("SELECT BookNum FROM BookProject WHERE ProjectId = @p0", project));
             Assert.Equal("500|95", site.Scalar("SELECT CAST(ProjectMoney AS int) || '|' || ProjectResidueAmount FROM ZCProjects WHERE Id = @p0", project));
+            // The member's detail page (A32) lists the booking with its time.
+            string detail = site.Send(site.SignIn(), "/Home/LookUserDetails/" + site.Scalar("SELECT Id FROM Users WHERE Name = @p0", phone));
+            Assert.Matches("<td>" + name + "</td>\\s*<td>[^<]*</td>\\s*<td>5</td>\\s*<td>500[.0]*</td>\\s*<td>[^<]*</td>\\s*<td>[^<]*" + DateTime.Now.Year, detail);
         }
 
         [Fact]
@@ -233,9 +237,10 @@ namespace Tests.AdminSite
             site.Execute("INSERT INTO ZCIndustry (IndustryTypeName, FatherId) VALUES (@p0, @p1)", child, parentId);
             object childId = site.Scalar("SELECT Id FROM ZCIndustry WHERE IndustryTypeName = @p0", child);
             Assert.Contains(child, site.Send(cookies, "/Home/Industry", "name=&pageSize=100"));
-            // 第二页经列表自己的 POST（pageIndex）可到
-            string first = site.Send(cookies, "/Home/Industry", "name=" + unique + "&pageSize=1&pageIndex=1"), second = site.Send(cookies, "/Home/Industry", "name=" + unique + "&pageSize=1&pageIndex=2");
+            // 页码按钮以列表自己的表单 POST：名称与每页保持所查的值；GET 的列表每页 5 条
+            string first = site.Send(cookies, "/Home/Industry", "name=" + unique + "&pageSize=1&pageIndex=1"), second = site.Send(cookies, "/Home/Industry", ListForm(first) + "&pageIndex=2");
             Assert.True(first.Contains(child) != second.Contains(child) && second.Contains(unique + "</td>"), second);
+            Assert.Equal("pageSize=5", ListForm(site.Send(cookies, "/Home/Industry")));
             site.Send(cookies, "/Home/Industry", "ids=" + parentId);
             Assert.Equal(2L, Number("SELECT COUNT(*) FROM ZCIndustry WHERE Id IN (@p0, @p1)", parentId, childId));
             site.Send(cookies, "/Home/Industry", "ids=" + childId);
@@ -255,6 +260,10 @@ namespace Tests.AdminSite
             Func<int, string> averages = project => string.Join(" ", Regex.Matches(list, "<td>" + project + "</td>\\s*<td>(\\d+)</td>\\s*<td>(\\d+)</td>").Cast<Match>().Select(m => m.Groups[2].Value + ":" + m.Groups[1].Value));
             Assert.Equal("4:4 6:3 7:1 8:3", averages(first));
             Assert.Equal("4:1 8:2", averages(second));
+            // 后面的页由页码按钮以列表的表单 POST 到 ProjectStarList
+            string one = site.Send(cookies, "/Home/ProjectStarList", "pageIndex=1&pageSize=1");
+            Assert.Contains("action=\"/Home/ProjectStarList\"", one);
+            Assert.Contains("第 2 / ", site.Send(cookies, "/Home/ProjectStarList", ListForm(one) + "&pageIndex=2"));
         }
 
         [Fact]
@@ -272,6 +281,14 @@ namespace Tests.AdminSite
             Assert.Contains(text, site.Send(cookies, "/Home/CommentShow/" + id));
             site.Send(cookies, "/Home/Comment", "ids=" + id + "&type=0");
             Assert.Equal(0L, Number("SELECT COUNT(*) FROM ProjectComment WHERE Id = @p0", id));
+        }
+
+        /// <summary>
+        /// 列表表单保留的字段（名称、每页），如页码按钮所 POST 的
+        /// </summary>
+        private static string ListForm(string page)
+        {
+            return string.Join("&", Regex.Matches(page, "name=\"(name|pageSize)\" value=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value))));
         }
 
         private static string Md5(string text)

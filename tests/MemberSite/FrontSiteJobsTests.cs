@@ -208,7 +208,10 @@ namespace Tests.MemberSite
 
             string name = site.Member(120);
             browser.SignIn(name);
+            // The order is sent to the address and postcode the member saved in the profile.
+            Assert.Equal("\"ok\"", browser.Post("/Member/MemberInfo", new NameValueCollection { { "NickName", "杯友" }, { "RealName", "王五" }, { "gainAdress", "人民路" + tag }, { "gainCode", "310000" } }));
             Assert.Equal("\"ok\"", browser.Post("/Mall/PointToPay", Redeem(good, 2)));
+            Assert.Equal("人民路" + tag + "|310000", site.Scalar("SELECT o.ReceiveAddress || '|' || o.ReceiveZipCode FROM Orders o JOIN Users u ON u.Id = o.UserId WHERE u.Name = @p0", name));
             Assert.Equal(20L, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             Assert.Equal(3L, site.Number("SELECT GoodRestCount FROM Goods WHERE Id = @p0", good));
             Assert.Equal(100L, site.Number("SELECT o.PayPoint FROM Orders o JOIN Users u ON u.Id = o.UserId WHERE u.Name = @p0 AND o.GoodsName = @p1", name, "保温杯" + tag));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 using static Tests.MemberSite.MemberSiteFixture;
@@ -45,6 +46,7 @@ namespace Tests.MemberSite
                 captcha = ReadCaptcha(browser.Data("/Member/RegisterVerificationCode"));
             }
             Assert.Contains("账号 " + mobile + " 已注册，积分 10", browser.Get("/Member/NewReg"));
+            Assert.Contains("手机：已绑定", browser.Get("/Member/Index"));
             Assert.Contains("欢迎您注册", SmsLine(mobile));
             Assert.Contains("注册赠送", browser.Post("/Member/MyRedPacketList", Form("page", "1", "size", "10", "status", "-1")));
 
@@ -68,6 +70,13 @@ namespace Tests.MemberSite
             Assert.Contains("\"returnUrl\":\"/Member/Point\"", browser.SignIn(name, "/Member/Point"));
             Assert.Contains("会员中心", browser.Get("/Member/Index"));
             Assert.Contains("127.0.0.1", browser.Post("/Member/LoginRecordPageList", Form("page", "1", "size", "4")));
+
+            // A member the admin site's subscription notice made (A10) signs in with the password it was given.
+            string phone = Mobile(), card = "110101199001011234";
+            long project = site.Insert("INSERT INTO ZCProjects (ProjectName, ProjectCheckStatus, ProjectStatus, ProjectMoney, ProjectInvestor, ProjectPreSetMoney, ProjectSingleMoney, ProjectResidueAmount, AddTime) VALUES (@p0, 1, 2, 0, 0, 10000, 100, 100, @p1)", "认购" + Tag(), Now());
+            string sign = Md5("YOUR_CUSTOMER_NO" + phone + project + "500" + card + "YOUR_SIGN_KEY").ToLowerInvariant();
+            Assert.Contains("\"amount\":\"500\"", site.Admin.Send(new CookieContainer(), "/api/notify_url", "phonenumber=" + phone + "&projectid=" + project + "&amount=500&fullname=zhang&idnumber=" + card + "&sign=" + sign));
+            Assert.Contains("\"data\":0", new Browser().SignIn(phone, "", "888888"));
         }
 
         [Fact]
@@ -165,6 +174,7 @@ namespace Tests.MemberSite
             var browser = new Browser();
             string name = site.Member(0);
             browser.SignIn(name);
+            Assert.Contains("当前手机：" + name, browser.Get("/Member/PhoneAuthentication"));
             string mobile = Mobile();
             Assert.Contains("\"Status\":0", browser.Post("/Member/GetCenterCode", Form("mobile", mobile, "VerificationCode", "x")));
             Assert.Equal("\"error\"", browser.Post("/Member/UpdateCenterTel", Form("phoneNum", mobile, "telCode", "000000")));

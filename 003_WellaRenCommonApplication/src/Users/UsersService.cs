@@ -36,7 +36,7 @@ namespace WellaRen.Common.Application.Users
         }
 
         /// <summary>
-        /// Checks the name, the plain password against the stored hash and the lock (Status 1);
+        /// Checks the name and the plain password against the stored hash;
         /// on success issues the forms ticket "id|name" valid until expiration.
         /// </summary>
         public bool UserLogin(OutputUser user, DateTime expiration, out string errorMessage)
@@ -52,11 +52,6 @@ namespace WellaRen.Common.Application.Users
                 errorMessage = "密码错误！";
                 return false;
             }
-            if (m.Status == 1)
-            {
-                errorMessage = "账号已被锁定！";
-                return false;
-            }
             errorMessage = string.Empty;
             if (HttpContext.Current != null)
             {
@@ -69,7 +64,7 @@ namespace WellaRen.Common.Application.Users
         }
 
         /// <summary>
-        /// Stores the account (passwords already hashed by the caller, the name also as the mobile)
+        /// Stores the account (passwords already hashed by the caller, the name also as the bound mobile)
         /// and returns it with its new id; null with error when the name is taken or the insert fails.
         /// </summary>
         public OutputUser UserRegister(InputUsers user, out string error)
@@ -81,7 +76,9 @@ namespace WellaRen.Common.Application.Users
             }
             user.Mobile = user.Name;
             Mapper.CreateMap<InputUsers, Models.Users>();
-            Models.Users m = _users.UserRegister(Mapper.Map<InputUsers, Models.Users>(user));
+            Models.Users entity = Mapper.Map<InputUsers, Models.Users>(user);
+            entity.IsMobile = true;
+            Models.Users m = _users.UserRegister(entity);
             error = m == null ? "注册失败！" : string.Empty;
             Mapper.CreateMap<Models.Users, OutputUser>();
             return Mapper.Map<Models.Users, OutputUser>(m);

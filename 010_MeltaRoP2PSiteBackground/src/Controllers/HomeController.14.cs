@@ -17,9 +17,9 @@ namespace MeltaRo.P2P.Site.Background.Controllers
     public partial class HomeController : BaseController
     {
         /// <summary>
-        /// Adds one averaged rating for the project to projectStarList, but only when proList holds
-        /// at least one non-null ProjectStarRate. With no rated entries nothing is added, so the
-        /// project gets no star entry rather than a zero rating.
+        /// Adds this project's average rating of this kind (status) to projectStarList, but only when
+        /// proList holds a rated row of this project and this kind. With none nothing is added, so the
+        /// project gets no star entry of that kind rather than a zero rating.
         /// </summary>
         private static void CommonAddStar(ZCProjects item, List<ProjectStar> proList, List<ProjectStar> projectStarList, int status)
         {

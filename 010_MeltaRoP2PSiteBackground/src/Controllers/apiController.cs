@@ -131,6 +131,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 bookitem.Source = "众筹之家-大股东";
                 bookitem.BookNum = Convert.ToInt32(Convert.ToDecimal(Amount) / project.ProjectSingleMoney);//预约份数
                 bookitem.IsBook = false;
+                bookitem.AddTime = DateTime.Now;
                 BookProject ent = bookitem;
                 var act = _IBookProjectSite.InsertBookProject(ent);
                 if (act.ResultType == OperationResultType.Success)
