@@ -3,9 +3,6 @@
 // 回答是转向（如转到列表）时转到那里。
 // 列表表单里的页码按钮（data-page）填入页码后同样重新载入该列表；列表表单提交时 id 取页码框的值。
 (function () {
-    if (window.adminAjax) return;
-    window.adminAjax = true;
-
     function show(text) {
         var box = document.getElementById("answer");
         if (!box) {

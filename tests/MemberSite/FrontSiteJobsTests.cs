@@ -26,7 +26,7 @@ namespace Tests.MemberSite
         }
 
         [Fact]
-        public void HomePage_ShowsPartnersAndFriendLinks()
+        public void HomePage_ShowsBannersLinksThePromotedPartnerAndTheStageCounts()
         {
             string tag = Tag();
             site.Insert("INSERT INTO Links (Name, Url, Type, IsFirst, IsDeleted, AddDate) VALUES (@p0, 'http://a.example/', 1, 0, 0, @p1)", "友链" + tag, Now());

@@ -54,7 +54,7 @@ namespace Tests.MemberSite
         }
 
         [Fact]
-        public void Login_ChecksImageCodeAndPassword_RecordsTheLogin()
+        public void Login_ChecksImageCodeNameAndPassword_RefusesALockedAccount_RecordsTheLogin()
         {
             var browser = new Browser();
             Assert.Contains("name=\"Verification\"", browser.Get("/Member/Index"));
@@ -64,6 +64,12 @@ namespace Tests.MemberSite
             form["Verification"] = ReadCaptcha(browser.Data("/Member/VerificationCode"));
             form["Password"] = "wrong11";
             Assert.Contains("密码错误", browser.Post("/Member/Login", form));
+            form["Name"] = Mobile();
+            Assert.Contains("用户名不存在", browser.Post("/Member/Login", form));
+            form["Name"] = site.Member(0);
+            form["Password"] = Password;
+            site.Scalar("UPDATE Users SET Status = 1 WHERE Name = @p0", form["Name"]);
+            Assert.Contains("账号已被锁定", browser.Post("/Member/Login", form));
 
             Assert.Contains("\"returnUrl\":\"/Member/Point\"", browser.SignIn(name, "/Member/Point"));
             Assert.Contains("会员中心", browser.Get("/Member/Index"));
@@ -109,6 +115,7 @@ namespace Tests.MemberSite
             Assert.Equal(Md5("secret2"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", name));
 
             browser.SignIn(name, "", "secret2");
+            Assert.Contains("原支付密码错误", browser.Post("/Member/ChangePayPassword", Form("oldpwd", "secret2", "newpwd", "paypw22", "newpwd2", "paypw22")));
             Assert.Equal("{\"res\":1}", browser.Post("/Member/ChangePayPassword", Form("oldpwd", Password, "newpwd", "paypw22", "newpwd2", "paypw22")));
         }
 
@@ -183,6 +190,7 @@ namespace Tests.MemberSite
             Assert.Contains("\"id\":\"BankNum2\"", browser.Post("/Member/AddUserBank", Card(bank, "6222000011112222", "6222000011112223")));
             Assert.Contains("卡号只能是数字", browser.Post("/Member/AddUserBank", Card(bank, "6222-0000", "6222-0000")));
             Assert.Equal("{\"flag\":100}", browser.Post("/Member/AddUserBank", Card(bank, "6222000011112222", "6222000011112222")));
+            Assert.Contains("此卡已经添加过了", browser.Post("/Member/AddUserBank", Card(bank, "6222000011112222", "6222000011112222")));
             Assert.Contains("6222000011112222", browser.Get("/Member/UserBank"));
 
             Assert.Equal("\"unlike\"", browser.Post("/Member/AddUserBankNew", Form("bank", "建设银行", "BankAdress", "北京", "BankNum", "6227000000001111", "CFBankNum", "6227", "bankId", "0")));
@@ -190,6 +198,9 @@ namespace Tests.MemberSite
             string list = browser.Post("/Member/MyBankListData", Form("page", "1", "size", "10"));
             Assert.Contains("6227000000001111", list);
             long card = site.Number("SELECT Id FROM UserBank WHERE BankNum = '6227000000001111' ORDER BY Id DESC LIMIT 1");
+            // Setting the first card as default clears the second's (added as default).
+            Assert.Equal("true", browser.Post("/Member/MyBankDefautl", Form("id", site.Number("SELECT Id FROM UserBank WHERE BankNum = '6222000011112222'").ToString())));
+            Assert.False((bool)site.Scalar("SELECT IsDefault FROM UserBank WHERE Id = @p0", card));
             Assert.Equal("true", browser.Post("/Member/MyBankDel", Form("id", card.ToString())));
             Assert.DoesNotContain("6227000000001111", browser.Post("/Member/MyBankListData", Form("page", "1", "size", "10")));
         }
@@ -217,10 +228,12 @@ namespace Tests.MemberSite
             Assert.Matches(@"<td>TX\d+</td>\s*<td>60</td>", browser.Post("/Member/WithdrawRecordList", dates));
             dates.Add("type", "0");
             Assert.Contains("<td>提现</td>", browser.Post("/Member/CapitalSubsidiaryList", dates));
+            dates["type"] = "20";
+            Assert.DoesNotContain("<td>提现</td>", browser.Post("/Member/CapitalSubsidiaryList", dates));
         }
 
         [Fact]
-        public void FundsPages_ShowBalancesAndRecharges()
+        public void FundsPages_ShowBalancesRechargesAndCheckedWithdrawals()
         {
             var browser = new Browser();
             string name = site.Member(0);
@@ -228,9 +241,11 @@ namespace Tests.MemberSite
             long id = site.UserId(name);
             site.Scalar("UPDATE Users SET AvailableMoney = 321.5, RealName = '钱七' WHERE Id = @p0", id);
             site.Scalar("INSERT INTO UserPay (UserId, UserName, Money, Fee, Status, Way, DealTime, DealAdmin, IsEnbale, AddDate, IsDeleted) VALUES (@p0, @p1, 888, 0, 1, 1, @p2, 0, 1, @p2, 0)", id, name, Now());
+            site.Scalar("INSERT INTO UserWithdraw (UserId, Money, CheckStatus) VALUES (@p0, 300, 1), (@p0, 50, 0)", id);
             string details = browser.Get("/Member/AccountDetails");
             Assert.Contains("可用余额：321.5", details);
             Assert.Contains("充值金额：888", details);
+            Assert.Contains("提现金额：300", details);
             Assert.Contains("户名：钱七", browser.Get("/Member/Recharge"));
             Assert.Contains("<td>888</td>", browser.Post("/Member/RechargeRecordList", Form("page", "1", "size", "10", "start_time", "", "end_time", "")));
         }
