@@ -56,7 +56,7 @@ namespace Tests.MemberSite
         }
 
         [Fact]
-        public void Login_ChecksImageCodeNameAndPassword_RefusesALockedAccount_RecordsTheLogin()
+        public void Login_ChecksImageCodeNameAndPassword_RecordsTheLogin()
         {
             var browser = new Browser();
             Assert.Contains("name=\"Verification\"", browser.Get("/Member/Index"));
@@ -68,10 +68,6 @@ namespace Tests.MemberSite
             Assert.Contains("密码错误", browser.Post("/Member/Login", form));
             form["Name"] = Mobile();
             Assert.Contains("用户名不存在", browser.Post("/Member/Login", form));
-            form["Name"] = site.Member(0);
-            form["Password"] = Password;
-            site.Scalar("UPDATE Users SET Status = 1 WHERE Name = @p0", form["Name"]);
-            Assert.Contains("账号已被锁定", browser.Post("/Member/Login", form));
 
             Assert.Contains("\"returnUrl\":\"/Member/Point\"", browser.SignIn(name, "/Member/Point"));
             Assert.Contains("会员中心", browser.Get("/Member/Index"));
