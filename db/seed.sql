@@ -5,7 +5,7 @@
 -- withdrawal refused 7, payment made 10, order shipped 12, with the placeholders each job fills in); the points for
 -- registering (2), binding an e-mail (4) and a lottery draw (9); the lottery's eight prizes (Award: type 1 nothing,
 -- 2 the points in its name, 3 a gift; Probability in thousandths); the sign-up red packet setting
--- (money-minimum-count-months-flag); one bank for the card forms and the home page's base counts.
+-- (money-minimum-count-months-flag); one bank for the card forms, the home page's base counts and the mall's goods.
 INSERT OR IGNORE INTO MessageTypes (Id, MessageName, AddTime) VALUES (1, '注册欢迎', datetime('now')), (4, '找回密码', datetime('now')),
   (5, '修改密码', datetime('now')), (6, '注册验证码', datetime('now')), (7, '提现失败', datetime('now')), (10, '支付成功', datetime('now')),
   (12, '发货通知', datetime('now'));
@@ -31,3 +31,6 @@ INSERT INTO BandManager (CutName, Name, IsEnbale, Rate, Sort, IsDeleted, AddDate
   SELECT 'ICBC', '工商银行', 0, 0, 1, 0, datetime('now') WHERE NOT EXISTS (SELECT 1 FROM BandManager);
 INSERT INTO SetIndexBaseNumber (AllProjectCount, AllPeopleCount, AllPreProjectMoney, AllSuccessProjectMoney)
   SELECT 0, 0, 0, 0 WHERE NOT EXISTS (SELECT 1 FROM SetIndexBaseNumber);
+WITH g(GoodName, GoodPoint, GoodDes) AS (VALUES ('餐券', 10, '<p>门店通用餐券一张</p>'), ('保温杯', 50, '<p>不锈钢保温杯一只</p>'))
+INSERT INTO Goods (GoodName, GoodCount, GoodRestCount, GoodPoint, GoodDes, AddTime)
+  SELECT GoodName, 100, 100, GoodPoint, GoodDes, datetime('now') FROM g WHERE NOT EXISTS (SELECT 1 FROM Goods);
