@@ -23,12 +23,13 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         /// </summary>
         private static void CommonAddStar(ZCProjects item, List<ProjectStar> proList, List<ProjectStar> projectStarList, int status)
         {
-            if (proList.Where(p => p.ProjectStarRate != null && p.ProjectId == item.Id && p.ProjectStatus == status).ToList().Count > 0)
+            var rated = proList.Where(p => p.ProjectStarRate != null && p.ProjectId == item.Id && p.ProjectStatus == status).ToList();
+            if (rated.Count > 0)
             {
                 var projectStar = new ProjectStar()
                 {
                     ProjectId = item.Id,
-                    ProjectStarRate = Convert.ToInt32(proList.Where(p => p.ProjectStarRate != null && p.ProjectId == item.Id && p.ProjectStatus == status).Average(m => m.ProjectStarRate)),
+                    ProjectStarRate = Convert.ToInt32(rated.Average(m => m.ProjectStarRate)),
                     ProjectStatus = status
                 };
                 projectStarList.Add(projectStar);
