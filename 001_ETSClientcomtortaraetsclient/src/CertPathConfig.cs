@@ -13,8 +13,8 @@ namespace ETSClient.com.tortara.ets.client
         {
             String winDir=Environment.GetEnvironmentVariable("windir");
             String path = winDir + "\\system32\\TLCert.cer";
-            StringBuilder sb = new StringBuilder(50); 
-			int i = GetPrivateProfileString("cert-path", "TLCERT.path", "", sb, 50, winDir + "/tlprop.ini");
+            StringBuilder sb = new StringBuilder(260); 
+			int i = GetPrivateProfileString("cert-path", "TLCERT.path", "", sb, sb.Capacity, winDir + "/tlprop.ini");
 			String ini = sb.ToString();
             if ("".Equals(ini))
             {
