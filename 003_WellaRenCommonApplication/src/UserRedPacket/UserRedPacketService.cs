@@ -232,7 +232,7 @@ namespace WellaRen.Common.Application.UserRedPacket
             // last day of February.
             model.ValidTime = System.DateTime.Now.AddMonths(int.Parse(ConfigurationManager.AppSettings["RedPacketValidMonths"].ToString()));
             model.Money = Money;
-            model.MinInvestmentMoney = 0;
+            model.MinInvestmentMoney = MinInvestmentMoney;
             model.AddDate = System.DateTime.Now;
             model.IsDeleted = false;
             model.Description = Description;
