@@ -238,14 +238,24 @@ namespace WellaRen.Common.Background.Controllers
             {
                 lst.Add(new OutputAward { Id = i,AId=award[i].Id,AwardName=award[i].AwardName,Probability=award[i].Probability,AwardTypeId=award[i].AwardTypeId, Angle = i * 45 });
             }
-            Enumerable.Range(1, 2).ToList().ForEach(x =>
-            {
-                int id = ChouJiang(lst).Id;
-                result = lst[id].Angle + "|" + lst[id].AwardName+"|"+lst[id].AwardTypeId;
-
-            });
             lock (Lock)
             {
+                getUser = _users.GetUserById(uid);
+                if (getUser.UserPoint < 100)
+                {
+                    return Content("nopoint");
+                }
+                getDrawCount = _userPointLog.GetLotteryDrawByRuleType(uid, (int)PointEnum.LotteryDraw);
+                if (getDrawCount.Count >= 3)
+                {
+                    return Content("beyondcount");
+                }
+                Enumerable.Range(1, 2).ToList().ForEach(x =>
+                {
+                    int id = ChouJiang(lst).Id;
+                    result = lst[id].Angle + "|" + lst[id].AwardName+"|"+lst[id].AwardTypeId;
+
+                });
                 //如果抽中奖品,则写到中奖列表
                 if (result.Split('|')[1] != "谢谢参与")
                 {
