@@ -82,7 +82,7 @@ namespace WellaRen.Common.Background.Controllers
                         continue;
                     listall.Add(model);
                 }
-                ViewBag.Count = ListBookProject.Count;
+                ViewBag.Count = count;
                 return View(listall);
             }
             else
@@ -131,15 +131,15 @@ namespace WellaRen.Common.Background.Controllers
         [HttpPost]
         public ActionResult ChangePassword(string oldpwd, string newpwd, string newpwd2)
         {
-            var useridstr = User.Identity.Name;
-            int UserId = int.Parse(useridstr.Split('|')[0]);
-            var user = _usersService.GetUserById(UserId);
             if (!User.Identity.IsAuthenticated)
             {
                 string url = "/Member/Login";
                 return Content(ReturnUrl(url));
             }
-            if (string.IsNullOrEmpty(oldpwd) && string.IsNullOrEmpty(newpwd) && oldpwd.Length < 5 && newpwd.Length < 5)
+            var useridstr = User.Identity.Name;
+            int UserId = int.Parse(useridstr.Split('|')[0]);
+            var user = _usersService.GetUserById(UserId);
+            if (string.IsNullOrEmpty(oldpwd) || string.IsNullOrEmpty(newpwd) || newpwd.Length < 5)
             {
                 var result = new { res = -1 };
                 return Content(result.ToJson());
@@ -236,7 +236,7 @@ namespace WellaRen.Common.Background.Controllers
                 string url = "/Member/Login";
                 return Content(ReturnUrl(url));
             }
-            if (string.IsNullOrEmpty(oldpwd) && string.IsNullOrEmpty(newpwd) && oldpwd.Length < 5 && newpwd.Length < 5)
+            if (string.IsNullOrEmpty(oldpwd) || string.IsNullOrEmpty(newpwd) || newpwd.Length < 5)
             {
                 var result = new { res = -1 };
                 return Content(result.ToJson());

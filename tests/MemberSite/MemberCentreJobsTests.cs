@@ -114,6 +114,7 @@ namespace Tests.MemberSite
             browser.SignIn(name);
             Assert.Contains("原密码错误", browser.Post("/Member/ChangePassword", Form("oldpwd", "wrong11", "newpwd", "secret2", "newpwd2", "secret2")));
             Assert.Equal("{\"res\":-1}", browser.Post("/Member/ChangePassword", Form("oldpwd", Password, "newpwd", "secret2", "newpwd2", "secret3")));
+            Assert.Equal("{\"res\":-1}", browser.Post("/Member/ChangePassword", Form("oldpwd", Password, "newpwd", "abc", "newpwd2", "abc")));
             Assert.Equal("{\"res\":1}", browser.Post("/Member/ChangePassword", Form("oldpwd", Password, "newpwd", "secret2", "newpwd2", "secret2")));
             Assert.Contains("登录密码已于", SmsLine(name));
             Assert.Contains("name=\"Verification\"", browser.Get("/Member/Index"));
