@@ -327,6 +327,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             else if (Session["CenterCode"].ToString() != Verification)
             {
+                Session.Remove("RegisterVerificationCode");
                 return Content(Test.JsonHelper.ToJson(new { flag = -1, message = "*验证码错误！！！" }));
             }
             else if (_usersService.IsUserNameRepetition(Name))
@@ -514,6 +515,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             else if (Session["RegisterCode"].ToString() != VerificationTan)
             {
+                Session.Remove("RegisterVerificationCode");
                 return Content(Test.JsonHelper.ToJson(new { flag = -1, message = "*验证码错误！！！" }));
             }
             else if (_usersService.IsUserNameRepetition(NameTan))

@@ -50,9 +50,15 @@ namespace Tests.MemberSite
             Assert.Contains("欢迎您注册", SmsLine(mobile));
             Assert.Contains("注册赠送", browser.Post("/Member/MyRedPacketList", Form("page", "1", "size", "10", "status", "-1")));
 
-            // The image code that passed stays in the session: a wrong SMS code, then the number already taken.
+            // A wrong SMS code drops the image code, so the same one then fails; a new one reaches the number taken.
             Assert.Contains("验证码错误", browser.Post("/Member/RegisterDataTan", Register(mobile, "000000", captcha)));
-            Assert.Contains("此号码已经注册", browser.Post("/Member/RegisterDataTan", Register(mobile, sms, captcha)));
+            Assert.Contains("验证码错误", browser.Post("/Member/RegisterDataTan", Register(mobile, sms, captcha)));
+            string answer;
+            for (int attempt = 0; (answer = browser.Post("/Member/RegisterDataTan", Register(mobile, sms, ReadCaptcha(browser.Data("/Member/RegisterVerificationCode"))))).Contains("验证码错误"); attempt++)
+            {
+                Assert.True(attempt < 6, "the captcha was not read");
+            }
+            Assert.Contains("此号码已经注册", answer);
         }
 
         [Fact]
