@@ -825,7 +825,7 @@ namespace WellaRen.Common.Background.Controllers
             OutputUserInfo userinfo = _userInfoService.GetUserInfo(Userid);
 
 
-            if ((user.RealName != null) && (userinfo.CompanyAddress != null) && (user.GainTel != null) && (user.GainAdress != null))
+            if ((user.RealName != null) && (userinfo != null) && (userinfo.CompanyAddress != null) && (user.GainTel != null) && (user.GainAdress != null))
             {
                 return Json("ok");
             }
