@@ -92,6 +92,7 @@ namespace WellaRen.Common.Background.Controllers
         {
             string userName = Request["name"];
             OutputUser userModel = _usersService.GetUser(userName);
+            if (userModel == null) return Json("nouser");
             var objMessageCoreModel = _messageCore.GetMessageCoreByTypeIdAndModeId(4, 1);
             string radomCode = RandomHelper.GetRandomCode();
             if (objMessageCoreModel.IsEnable)
@@ -397,6 +398,12 @@ namespace WellaRen.Common.Background.Controllers
                         return Json("code");
                     }
 
+                    int bankCount;
+                    if (!_userBankService.GetUserBanks(userModel.Id, 1, int.MaxValue, out bankCount).Any(b => b.Id == bankid))
+                    {
+                        return Json("no");
+                    }
+
                     InputAndOutputUserBank paramsModel = new InputAndOutputUserBank()
                     {
                         UserId = userModel.Id,
@@ -572,7 +579,7 @@ namespace WellaRen.Common.Background.Controllers
         }
         public string PreviewPdf(string physicalPath, string url)
         {
-            return Server.UrlDecode(url);
+            return HttpUtility.HtmlEncode(Server.UrlDecode(url));
         }
 
         public string PreviewImg(string physicalPath, string url)
@@ -837,6 +844,12 @@ namespace WellaRen.Common.Background.Controllers
             int.TryParse(addressId, out id);
 
 
+            int ownerId = Convert.ToInt32(User.Identity.Name.Split('|')[0]);
+            List<OutputProductReceiveAddress> ownList = _productReceiveAddress.GetProductReceiveAddressByUserId(ownerId);
+            if (ownList == null || !ownList.Any(a => a.Id == id))
+            {
+                return Json("error");
+            }
             bool updateResult = _productReceiveAddress.DeleteProductReceiveAddress(id);
             if (!updateResult)
             {
@@ -856,7 +869,13 @@ namespace WellaRen.Common.Background.Controllers
                 return Content(ReturnUrl("/Member/Login?ReturnUrl=%2fMember%2fAddressManager"));
             }
 
+            int ownerId = Convert.ToInt32(User.Identity.Name.Split('|')[0]);
+            List<OutputProductReceiveAddress> ownList = _productReceiveAddress.GetProductReceiveAddressByUserId(ownerId);
             OutputProductReceiveAddress model = _productReceiveAddress.GetProductReceiveAddressById(id);
+            if (model == null || ownList == null || !ownList.Any(a => a.Id == id))
+            {
+                return Content("无数据");
+            }
             ViewData["addressId"] = id;
             ViewData["receiveName"] = model.ReceiveName;
             ViewData["receiveAddress"] = model.ReceiveAddress;

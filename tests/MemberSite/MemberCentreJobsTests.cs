@@ -108,6 +108,10 @@ namespace Tests.MemberSite
             Assert.False((bool)site.Scalar("SELECT IsDefault FROM ProductReceiveAddress WHERE Id = @p0", second));
             Assert.Contains("name=\"RealName\" value=\"王五\"", browser.Get("/Member/MemberInfo"));
             Assert.Contains("西湖路" + tag, browser.Get("/Member/UpdateAddress/" + second));
+            var other = new Browser();
+            other.SignIn(site.Member(0));
+            Assert.Equal("无数据", other.Get("/Member/UpdateAddress/" + second));
+            Assert.Equal("\"error\"", other.Post("/Member/DeleteAddress", Form("AddressId", second.ToString())));
             Assert.Equal("\"ok\"", browser.Post("/Member/DeleteAddress", Form("AddressId", second.ToString())));
             Assert.DoesNotContain("西湖路" + tag, browser.Post("/Member/AddressManager", rows));
         }
@@ -197,7 +201,8 @@ namespace Tests.MemberSite
         public void BankCard_IsAddedOnlyWithMatchingDigits_AndManaged()
         {
             var browser = new Browser();
-            browser.SignIn(site.Member(0));
+            string name = site.Member(0);
+            browser.SignIn(name);
             long bank = site.Number("SELECT Id FROM BandManager WHERE IsEnbale = 0 LIMIT 1");
             Assert.Contains("name=\"BankId\"", browser.Get("/Member/AddUserBank"));
             Assert.Contains("\"id\":\"BankNum2\"", browser.Post("/Member/AddUserBank", Card(bank, "6222000011112222", "6222000011112223")));
@@ -211,11 +216,22 @@ namespace Tests.MemberSite
             string list = browser.Post("/Member/MyBankListData", Form("page", "1", "size", "10"));
             Assert.Contains("6227000000001111", list);
             long card = site.Number("SELECT Id FROM UserBank WHERE BankNum = '6227000000001111' ORDER BY Id DESC LIMIT 1");
+            // A card is changed with a code texted to its own member only.
+            var other = new Browser();
+            string otherName = site.Member(0);
+            other.SignIn(otherName);
+            Assert.Equal("\"ok\"", other.Post("/Member/PhonePwdValidate", Form("name", otherName)));
+            var change = Form("bank", "建设银行", "BankAdress", "上海", "BankNum", "6227000000002222", "CFBankNum", "6227000000002222", "bankId", card.ToString(), "code", SmsCode(otherName));
+            Assert.Equal("\"no\"", other.Post("/Member/AddUserBankNew", change));
+            Assert.Equal("\"ok\"", browser.Post("/Member/PhonePwdValidate", Form("name", name)));
+            change["code"] = SmsCode(name);
+            Assert.Equal("\"updateok\"", browser.Post("/Member/AddUserBankNew", change));
+            Assert.Equal("6227000000002222", site.Scalar("SELECT BankNum FROM UserBank WHERE Id = @p0", card));
             // Setting the first card as default clears the second's (added as default).
             Assert.Equal("true", browser.Post("/Member/MyBankDefautl", Form("id", site.Number("SELECT Id FROM UserBank WHERE BankNum = '6222000011112222'").ToString())));
             Assert.False((bool)site.Scalar("SELECT IsDefault FROM UserBank WHERE Id = @p0", card));
             Assert.Equal("true", browser.Post("/Member/MyBankDel", Form("id", card.ToString())));
-            Assert.DoesNotContain("6227000000001111", browser.Post("/Member/MyBankListData", Form("page", "1", "size", "10")));
+            Assert.DoesNotContain("6227000000002222", browser.Post("/Member/MyBankListData", Form("page", "1", "size", "10")));
         }
 
         [Fact]
