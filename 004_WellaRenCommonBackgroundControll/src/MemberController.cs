@@ -141,10 +141,9 @@ namespace WellaRen.Common.Background.Controllers
         public ActionResult Login(string Name, string Password, string Verification)
         {
 
-            // Request["ReturnUrl"] is dereferenced with ToString, so a post that carries no
-            // ReturnUrl in query, form, cookie or server variables throws before any field is
-            // checked.
-            string ReturnUrl = Server.UrlDecode(Request["ReturnUrl"].ToString());
+            // A post that carries no ReturnUrl in query, form, cookie or server variables is
+            // treated as having an empty one.
+            string ReturnUrl = Server.UrlDecode(Request["ReturnUrl"] ?? string.Empty);
             string ErrorText = string.Empty;
             if (string.IsNullOrEmpty(Name))
                 return Content(JsonHelper.ToJson(new { data = -1, msg = "*用户名不能为空！！！" }));
@@ -158,6 +157,7 @@ namespace WellaRen.Common.Background.Controllers
             // reported the same as a wrong one.
             if (Session["VerificationCode"] == null || (Session["VerificationCode"].ToString().ToLower() != Verification.ToLower()))
                 return Content(JsonHelper.ToJson(new { data = -1, msg = "*验证码错误！！！" }));
+            Session.Remove("VerificationCode");
             bool islogin = false;
             // The seven days from now are passed to UserLogin together with the credentials;
             // ErrorText is filled by it and shown after a leading "*" when the login fails.
@@ -286,9 +286,9 @@ namespace WellaRen.Common.Background.Controllers
             var userInfo = this._usersService.GetUser(UserId);//根据会员id获取对象            
             var outputUserInfo = this._userInfoService.GetUserInfo(UserId);//根据会员id获取用户详细信息
             // The prompt to complete the profile is hidden only when both the real name and the
-            // company address are present; either being null shows it. Neither lookup is checked
-            // for null, so a user without a detail record throws here.
-            if (userInfo.RealName != null && outputUserInfo.CompanyAddress != null)
+            // company address are present; either being null shows it. A user without a detail
+            // record is treated as having no company address.
+            if (userInfo.RealName != null && outputUserInfo != null && outputUserInfo.CompanyAddress != null)
             {
 
                 this.ViewBag.CenterInfo = false;

@@ -72,6 +72,9 @@ namespace Tests.MemberSite
             form["Verification"] = ReadCaptcha(browser.Data("/Member/VerificationCode"));
             form["Password"] = "wrong11";
             Assert.Contains("密码错误", browser.Post("/Member/Login", form));
+            // A solved image code serves one attempt only.
+            Assert.Contains("验证码错误", browser.Post("/Member/Login", form));
+            form["Verification"] = ReadCaptcha(browser.Data("/Member/VerificationCode"));
             form["Name"] = Mobile();
             Assert.Contains("用户名不存在", browser.Post("/Member/Login", form));
 
