@@ -174,7 +174,6 @@ namespace WellaRen.Common.Background.Controllers
                         m.message = "支付成功";
                         string orderNo = Request.QueryString["out_trade_no"];
                         OutputProductOrders productOrders = _productOrders.GetProductOrdersByOrdersNo(orderNo);
-                        OutputUser outputUser = this._users.GetUserById(productOrders.UserId);
                         OutputSupportReward supportReward = _supportReward.GetSupportRewardByRewardId(productOrders.SupportRewardId);
 
                         decimal expectedMoney = (decimal)supportReward.DistributionCost + supportReward.SupportMoney;
@@ -191,6 +190,12 @@ namespace WellaRen.Common.Background.Controllers
 
                             lock (SequenceLock)
                             {
+                                OutputProductOrders currentOrder = _productOrders.GetProductOrdersByOrdersNo(orderNo);
+                                if (currentOrder.IsPay == true)
+                                {
+                                    return View(m);
+                                }
+                                OutputUser outputUser = this._users.GetUserById(productOrders.UserId);
                                 //支持奖励扣减
                                 OutputSupportReward s = _supportReward.GetSupportRewardByRewardId(productOrders.SupportRewardId);
                                 InputSupportReward inputSupport = null;
@@ -319,7 +324,14 @@ namespace WellaRen.Common.Background.Controllers
                                     message.Body = body;
                                     SmtpClient client = new SmtpClient(emailConfig.SMTPService);
                                     client.Credentials = new System.Net.NetworkCredential(account, passWord);
-                                    client.Send(message);
+                                    try
+                                    {
+                                        client.Send(message);
+                                    }
+                                    catch (SmtpException)
+                                    {
+                                        //邮件发送失败不影响支付记录
+                                    }
                                     #endregion
                                 }//end
 

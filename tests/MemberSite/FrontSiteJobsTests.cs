@@ -169,8 +169,9 @@ namespace Tests.MemberSite
 
             site.ConfirmNotify(notifyId);
             Assert.Contains("支付成功", browser.Get(returnUrl));
+            Assert.Contains("支付成功", browser.Get(returnUrl));
             Assert.Equal(1L, site.Number("SELECT IsPay FROM ProductOrders WHERE OrderNo = @p0", orderNo));
-            // 5 % of 110 as points, the reward's quota one less, the project's money 110 more
+            // The return page reloaded credits nothing twice: 5 % of 110 as points, the reward's quota one less, the project's money 110 more
             Assert.Equal(15L, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             Assert.Equal(9L, site.Number("SELECT r.PeopleRemain FROM SupportReward r JOIN ProductOrders o ON o.SupportRewardId = r.Id WHERE o.OrderNo = @p0", orderNo));
             Assert.Equal(110.0, Convert.ToDouble(site.Scalar("SELECT p.ProjectMoney FROM ZCProjects p JOIN ProductOrders o ON o.ProjectId = p.Id WHERE o.OrderNo = @p0", orderNo)));
