@@ -51,10 +51,12 @@ namespace WellaRen.Common.Repository
             {
                 DateTime dt1 = DateTime.Parse(startTime);
                 DateTime dt2 = DateTime.Parse(endTime);
-                // Both bounds are inclusive and compare full timestamps, so an end date without a
-                // time stops at midnight and leaves out the rest of that day.
-                count = GetQuery().Where(m => m.Date >= dt1 && m.Date <= dt2 && m.ProjectId == pid).Count();
-                searchList = GetList(m => m.Date >= dt1 && m.Date <= dt2 && m.ProjectId == pid)
+                bool endIsDate = dt2.TimeOfDay == TimeSpan.Zero;
+                DateTime dt2Next = dt2.AddDays(1);
+                // Both bounds are inclusive and compare full timestamps; an end date without a
+                // time covers the whole of that day.
+                count = GetQuery().Where(m => m.Date >= dt1 && ((endIsDate && m.Date < dt2Next) || (!endIsDate && m.Date <= dt2)) && m.ProjectId == pid).Count();
+                searchList = GetList(m => m.Date >= dt1 && ((endIsDate && m.Date < dt2Next) || (!endIsDate && m.Date <= dt2)) && m.ProjectId == pid)
                     .OrderByDescending(m => m.Date).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
             }
             else

@@ -340,6 +340,8 @@ namespace Tests.MemberSite
             Assert.Contains("2026/01/01 - 2026/03/31，本期收益率 5.5", list);
             Assert.Contains("<td>股东甲</td>", list);
             Assert.Contains("<td>周末</td>", browser.Post("/Member/SalesList?id=" + project, Form("page", "1", "size", "10")));
+            // An end date without a time covers that whole day.
+            Assert.Contains("<td>周末</td>", browser.Post("/Member/SalesList?id=" + project, Form("startTime", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), "endTime", DateTime.Today.ToString("yyyy-MM-dd"))));
             Assert.Equal("结束时间必须大于开始时间", browser.Post("/Member/SalesList?id=" + project, Form("startTime", "2026-02-01", "endTime", "2026-01-01")));
         }
 
