@@ -111,7 +111,7 @@ namespace MeltaRo.P2P.Common.WithdrawHelp
         /// <summary>
         /// 护照
         /// </summary>
-        [Description("护照")]
+        [Description("2")]
         Passport = 3,
 
         /// <summary>
