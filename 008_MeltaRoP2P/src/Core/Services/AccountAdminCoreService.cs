@@ -172,7 +172,8 @@ namespace MeltaRo.P2P.Core.Services
                         OperationLogRepository.Insert(log, true);
                         return new OperationResult(OperationResultType.WrongPassword, log.Description);
                     }
-                    var isIp = IsIpAuth ? admin.OperationLogs.Where(w => w.CategoryNum == 10 && w.Description == "登陆成功|正常").OrderByDescending(o => o.AddDate).Take(5).ToList().Count(a => a.Ip == operation.Ip) > 3 : true;
+                    var recentLogins = IsIpAuth ? admin.OperationLogs.Where(w => w.Category == OperationLogEnum.CateGory_Login_AccountLog && w.Description == "登陆成功|正常").OrderByDescending(o => o.AddDate).Take(5).ToList() : new List<OperationLog>();
+                    var isIp = IsIpAuth ? (recentLogins.Count <= 3 || recentLogins.Count(a => a.Ip == operation.Ip) > 3) : true;
                     // 自动判断是否异地登陆
                     if (!isIp)
                     {
@@ -180,6 +181,8 @@ namespace MeltaRo.P2P.Core.Services
                         OperationLogRepository.Insert(log, true);
                         return new OperationResult(OperationResultType.IllegalOperation, log.Description);
                     }
+                    log.Description += "|正常";
+                    OperationLogRepository.Insert(log, true);
                     return new OperationResult(OperationResultType.Success, "登录成功", admin);
                 }
             }
@@ -202,6 +205,12 @@ namespace MeltaRo.P2P.Core.Services
         public virtual OperationResult InsertAdmin(Admin model, OperationInfo operation = null)
         {
             var result = this.AccountRepository.Insert(model, true);
+            if (operation == null)
+            {
+                return result > 0
+                    ? new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription())
+                    : new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
+            }
             var log = operation.ConvertToEntity<OperationLog>();
             log.Admin = model;
             log.AddDate = DateTime.Now;
