@@ -35,7 +35,8 @@ namespace MeltaRo.P2P.Core.Services {
                     if(type==Convert.ToInt32(RedPacketTypeEnum.Current_Overdue)){
                         // The overdue filter also catches vouchers whose stored Type is Invalid,
                         // so a voucher counts as overdue either by its ValidTime or by its status.
-                        mList = mList.Where(n => n.r.ValidTime<DateTime.Now||n.r.Type == Convert.ToInt32(RedPacketTypeEnum.Invalid));
+                        int invalidType = Convert.ToInt32(RedPacketTypeEnum.Invalid);
+                        mList = mList.Where(n => n.r.ValidTime<DateTime.Now||n.r.Type == invalidType);
                     }else{
                         mList = mList.Where(n => n.r.Type == type);
                     }
