@@ -152,7 +152,7 @@ namespace MeltaRo.P2P.Core.Services
                 // debug level; control then falls through to the final return.
                 Logger.Debug("DeleteSystemUser:" + ex.ToString());
             }
-            return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+            return new OperationResult(OperationResultType.UpdateFailed);
 
            
         }
@@ -196,7 +196,7 @@ namespace MeltaRo.P2P.Core.Services
             }
             #endregion
 
-            return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+            return new OperationResult(OperationResultType.UpdateFailed);
         }
 
         #endregion
