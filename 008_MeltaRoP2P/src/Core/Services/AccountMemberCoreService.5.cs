@@ -16,18 +16,15 @@ namespace MeltaRo.P2P.Core.Services
     public abstract partial class AccountMemberCoreService : CoreServiceBase, IAccountMemberCoreService
     {
         /// <summary>
-        /// Returns false on any exception as well as on no match, so callers cannot tell a lookup
-        /// error from a free number.
+        /// Returns false only when no user has this mobile; a lookup error is logged and rethrown.
         /// </summary>
         public virtual bool ExistPhone(string name)
         {
             bool result = false;
             try
             {
-                // SingleOrDefault throws when more than one user has this mobile; the catch then
-                // logs it and the method reports false, so a duplicated number reads as not
-                // registered.
-                var model = this.UsersRepository.Entities.SingleOrDefault(m => m.Mobile == name);
+                // FirstOrDefault finds the number even when more than one user already has it.
+                var model = this.UsersRepository.Entities.FirstOrDefault(m => m.Mobile == name);
                 if (model != null)
                 {
                     //existed
@@ -37,6 +34,7 @@ namespace MeltaRo.P2P.Core.Services
             catch (Exception ex)
             {
                 Logger.Debug("ExistPhone:" + ex.ToString());
+                throw;
             }
                
             return result;
