@@ -56,7 +56,7 @@ namespace MeltaRo.P2P.Core.Services
                 
                 // A null or empty name drops the name filter and uses the status filter alone.
                 if (!string.IsNullOrEmpty(name))
-                    modellist = UserWithdraws.Where(s => s.UserName.Contains(name) && s.CheckStatus == type).OrderBy(s => s.AddDate).ToPagedList(page, pagesize);
+                    modellist = UserWithdraws.Where(s => s.UserName.Contains(name) && (s.CheckStatus == type || s.CheckStatus == typeSuccess)).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 else
                     modellist = UserWithdraws.Where(u => u.CheckStatus == type|| u.CheckStatus == typeSuccess).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 
