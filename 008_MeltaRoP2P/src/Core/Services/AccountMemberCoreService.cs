@@ -184,10 +184,10 @@ namespace MeltaRo.P2P.Core.Services
             // Projecting only Id keeps the query from loading the whole Users row; the comparison
             // runs in the database, so its collation decides case sensitivity.
             var model = UsersRepository.Entities.Where(M => M.Name == userName).Select(M => new { Id = M.Id }).SingleOrDefault();
-            // SingleOrDefault yields null when no user has this name, so model.Id then throws
-            // NullReferenceException; two users with the same name make SingleOrDefault throw
-            // InvalidOperationException. Neither case is caught here.
-            return model.Id.ToString();
+            // SingleOrDefault yields null when no user has this name, and null is then returned;
+            // two users with the same name make SingleOrDefault throw
+            // InvalidOperationException, which is not caught here.
+            return model == null ? null : model.Id.ToString();
         }
         public OperationResult GetChangeAssetsLogPageDate(Expression<Func<ChangeAssetsLog, bool>> where, int pageIndex, int pageSize, out int Total)
         {
