@@ -86,7 +86,7 @@ namespace MeltaRo.P2P.Core.Services
                     // "yy-MM-dd HH:mm:ss" or its Name contains the text. For example, "24-05"
                     // matches a date text such as "24-05-01 10:00:00". These results are ordered
                     // by Id instead of AddDate.
-                    entities = Authentications.Where(s => s.AddDate.ToString("yy-MM-dd HH:mm:ss").Contains(name) || s.Name.Contains(name)).OrderByDescending(s => s.Id).ToPagedList(page, pagesize);
+                    entities = Authentications.AsEnumerable().Where(s => s.AddDate.ToString("yy-MM-dd HH:mm:ss").Contains(name) || (s.Name != null && s.Name.Contains(name))).OrderByDescending(s => s.Id).ToPagedList(page, pagesize);
                 }
                 #endregion
 
