@@ -83,7 +83,7 @@ namespace MeltaRo.P2P.Core.Services
                 var model = ProjectTrendsTime.FirstOrDefault(m => m.ProjectId == projectId);
                 if (model != null)
                 {
-                    return new OperationResult(OperationResultType.Error, OperationResultType.Success.ToDescription(), model);
+                    return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), model);
                 }
             }
             catch (Exception e)
