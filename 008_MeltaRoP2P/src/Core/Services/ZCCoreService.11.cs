@@ -157,10 +157,10 @@ namespace MeltaRo.P2P.Core.Services
         #region 验证管理员是否存在
         public virtual OperationResult CheckAdminName(string name)
         {
-            // The name matches as a substring and only the first hit is returned. The result is
+            // The name must match exactly and only the first hit is returned. The result is
             // always Success; the data is null when no admin matches, so callers must test the
             // data rather than the result type.
-            var admin = Admins.Where(a => a.Name.Contains(name)).FirstOrDefault();
+            var admin = Admins.Where(a => a.Name == name).FirstOrDefault();
             return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), admin);
         }
         #endregion
@@ -223,11 +223,12 @@ namespace MeltaRo.P2P.Core.Services
         {
             // A null time converts to DateTime.MinValue, and an unparsable string throws
             // FormatException to the caller.
-            DateTime date = Convert.ToDateTime(time);
-            // AddTime must equal the parsed instant exactly, time of day included. For example,
-            // "2015-03-01" only counts rows stamped at midnight on that date. The rows are loaded
+            DateTime date = Convert.ToDateTime(time).Date;
+            DateTime nextDate = date.AddDays(1);
+            // AddTime must fall on the parsed date, whatever its time of day. For example,
+            // "2015-03-01" counts all rows stamped on that date. The rows are loaded
             // with ToList before counting, so every match is read into memory.
-            int count = ZCProjects.Where(p => p.AddTime == date && p.ProjectCheckStatus == status).ToList().Count;
+            int count = ZCProjects.Where(p => p.AddTime >= date && p.AddTime < nextDate && p.ProjectCheckStatus == status).ToList().Count;
 
             return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), count);
         }
