@@ -181,11 +181,10 @@ namespace MeltaRo.P2P.Core.Services
         {
             try
             {
-                // SingleOrDefault throws when more than one plan matches the project and user; the
-                // catch turns that into NoMatchingData, the same as no match at all. The
-                // descending order does not pick the newest row here. A null uid matches only
+                // When more than one plan matches the project and user, the descending order
+                // makes FirstOrDefault pick the newest row. A null uid matches only
                 // plans whose UserId is null.
-                var info = OpenShopPlans.Where(s => s.ProjectId == key && s.UserId == uid).OrderByDescending(a => a.Id).SingleOrDefault();
+                var info = OpenShopPlans.Where(s => s.ProjectId == key && s.UserId == uid).OrderByDescending(a => a.Id).FirstOrDefault();
                 if (info != null)
                 {
                     return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), info);
