@@ -39,6 +39,7 @@ namespace MeltaRo.P2P.Core.Services
                     // matching row, so such comments are neither listed nor counted.
                     var joinQuery = (from p in ProjectComment
                                      join zc in ZCProjects on p.ProjectId equals zc.Id
+                                     where string.IsNullOrEmpty(name) || zc.ProjectName.Contains(name)
                                      join m in Users on p.FromUserId equals m.Id
                                      select new
                                      {
@@ -81,6 +82,7 @@ namespace MeltaRo.P2P.Core.Services
                     var joinQuery = (from p in ProjectComment
                                      join zc in ZCProjects on p.ProjectId equals zc.Id
                                      where p.status == status
+                                     where string.IsNullOrEmpty(name) || zc.ProjectName.Contains(name)
                                      join m in Users on p.FromUserId equals m.Id
                                      select new
                                      {
