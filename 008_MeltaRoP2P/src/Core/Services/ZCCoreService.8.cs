@@ -166,10 +166,9 @@ namespace MeltaRo.P2P.Core.Services
         {
             try
             {
-                // SingleOrDefault throws when the user has more than one exit record for the
-                // project, and that case falls through to NoChanged just like having no record;
-                // the ordering has no effect on which record is chosen.
-                var list = QuitOuts.Where(s => s.ProjectId == key && s.UserId == uid).OrderByDescending(a => a.Id).SingleOrDefault();
+                // When the user has more than one exit record for the project, the latest one by
+                // Id is chosen; having no record falls through to NoChanged.
+                var list = QuitOuts.Where(s => s.ProjectId == key && s.UserId == uid).OrderByDescending(a => a.Id).FirstOrDefault();
                 if (list != null)
                 {
                     return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), list);
@@ -242,6 +241,7 @@ namespace MeltaRo.P2P.Core.Services
             catch (Exception ex)
             {
                 Logger.Debug("UpdateBusinessShop:" + ex);
+                result = new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
             }
             return result;
         }
