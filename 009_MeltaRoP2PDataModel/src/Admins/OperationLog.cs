@@ -83,7 +83,7 @@ namespace MeltaRo.P2P.Data.Model.Admins
         /// 操作人ip
         /// </summary>
         [Required]
-        [StringLength(15)]
+        [StringLength(45)]
         public string Ip { get; set; }
 
 
