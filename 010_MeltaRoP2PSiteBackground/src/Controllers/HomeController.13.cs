@@ -134,7 +134,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         {
             ViewBag.Title = "筹资项目管理";
             ViewBag.Tab = "Industry";
-            // Fetches page id of size 10 from the service, then pages that result again below.
+            // The service returns the whole list, whatever page and size it is given.
             List<ZCIndustry> list = _ZCSiteService.GetIndustryList(id, 10, "").AppendData as List<ZCIndustry>;
             List<IndustryModel> listRet = new List<IndustryModel>();
             foreach (var item in list)
@@ -148,9 +148,8 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             }
 
 
-            // Always shows page 1 with 5 items of the 10 fetched, whatever id is, so items 6 to 10
-            // of a service page are never shown on GET.
-            var model = listRet.ToPagedList(1, 5);
+            // Shows page id of the list, 5 items a page.
+            var model = listRet.ToPagedList(id, 5);
             if (Request.IsAjaxRequest())
                 return PartialView("_Industry", model);
             return View(model);
@@ -193,8 +192,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             }
 
 
-            // The service already returned page id, and it is paged again with the same id, so for
-            // id above 1 this in-memory second paging can give an empty page.
+            // The service returns the whole list, so page id is cut from it here.
             var model = listRet.ToPagedList(id, pageSize);
 
 
