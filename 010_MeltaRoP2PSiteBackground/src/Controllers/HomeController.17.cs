@@ -136,7 +136,6 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                 }
                                 else if (userWithdraw.CheckStatus != (int)WithdrawCheckStatusEnum.Passed && userWithdraw.CheckStatus != (int)WithdrawCheckStatusEnum.Refused)
                                 {
-                                    _IAccountUserSiteService.UserAct(users);
                                     //提现请求失败 返转给用户 并更改体现状态
                                     //资金更改
                                     string name = User.Identity.Name.Split('|')[1];
@@ -168,6 +167,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                     //更改资金金额
                                     users.AvailableMoney += userWithdraw.Money; //会员资金表
                                     users.FrozenMoney -= userWithdraw.Money; //会员资金表
+                                    _IAccountUserSiteService.UserAct(users);
                                     _IAccountUserSiteService.UpdateUserWithdraw(userWithdraw);
 
                                     //提现失败，进行短信，站内信，邮件提醒操作
@@ -228,7 +228,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             }
 
             var bookProject = new PagedList<SubscriptionMode>(data, 1, 5);
-            bookProject.TotalItemCount = userBookProject.TotalItemCount;
+            bookProject.TotalItemCount = userBookProject != null ? userBookProject.TotalItemCount : 0;
 
 
             //封装
