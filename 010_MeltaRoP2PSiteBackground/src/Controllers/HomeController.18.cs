@@ -101,11 +101,11 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 }
             }
 
-            // Built outside the null check, so a null tempBookProject fails here on
-            // TotalItemCount. The list holds only the current page's items, and the total count
+            // Built outside the null check, so a null tempBookProject gives a total count of 0.
+            // The list holds only the current page's items, and the total count
             // sets the pager's page count. For example, 23 bookings at 5 per page give 5 pages.
             PagedList<SubscriptionMode> pageBook = new PagedList<SubscriptionMode>(book,
-                bookPageIndex, 5, tempBookProject.TotalItemCount);
+                bookPageIndex, 5, tempBookProject == null ? 0 : tempBookProject.TotalItemCount);
 
             UserAllInfo result = new UserAllInfo()
             {
@@ -315,7 +315,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                             case 1://短信
                                 //用户手机号
                                 //短信/消息内容
-                                contens = item.Contents.Replace("{0}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{1}", userWithdraw.WaterNum).Replace("{2}", reason);
+                                contens = item.Contents.Replace("{0}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")).Replace("{1}", userWithdraw.WaterNum).Replace("{2}", reason);
                                 SMS.CommonSmsSend(user.Mobile, contens);
                                 break;
                             case 2://邮箱
@@ -330,7 +330,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                         email.EmailNikeName,
                                         user.Email,
                                         item.Theme,
-                                        item.Contents.Replace("{0}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{1}", userWithdraw.WaterNum).Replace("{2}", reason));
+                                        item.Contents.Replace("{0}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")).Replace("{1}", userWithdraw.WaterNum).Replace("{2}", reason));
                                 }
                                 break;
                             case 3://站内通知
@@ -344,7 +344,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                     ToUserName = user.RealName,
                                     SendTime = DateTime.Now,
                                     IsRead = false,
-                                    SendContent = item.Contents.Replace("{0}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{1}", userWithdraw.WaterNum).Replace("{2}", reason)
+                                    SendContent = item.Contents.Replace("{0}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")).Replace("{1}", userWithdraw.WaterNum).Replace("{2}", reason)
                                 };
 
                                 _IAccountUserSiteService.AddProjectTweet(tweetEntity, true);
