@@ -89,7 +89,7 @@ namespace Tests.AdminSite
         public void Dashboard_A4_ShowsTheFiguresOfTheRowsAdded()
         {
             var cookies = site.SignIn();
-            string[] ids = { "UserBalance", "UserPay", "thisUserPay", "BookProject", "thisUserCount", "UsersCheckCount" };
+            string[] ids = { "UserBalance", "UserPay", "thisUserPay", "BookProject", "thisUserCount", "UsersCheckCount", "userCount", "lastUserBalance" };
             string page = site.Send(cookies, "/Home/Index");
             decimal[] before = ids.Select(id => Figure(page, id)).ToArray();
 
@@ -105,9 +105,10 @@ namespace Tests.AdminSite
             site.Execute(book, member, 500m, earlier, 2);
             site.Execute(book, member, 700m, earlier, 1);
 
-            // All balances and recharges; today's enabled recharges; bookings of status 2; today's members; members of status 2 with a type.
+            // All balances and recharges; today's enabled recharges; bookings of status 2; today's members; members of status 2 with a type;
+            // the members before today; the balances before today's enabled recharges.
             page = site.Send(cookies, "/Home/Index");
-            Assert.Equal(new[] { 350.50m, 1100m, 80m, 500m, 1m, 1m }, ids.Select((id, i) => Figure(page, id) - before[i]));
+            Assert.Equal(new[] { 350.50m, 1100m, 80m, 500m, 1m, 1m, 2m, 270.50m }, ids.Select((id, i) => Figure(page, id) - before[i]));
         }
 
         [Fact]

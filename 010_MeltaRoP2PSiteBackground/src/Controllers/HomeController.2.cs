@@ -86,11 +86,11 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                     n => EntityFunctions.DiffDays(n.AddDate, DateTime.Now) == 0 && n.CategoryNum == 250,
                     n => n.ChageValue);
 
-            ViewData["userCount"] = allCount - thisUserCount;
+            ViewData["userCount"] = allCount;
             ViewData["thisUserCount"] = thisUserCount;
             ViewData["thisUserPay"] = allPay.ToString("F2");
             ViewData["thisUserWithdraw"] = allWithdraw.ToString("F2");
-            ViewData["thisBookProjectCount"] = thisBook.ToString("F2");
+            ViewData["thisBookProjectCount"] = bookproject.ToString("F2");
             ViewData["thisBookProject"] = thisBook.ToString("F2");
             if (allCount.ToString() == "0")
             {
@@ -150,11 +150,11 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 #endregion
 
             var lastUserCount = _IAccountUserSiteService.GetUserCount(n => EntityFunctions.DiffDays(n.AddDate, DateTime.Now) ==1);
-            var lastCountBalance = allCount - thisUserCount -lastUserCount;
-            // Rebuilds the balance as it stood before today by undoing today's bookings and
-            // withdrawals and adding back today's payments. Example: 1000 available, 200 booked,
-            // 50 withdrawn and 300 paid today gives 1000 - 200 - 50 + 300 = 1050.
-            var lastBalance = user - thisBook - allWithdraw + allPay;
+            var lastCountBalance = allCount - lastUserCount;
+            // Rebuilds the balance as it stood before today by adding back today's bookings and
+            // withdrawals and taking out today's payments. Example: 1000 available, 200 booked,
+            // 50 withdrawn and 300 paid today gives 1000 + 200 + 50 - 300 = 950.
+            var lastBalance = user + thisBook + allWithdraw - allPay;
             var lastUserPayBalance2=_IAccountUserSiteService.GetUserPayData(n => EntityFunctions.DiffDays(n.AddDate, DateTime.Now) == 1 && n.IsEnbale, n => n.Money);
             var lastUserWithdrawBalance2 =
                 _IAccountUserSiteService.GetUserWithdrawData(
