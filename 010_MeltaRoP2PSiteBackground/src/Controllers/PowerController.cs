@@ -318,6 +318,8 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             // role id with no match gives a null role, so reading role.Name fails.
             Role role = _ZCSiteService.GetRoleById(Convert.ToInt32(roleId)).AppendData as Role;
             entity.RoleName = role.Name;
+            if (powers == null || powers.Length == 0)
+                return Json("no");
             string powerName = "";
             // Each power is fetched one by one, so a save with n selected powers makes n service
             // calls. An item that does not parse as an integer makes Convert.ToInt32 throw before
@@ -328,8 +330,8 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 powerName += power.PowerName + ",";
             }
             // Drops the trailing comma from the name list; the paired loops keep names and ids in
-            // the same order as powers. An empty powers array leaves an empty string, and
-            // Substring(0, -1) then throws.
+            // the same order as powers. An empty powers array is answered with "no" above, so
+            // the string is never empty here.
             powerName = powerName.Substring(0, powerName.Length - 1);
             entity.PowerName = powerName;
             string powerId = "";
@@ -453,13 +455,15 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             // An unknown userId gives a null userAdmin, and reading Name throws.
             Admin userAdmin = _IAccountAdminSiteService.GetAdmin(userId).AppendData as Admin;
             entity.UserName = userAdmin.Name;
+            if (roles == null || roles.Length == 0)
+                return Json("no");
             string roleId = "";
             foreach (var item in roles)
             {
                 roleId += item + ",";
             }
             // Same comma-join as RolePowerSave, e.g. roles {"2","5"} becomes "2,5". An empty roles
-            // array makes Substring(0, -1) throw, so at least one role must be posted.
+            // array is answered with "no" above, so at least one role must be posted.
             roleId = roleId.Substring(0, roleId.Length - 1); ;
             entity.RoleId = roleId;
             string roleName = "";
