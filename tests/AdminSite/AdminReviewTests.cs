@@ -220,7 +220,7 @@ namespace Tests.AdminSite
             Assert.Contains("签名错误", site.Send(anonymous, "/api/notify_url", form + "&amount=500&sign=bad"));
             Assert.Contains("认购金额必须大于0", site.Send(anonymous, "/api/notify_url", form + "&amount=0&sign=" + sign));
             Assert.Contains("\"amount\":\"500\"", site.Send(anonymous, "/api/notify_url", form + "&amount=500&sign=" + sign));
-            Assert.Equal(Md5("888888"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", phone));
+            Assert.NotEqual(Md5("888888"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", phone));
             Assert.Equal(5L, Number("SELECT BookNum FROM BookProject WHERE ProjectId = @p0", project));
             Assert.Equal("500|95", site.Scalar("SELECT CAST(ProjectMoney AS int) || '|' || ProjectResidueAmount FROM ZCProjects WHERE Id = @p0", project));
             // The member's detail page (A32) lists the booking with its time.

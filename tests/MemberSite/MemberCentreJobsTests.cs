@@ -82,12 +82,16 @@ namespace Tests.MemberSite
             Assert.Contains("会员中心", browser.Get("/Member/Index"));
             Assert.Contains("127.0.0.1", browser.Post("/Member/LoginRecordPageList", Form("page", "1", "size", "4")));
 
-            // A member the admin site's subscription notice made (A10) signs in with the password it was given.
+            // A member the admin site's subscription notice made (A10) has no known password: it sets one by SMS (F11),
+            // then signs in.
             string phone = Mobile(), card = "110101199001011234";
             long project = site.Insert("INSERT INTO ZCProjects (ProjectName, ProjectCheckStatus, ProjectStatus, ProjectMoney, ProjectInvestor, ProjectPreSetMoney, ProjectSingleMoney, ProjectResidueAmount, AddTime) VALUES (@p0, 1, 2, 0, 0, 10000, 100, 100, @p1)", "认购" + Tag(), Now());
             string sign = Md5("YOUR_CUSTOMER_NO" + phone + project + "500" + card + "YOUR_SIGN_KEY").ToLowerInvariant();
             Assert.Contains("\"amount\":\"500\"", site.Admin.Send(new CookieContainer(), "/api/notify_url", "phonenumber=" + phone + "&projectid=" + project + "&amount=500&fullname=zhang&idnumber=" + card + "&sign=" + sign));
-            Assert.Contains("\"data\":0", new Browser().SignIn(phone, "", "888888"));
+            Assert.Contains("密码错误", browser.Post("/Member/Login", Form("Name", phone, "Password", "888888", "Verification", ReadCaptcha(browser.Data("/Member/VerificationCode")))));
+            Assert.Equal("\"ok\"", browser.Post("/Member/PhonePwdValidate", Form("name", phone)));
+            Assert.Equal("\"ok\"", browser.Post("/Member/UpdatePwd", Form("Name", phone, "emailCode", SmsCode(phone), "Pwd", "secret7")));
+            Assert.Contains("\"data\":0", new Browser().SignIn(phone, "", "secret7"));
         }
 
         [Fact]

@@ -182,7 +182,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 Age = 0,
                 Address = "",
                 Tel = phonenumber,
-                Password = EncryptionHelper.StringToMD5("888888", 32),
+                Password = EncryptionHelper.StringToMD5(Guid.NewGuid().ToString("N"), 32),
                 IDNum = idnumber,
                 Photo = "",
                 SexNum = 1,
