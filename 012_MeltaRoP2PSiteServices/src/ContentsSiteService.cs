@@ -57,8 +57,8 @@ namespace MeltaRo.P2P.Site.Services
             CategoryModel.Status = model.Status;
             CategoryModel.IsDeleted = model.IsDeleted;
             var result= base.InsertContentCategory(CategoryModel, null);
-            // Reports success with an empty message whatever the insert returned.
-            return new OperationResult(OperationResultType.Success, "");
+            // Returns the insert's own result to the caller.
+            return result;
         }
 
         /// <summary>
