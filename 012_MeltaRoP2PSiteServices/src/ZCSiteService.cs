@@ -1480,7 +1480,8 @@ namespace MeltaRo.P2P.Site.Services
                 // Each power id string goes through `Convert.ToInt32`. A piece that is empty or
                 // non-numeric throws a `FormatException`, because the method has no `try` block.
                 Zc.ZCPower temp = base.GetPowerById(Convert.ToInt32(item)).AppendData as Zc.ZCPower;
-                listpowerName.Add(temp);
+                if (temp != null)
+                    listpowerName.Add(temp);
             }
 
             List<string> list = new List<string>();
