@@ -83,6 +83,8 @@ http {
   server {
     listen 127.0.0.1:$port;
     root $site;
+    # The sites send text/html without a charset; their pages and answers are UTF-8.
+    charset utf-8;
     location / {
       fastcgi_pass 127.0.0.1:$fcgi_port;
       include /etc/nginx/fastcgi_params;
