@@ -1,4 +1,4 @@
--- The member site's tables (ZCEntities in 005_WellaRenCommonModels) in SQLite form; the SQLite file that
+-- The member site's tables (ZCEntities in WellaRen.Common.Models) in SQLite form; the SQLite file that
 -- stands in for the SQL Server database is made from this script when it is absent.
 
 CREATE TABLE [Activity] (

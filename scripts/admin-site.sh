@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Serves the admin site (010) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
+# Serves the admin site (MeltaRo.P2P.Site.Background) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
 # absent (the member site's database file: both sites use one), adds the rows of db/seed.sql it lacks, points the
 # database's SMS and SMTP gateway rows at the member site's stand-ins and starts them (stubs/Sms, stubs/Mail)
 # unless they already answer (the member site's script started them), starts the partner push stand-in
@@ -9,20 +9,20 @@
 #   scripts/admin-site.sh start   serve in the background; returns once the sign-in page answers
 #   scripts/admin-site.sh stop    stop what `start` started
 #
-# Environment: ADMIN_SITE_PORT (8084; FastCGI uses PORT+1000, the partner push stand-in PORT+1: 8085, where 010's
+# Environment: ADMIN_SITE_PORT (8084; FastCGI uses PORT+1000, the partner push stand-in PORT+1: 8085, where MeltaRo.P2P.Site.Background's
 # Web.config points), MEMBER_SITE_PORT (8081: the SMS and SMTP stand-ins are the member site's, PORT+1 and PORT-56:
-# 8082 and 8025, where 010's Web.config points; the site is given the others through its environment),
+# 8082 and 8025, where MeltaRo.P2P.Site.Background's Web.config points; the site is given the others through its environment),
 # ADMIN_SITE_SCRATCH (/tmp/meltaro-admin-site: nginx files, logs, pushed.txt, and sms.txt and mail/ when this
-# script started those stand-ins), MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data).
+# script started those stand-ins), MEMBER_SITE_DATA (the folder of ZCEntities.db; WellaRen.Common.Background's App_Data).
 # The trial: /Account/Install creates the administrator admin / 000000 when there is none.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-SITE="$ROOT/010_MeltaRoP2PSiteBackground"
+SITE="$ROOT/MeltaRo.P2P.Site.Background"
 PORT="${ADMIN_SITE_PORT:-8084}"
 FCGI_PORT=$((PORT + 1000))
 PUSH_PORT=$((PORT + 1))
 SCRATCH="${ADMIN_SITE_SCRATCH:-/tmp/meltaro-admin-site}"
-export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$ROOT/004_WellaRenCommonBackgroundControll/App_Data}"
+export MEMBER_SITE_DATA="${MEMBER_SITE_DATA:-$ROOT/WellaRen.Common.Background/App_Data}"
 export MONO_IOMAP=all
 # Each instance compiles its views in its own temporary folder (Mono's default is shared by every site in the folder).
 export TMPDIR="$SCRATCH/tmp"

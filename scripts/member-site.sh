@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Serves the member site (004) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
+# Serves the member site (WellaRen.Common.Background) on 127.0.0.1: builds it if needed, makes the database from db/schema.sql when
 # absent, points the database's SMS and SMTP gateway rows at the local stand-ins and adds the rows of db/seed.sql
 # it lacks (templates, point rules, prizes, settings: scripts/serve.sh, site_database), starts the stand-ins
 # (stubs/Sms, stubs/Mail, stubs/Alipay) unless they already answer (the admin site's script started them),
@@ -10,12 +10,12 @@
 #   scripts/member-site.sh stop    stop what `start` started
 #
 # Environment: MEMBER_SITE_PORT (8081; FastCGI uses PORT+1000, the SMS stand-in PORT+1, Alipay PORT+2, SMTP PORT-56:
-# 8082, 8083 and 8025, where 004's Web.config points; the site is given the others through its environment),
+# 8082, 8083 and 8025, where WellaRen.Common.Background's Web.config points; the site is given the others through its environment),
 # MEMBER_SITE_SCRATCH (/tmp/wellaren-member-site: nginx files, logs, sms.txt, mail/),
-# MEMBER_SITE_DATA (the folder of ZCEntities.db; 004's App_Data).
+# MEMBER_SITE_DATA (the folder of ZCEntities.db; WellaRen.Common.Background's App_Data).
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-SITE="$ROOT/004_WellaRenCommonBackgroundControll"
+SITE="$ROOT/WellaRen.Common.Background"
 PORT="${MEMBER_SITE_PORT:-8081}"
 FCGI_PORT=$((PORT + 1000))
 SCRATCH="${MEMBER_SITE_SCRATCH:-/tmp/wellaren-member-site}"
@@ -31,7 +31,7 @@ stop() {
 
 build() {
   local dll="$SITE/bin/WellaRen.Common.Background.dll"
-  # The parts the site is built from (004 and what it references).
+  # The parts the site is built from (WellaRen.Common.Background and what it references).
   local parts=("$SITE" "$ROOT"/00[2356]_* "$ROOT/WellaRen.Common.Test" "$ROOT/stubs/SqlServer" "$ROOT/stubs/AutoMapper")
   if [ ! -f "$dll" ] || [ -n "$(find "${parts[@]}" \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" \
       -not -path '*/obj/*' -not -path '*/bin/*' -print -quit)" ]; then

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Data
 {
     /// <summary>
-    /// 002 Repository&lt;TEntity&gt; over ZCEntities (005) on a fresh database made from db/schema.sql.
+    /// WellaRen.Common.RepositoryBase Repository&lt;TEntity&gt; over ZCEntities (WellaRen.Common.Models) on a fresh database made from db/schema.sql.
     /// </summary>
     [Collection(TestDatabase.Collection)]
     public class RepositoryTests

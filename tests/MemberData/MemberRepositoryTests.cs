@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.MemberData
 {
     /// <summary>
-    /// 006 repositories the member site's activity, sales, sign-in, registration, red-packet and
+    /// WellaRen.Common.Repository repositories the member site's activity, sales, sign-in, registration, red-packet and
     /// article pages rest on, on a fresh database.
     /// </summary>
     [Collection(TestDatabase.Collection)]

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Payment
 {
     /// <summary>
-    /// 001 支付客户端：请求签名（MD5）与支付结果验签（MD5、RSA 证书）
+    /// ETSClient 支付客户端：请求签名（MD5）与支付结果验签（MD5、RSA 证书）
     /// </summary>
     public class MerchantClientTests
     {

@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests.Services
 {
     /// <summary>
-    /// The member site's application services (003) over their repositories (006) on a fresh
+    /// The member site's application services (WellaRen.Common.Application) over their repositories (WellaRen.Common.Repository) on a fresh
     /// database, where they reach a branch no site test reaches.
     /// </summary>
     [Collection(TestDatabase.Collection)]

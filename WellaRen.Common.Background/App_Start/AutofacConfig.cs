@@ -11,7 +11,7 @@ using WellaRen.Common.Test;
 namespace WellaRen.Common.Background
 {
     /// <summary>
-    /// 依赖注入：Autofac 容器登记 003 的服务与 006 的仓储（实现 IDependency 的类，按其接口，每个请求一份），
+    /// 依赖注入：Autofac 容器登记 WellaRen.Common.Application 的服务与 WellaRen.Common.Repository 的仓储（实现 IDependency 的类，按其接口，每个请求一份），
     /// 以及本站控制器；MVC 通过 AutofacDependencyResolver 从当前请求的生命周期范围取得它们。
     /// </summary>
     public class AutofacConfig
