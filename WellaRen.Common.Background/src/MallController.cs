@@ -269,15 +269,15 @@ namespace WellaRen.Common.Background.Controllers
                     _userLuckyRecord.InsertUserLuckyRecord(luckyRecord);
                 }
                 //减掉用户积分
-                var Ponint = _userPointRule.GetPointByRule((int)PointEnum.LotteryDraw);
+                var drawPoints = _userPointRule.GetPointByRule((int)PointEnum.LotteryDraw);
                 InputUsers userModel = new InputUsers();
-                userModel.UserPoint = getUser.UserPoint - Ponint;
+                userModel.UserPoint = getUser.UserPoint - drawPoints;
                 userModel.Id = getUser.Id;
                 bool status1 = _users.UpdateUser(userModel, new List<string> { "UserPoint" });
                 InputUserPointLog model = new InputUserPointLog();
                 model.AddDate = DateTime.Now;
                 model.BeforePoint = getUser.UserPoint;
-                model.ChangePoint = Ponint;
+                model.ChangePoint = drawPoints;
                 model.EndPoint = getUser.UserPoint - model.ChangePoint;
                 model.UId = uid;
                 model.RuleType = (int)PointEnum.LotteryDraw;

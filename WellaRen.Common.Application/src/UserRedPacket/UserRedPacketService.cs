@@ -48,14 +48,14 @@ namespace WellaRen.Common.Application.UserRedPacket
             // Status is compared with the Type column, so pass an EumRedPacketType value cast to
             // int.
             List<Models.UserRedPacket> m = _userRedPacket.GetUserRedPacket(n => n.UsersId == Uid && n.Type == Status, pageIndex, pageSize, out count);
-            List<Dto.OutputUserRedPacket> dreturn = new List<Dto.OutputUserRedPacket>();
+            List<Dto.OutputUserRedPacket> result = new List<Dto.OutputUserRedPacket>();
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                dreturn.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                result.Add(output);
             }
-            return dreturn;
+            return result;
         }
         /// <summary>
         /// 获取用户红包
@@ -65,14 +65,14 @@ namespace WellaRen.Common.Application.UserRedPacket
         public List<Dto.OutputUserRedPacket> GetUserRedPacket(int Uid, int pageIndex, int pageSize, out int count)
         {
             List<Models.UserRedPacket> m = _userRedPacket.GetUserRedPacket(n => n.UsersId == Uid, pageIndex, pageSize, out count);
-            List<Dto.OutputUserRedPacket> dreturn = new List<Dto.OutputUserRedPacket>();
+            List<Dto.OutputUserRedPacket> result = new List<Dto.OutputUserRedPacket>();
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                dreturn.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                result.Add(output);
             }
-            return dreturn;
+            return result;
         }
         /// <summary>
         /// 获取失效红包
@@ -87,14 +87,14 @@ namespace WellaRen.Common.Application.UserRedPacket
             // Strictly earlier than now. A coupon whose ValidTime equals the current instant is in
             // neither this list nor the valid lists, which use a strict greater-than.
             List<Models.UserRedPacket> m = _userRedPacket.GetUserRedPacket(n => n.UsersId == Uid && n.ValidTime < System.DateTime.Now, pageIndex, pageSize, out count);
-            List<Dto.OutputUserRedPacket> dreturn = new List<Dto.OutputUserRedPacket>();
+            List<Dto.OutputUserRedPacket> result = new List<Dto.OutputUserRedPacket>();
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                dreturn.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                result.Add(output);
             }
-            return dreturn;
+            return result;
         }
         /// <summary>
         /// 编辑用户红包
@@ -145,8 +145,8 @@ namespace WellaRen.Common.Application.UserRedPacket
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                ouput.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                ouput.Add(output);
             }
             return ouput;
         }
@@ -171,8 +171,8 @@ namespace WellaRen.Common.Application.UserRedPacket
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                ouput.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                ouput.Add(output);
             }
             return ouput;
         }
@@ -186,14 +186,14 @@ namespace WellaRen.Common.Application.UserRedPacket
             // Only Normal coupons that are still valid. How duplicates are collapsed is decided by
             // the repository's GetUserRedPacketByDistinct.
             List<Models.UserRedPacket> m = _userRedPacket.GetUserRedPacketByDistinct(n => n.UsersId == Uid && n.ValidTime > System.DateTime.Now && n.Type == (int)EumRedPacketType.Normal);
-            List<Dto.OutputUserRedPacket> dreturn = new List<Dto.OutputUserRedPacket>();
+            List<Dto.OutputUserRedPacket> result = new List<Dto.OutputUserRedPacket>();
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                dreturn.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                result.Add(output);
             }
-            return dreturn;
+            return result;
         }
 
         /// <summary>
@@ -210,14 +210,14 @@ namespace WellaRen.Common.Application.UserRedPacket
                 m = new List<Models.UserRedPacket>();
             }
              
-            List<Dto.OutputUserRedPacket> dreturn = new List<Dto.OutputUserRedPacket>();
+            List<Dto.OutputUserRedPacket> result = new List<Dto.OutputUserRedPacket>();
             foreach (Models.UserRedPacket item in m)
             {
                 Mapper.CreateMap<Models.UserRedPacket, Dto.OutputUserRedPacket>();
-                Dto.OutputUserRedPacket frurn = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
-                dreturn.Add(frurn);
+                Dto.OutputUserRedPacket output = Mapper.Map<Models.UserRedPacket, Dto.OutputUserRedPacket>(item);
+                result.Add(output);
             }
-            return dreturn;
+            return result;
         }
         /// <summary>
         /// Astrict true issues an Unlimited coupon; false issues a Normal one.
