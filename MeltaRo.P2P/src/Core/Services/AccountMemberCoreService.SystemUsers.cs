@@ -76,7 +76,7 @@ namespace MeltaRo.P2P.Core.Services
 
 
 
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), users);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), users);
             }
             catch (Exception ex)
             {
@@ -97,7 +97,7 @@ namespace MeltaRo.P2P.Core.Services
                 // Single throws when no row or more than one row has this id. The catch below
                 // turns either case into QueryNull.
                 SystemUser AdminSingle = SystemUsers.Where(c => c.Id == id).Single();
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), AdminSingle);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), AdminSingle);
             }
             catch (Exception ex)
             {
@@ -136,7 +136,7 @@ namespace MeltaRo.P2P.Core.Services
                 {
                     log.Description = "添加会员";
                     LogRepository.Insert(log, true);
-                    return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                    return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
                 }
                 else
                 {
@@ -187,7 +187,7 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "添加会员";
                 LogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
@@ -230,7 +230,7 @@ namespace MeltaRo.P2P.Core.Services
                 }
                 #endregion
 
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), users);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), users);
             }
             catch (Exception ex)
             {
@@ -250,7 +250,7 @@ namespace MeltaRo.P2P.Core.Services
             {
                 // Single throws for a missing or duplicated id, and the catch maps that to
                 // QueryNull.
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription()
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription()
                     , Administrators.Where(s => s.Id == id).Single());
             }
             catch (Exception ex)
@@ -286,7 +286,7 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "UserAdminstratorById成功";
                 LogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
@@ -321,7 +321,7 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "DeleteAdminstratorById成功";
                 LogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
@@ -330,7 +330,7 @@ namespace MeltaRo.P2P.Core.Services
             }
             #endregion
 
-            return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+            return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace MeltaRo.P2P.Core.Services
                 }
                 #endregion
             }
-            return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+            return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
         }
         #endregion
 
@@ -392,7 +392,7 @@ namespace MeltaRo.P2P.Core.Services
                 DomainNumCountSingle.NormalDomainUserNum = normalDomainUserNum;
                 DomainNumCountSingle.AbnormalDomainUserNum = abnormalDomainUserNum;
 
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), DomainNumCountSingle);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), DomainNumCountSingle);
             }
             catch (Exception ex)
             {
@@ -400,7 +400,7 @@ namespace MeltaRo.P2P.Core.Services
             }
             // On failure the result type is QueryNull, but the message comes from the Success
             // description.
-            return new OperationResult(OperationResultType.QueryNull, ((OperationResultType)OperationResultType.Success).ToDescription());
+            return new OperationResult(OperationResultType.QueryNull, OperationResultType.Success.ToDescription());
         }
 
         #endregion
@@ -430,7 +430,7 @@ namespace MeltaRo.P2P.Core.Services
                 MonitoringReportSingle.RegisterUserSum = RegisterUserSum;
                 MonitoringReportSingle.InvestUserSum = InvestUserSum;
 
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), MonitoringReportSingle);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), MonitoringReportSingle);
             }
             catch (Exception ex)
             {
@@ -454,7 +454,7 @@ namespace MeltaRo.P2P.Core.Services
                 // The name argument takes no part in the query, and the list is always all
                 // administrators, newest first by AddDate.
                 List<Administrators> account = Administrators.OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), account);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), account);
             }
             catch (Exception ex)
             {
@@ -479,7 +479,7 @@ namespace MeltaRo.P2P.Core.Services
                 // Departments are paged newest first by CreateTime, and name is not applied as a
                 // filter.
                 List<Departments> account = Departments.OrderByDescending(s => s.CreateTime).ToPagedList(page, pagesize);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), account);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), account);
             }
             catch (Exception ex)
             {

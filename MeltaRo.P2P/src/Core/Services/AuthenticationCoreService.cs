@@ -52,14 +52,14 @@ namespace MeltaRo.P2P.Core.Services
                 // A null from GetByKey falls through to QueryNull in the same way as an exception.
                 if (entity != null)
                 {
-                    return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), entity);
+                    return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), entity);
                 }
             }
             catch (Exception ex)
             {
                 Logger.Debug("GetAuthenticationById:" + ex.ToString());
             }
-            return new OperationResult(OperationResultType.QueryNull, ((OperationResultType)OperationResultType.QueryNull).ToDescription());
+            return new OperationResult(OperationResultType.QueryNull, OperationResultType.QueryNull.ToDescription());
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace MeltaRo.P2P.Core.Services
                 }
                 #endregion
 
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription(), entities);
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), entities);
             }
             catch (Exception ex)
             {
@@ -126,13 +126,13 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "插入InsertAuthentication成功";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
                 log.Description = "插入InsertAuthentication失败";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+                return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
             }
             #endregion
 
@@ -162,13 +162,13 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "UpdateAuthentication成功";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
                 log.Description = "UpdateAuthentication失败";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+                return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
             }
             #endregion
 
@@ -202,7 +202,7 @@ namespace MeltaRo.P2P.Core.Services
             {
                 Logger.Debug("UpdateAuthentication:" + ex.ToString());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
 
         }
 
@@ -230,13 +230,13 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "DeleteAuthentication成功";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
                 log.Description = "DeleteAuthentication失败";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+                return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
             }
             #endregion
 
@@ -263,13 +263,13 @@ namespace MeltaRo.P2P.Core.Services
             {
                 log.Description = "DeleteAuthentication成功";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Success, ((OperationResultType)OperationResultType.Success).ToDescription());
+                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription());
             }
             else
             {
                 log.Description = "DeleteAuthentication失败";
                 OperationLogRepository.Insert(log, true);
-                return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+                return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
             }
             #endregion
 

@@ -127,9 +127,9 @@ namespace MeltaRo.P2P.Core.Services
             {
                 // The message text comes from the description attribute of the enum value, so
                 // renaming that description changes what callers display.
-                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace MeltaRo.P2P.Core.Services
             var rows = UserAdminRoleRepository.Update(model, true);
             if (rows > 0)
             {
-                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
         public virtual OperationResult GetAdminList()
@@ -300,9 +300,9 @@ namespace MeltaRo.P2P.Core.Services
             var rows = GoodRepository.Insert(model, true);
             if (rows > 0)
             {
-                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
         /// <summary>
@@ -315,9 +315,9 @@ namespace MeltaRo.P2P.Core.Services
             var rows = GoodRepository.Update(model, true);
             if (rows > 0)
             {
-                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace MeltaRo.P2P.Core.Services
                 Goods model = GoodRepository.GetByKey(key);
                 if (model != null)
                 {
-                    return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription(), model);
+                    return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription(), model);
                 }
             }
             catch (Exception err)
@@ -344,7 +344,7 @@ namespace MeltaRo.P2P.Core.Services
 
             // Both "not found" and "query failed" end here, so callers cannot tell them apart from
             // the status alone.
-            return new OperationResult(OperationResultType.NoChanger, ((OperationResultType)OperationResultType.NoChanger).ToDescription());
+            return new OperationResult(OperationResultType.NoChanger, OperationResultType.NoChanger.ToDescription());
         }
 
          /// <summary>
@@ -411,7 +411,7 @@ namespace MeltaRo.P2P.Core.Services
                 GoodType model = GoodTypeRepository.GetByKey(key);
                 if (model != null)
                 {
-                    return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription(), model);
+                    return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription(), model);
                 }
             }
             catch (Exception err)
@@ -419,7 +419,7 @@ namespace MeltaRo.P2P.Core.Services
                 Logger.Debug("GetGoodTypeById:" + err.ToString());
             }
 
-            return new OperationResult(OperationResultType.NoChanger, ((OperationResultType)OperationResultType.NoChanger).ToDescription());
+            return new OperationResult(OperationResultType.NoChanger, OperationResultType.NoChanger.ToDescription());
         }
 
 
@@ -434,9 +434,9 @@ namespace MeltaRo.P2P.Core.Services
             var rows = GoodTypeRepository.Insert(model, true);
             if (rows > 0)
             {
-                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
         /// <summary>
@@ -449,9 +449,9 @@ namespace MeltaRo.P2P.Core.Services
             var rows = GoodTypeRepository.Update(model, true);
             if (rows > 0)
             {
-                return new OperationResult(OperationResultType.OK, ((OperationResultType)OperationResultType.OK).ToDescription());
+                return new OperationResult(OperationResultType.OK, OperationResultType.OK.ToDescription());
             }
-            return new OperationResult(OperationResultType.Error, ((OperationResultType)OperationResultType.Error).ToDescription());
+            return new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
         }
 
         /// <summary>
