@@ -1840,7 +1840,7 @@ namespace MeltaRo.P2P.Site.Services
         /// <returns></returns>
         public MeltaRo.P2P.Common.OperationResult GetProjectStarList(int pageIndex, int pageSize)
         {
-            return base.GetProjectStarList(pageIndex, pageSize); ;
+            return base.GetProjectStarList(pageIndex, pageSize);
         }
 
           /// <summary>
@@ -1849,7 +1849,7 @@ namespace MeltaRo.P2P.Site.Services
         /// <returns></returns>
         public MeltaRo.P2P.Common.OperationResult GetProjectStarList()
         {
-            return base.GetProjectStarList(); ;
+            return base.GetProjectStarList();
         }
         #endregion
 

@@ -379,7 +379,7 @@ namespace WellaRen.Common.Background.Controllers
                 string BankName = Request.Form["bank"];
                 if (bankNum == null)
                 {
-                    return Json("NumNull"); ;
+                    return Json("NumNull");
                 }
 
                 if (bankNumcf != bankNum)
@@ -536,7 +536,7 @@ namespace WellaRen.Common.Background.Controllers
             var thisBonusModel = _bonus.GetBonusByPeriods(id, periodsId, year);
             if (thisBonusModel == null)
             {
-                return Content("无数据"); ;
+                return Content("无数据");
             }
             ViewData["startTime"] = thisBonusModel.BonusStartTime.ToString("yyyy/MM/dd");
             ViewData["endTime"] = thisBonusModel.BonusEndTime.ToString("yyyy/MM/dd");
@@ -569,12 +569,12 @@ namespace WellaRen.Common.Background.Controllers
                 var financial = _financialStatement.GetFinancialStatementById(id, outBonus.Id);
                 if (financial == null)
                 {
-                    return Content("noexist"); ;
+                    return Content("noexist");
                 }
-                return Content(financial.Url); ;
+                return Content(financial.Url);
 
             }
-            return Content("nodata"); ;
+            return Content("nodata");
 
         }
         public string PreviewPdf(string physicalPath, string url)
@@ -724,7 +724,7 @@ namespace WellaRen.Common.Background.Controllers
                 DateTime dtEnd = DateTime.Parse(endTime);
                 if (dtStart > dtEnd)
                 {
-                    return Content("结束时间必须大于开始时间"); ;
+                    return Content("结束时间必须大于开始时间");
                 }
             }
             var data = _sales.GetSaleListById(id, page, size, startTime, endTime, out count);

@@ -95,7 +95,7 @@ namespace WellaRen.Common.Background.Controllers
 
 
             //页面跳转同步通知页面路径
-            string return_url = "http://www.shop.example/Payment/AlipayReturn.html"; ;
+            string return_url = "http://www.shop.example/Payment/AlipayReturn.html";
 
 
             //必填

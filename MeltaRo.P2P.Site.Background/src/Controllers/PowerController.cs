@@ -341,7 +341,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             }
             // Gives a comma-joined id list, e.g. powers {"3","7"} becomes "3,7" and the names
             // become "A,B" in the same order.
-            powerId = powerId.Substring(0, powerId.Length - 1); ;
+            powerId = powerId.Substring(0, powerId.Length - 1);
             entity.PowerId = powerId;
             OperationResult opResult = _ZCSiteService.RolePowerSave(entity);
             if (opResult.ResultType == OperationResultType.Success)
@@ -464,7 +464,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
             }
             // Same comma-join as RolePowerSave, e.g. roles {"2","5"} becomes "2,5". An empty roles
             // array is answered with "no" above, so at least one role must be posted.
-            roleId = roleId.Substring(0, roleId.Length - 1); ;
+            roleId = roleId.Substring(0, roleId.Length - 1);
             entity.RoleId = roleId;
             string roleName = "";
             foreach (var item in roles)

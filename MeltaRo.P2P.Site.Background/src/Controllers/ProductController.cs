@@ -1116,7 +1116,7 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                                 msg.ToUserName = user.RealName;
                                 msg.SendTime = DateTime.Now;
                                 msg.IsRead = false;
-                                msg.SendContent = item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.Value.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo); ;
+                                msg.SendContent = item.Contents.Replace("{0}", user.NickName).Replace("{1}", order.OrderTime.Value.ToString("yyyy/MM/dd hh:mm:ss")).Replace("{2}", product.ProjectName).Replace("{3}", order.OrderNo).Replace("{4}", order.ExpressMailNo);
                                 var addProjectTweetResult = _IAccountUserSiteService.AddProjectTweet(msg, true);
                                 break;
                             default:

@@ -141,7 +141,7 @@ namespace MeltaRo.P2P.Core.Services
                 }
                 else
                 {
-                    query = UserBanks.Where(s=>s.BankName.Contains(name) && s.UserId == userid).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize); ;
+                    query = UserBanks.Where(s=>s.BankName.Contains(name) && s.UserId == userid).OrderByDescending(s => s.AddDate).ToPagedList(page, pagesize);
                 }
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), query);
             }

@@ -344,7 +344,7 @@ namespace MeltaRo.P2P.Core.Services
             // empty array writes nothing and still returns Success.
             foreach (var id in idList)
             {
-                int result = Operator<Administrators>.Instance[AdministratorRespository].Delete(a => a.Id == id); ;
+                int result = Operator<Administrators>.Instance[AdministratorRespository].Delete(a => a.Id == id);
 
                 #region 记录日志
                 // A fresh log entity is built on every pass, so each delete gets its own row and
