@@ -4,6 +4,7 @@ using System.Data.Entity.Core.Objects;
 using System.Web;
 using System.Web.Mvc;
 using Webdiyer.WebControls.Mvc;
+using MeltaRo.P2P.Common.MyEnum;
 using MeltaRo.P2P.Data.Model.Share;
 using MeltaRo.P2P.Data.Model.User;
 using MeltaRo.P2P.Data.Model.Zc;
@@ -80,10 +81,10 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 _ZCSiteService.GetBookProjectData(
                     n => EntityFunctions.DiffDays(n.AddTime, DateTime.Now) == 0 && n.ProjectStatus == 2,
                     m => (int)m.BookMoney);
-            // CategoryNum 250 selects the cash-back entries in the asset change log.
+            // The 返款 category selects the cash-back entries in the asset change log.
             var thisCashBack =
                 _IChangeAssetsLogSiteService.GetChangeAssetsLogData(
-                    n => EntityFunctions.DiffDays(n.AddDate, DateTime.Now) == 0 && n.CategoryNum == 250,
+                    n => EntityFunctions.DiffDays(n.AddDate, DateTime.Now) == 0 && n.CategoryNum == (int)ChangeAssetsLogCategoryEnum.返款,
                     n => n.ChageValue);
 
             ViewData["userCount"] = allCount;
