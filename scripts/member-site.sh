@@ -32,7 +32,7 @@ stop() {
 build() {
   local dll="$SITE/bin/WellaRen.Common.Background.dll"
   # The parts the site is built from (WellaRen.Common.Background and what it references).
-  local parts=("$SITE" "$ROOT"/00[2356]_* "$ROOT/WellaRen.Common.Test" "$ROOT/stubs/SqlServer" "$ROOT/stubs/AutoMapper")
+  local parts=("$SITE" "$ROOT"/WellaRen.Common.{RepositoryBase,Application,Models,Repository,Test} "$ROOT/stubs/SqlServer" "$ROOT/stubs/AutoMapper")
   if [ ! -f "$dll" ] || [ -n "$(find "${parts[@]}" \( -name '*.cs' -o -name '*.csproj' \) -newer "$dll" \
       -not -path '*/obj/*' -not -path '*/bin/*' -print -quit)" ]; then
     echo "building the member site..."
