@@ -218,18 +218,6 @@ namespace WellaRen.Common.Background.Controllers
             }
             string uname = User.Identity.Name;
             int uid = int.Parse(uname.Split('|')[0]);
-            //验证用户积分
-            var getUser = _users.GetUserById(uid);
-            if (getUser.UserPoint < 100)
-            {
-                return Content("nopoint");
-            }
-            //验证今天抽奖次数
-            var getDrawCount = _userPointLog.GetLotteryDrawByRuleType(uid, (int)PointEnum.LotteryDraw);
-            if (getDrawCount.Count >= 3)
-            {
-                return Content("beyondcount");
-            }
             string result = string.Empty;
             //获取奖项
             var lst = new List<OutputAward>();
@@ -240,12 +228,14 @@ namespace WellaRen.Common.Background.Controllers
             }
             lock (Lock)
             {
-                getUser = _users.GetUserById(uid);
+                //验证用户积分
+                var getUser = _users.GetUserById(uid);
                 if (getUser.UserPoint < 100)
                 {
                     return Content("nopoint");
                 }
-                getDrawCount = _userPointLog.GetLotteryDrawByRuleType(uid, (int)PointEnum.LotteryDraw);
+                //验证今天抽奖次数
+                var getDrawCount = _userPointLog.GetLotteryDrawByRuleType(uid, (int)PointEnum.LotteryDraw);
                 if (getDrawCount.Count >= 3)
                 {
                     return Content("beyondcount");
