@@ -845,8 +845,8 @@ namespace WellaRen.Common.Background.Controllers
 
 
             int ownerId = Convert.ToInt32(User.Identity.Name.Split('|')[0]);
-            List<OutputProductReceiveAddress> ownList = _productReceiveAddress.GetProductReceiveAddressByUserId(ownerId);
-            if (ownList == null || !ownList.Any(a => a.Id == id))
+            OutputProductReceiveAddress address = _productReceiveAddress.GetProductReceiveAddressById(id);
+            if (address == null || address.UserId != ownerId)
             {
                 return Json("error");
             }
@@ -870,9 +870,8 @@ namespace WellaRen.Common.Background.Controllers
             }
 
             int ownerId = Convert.ToInt32(User.Identity.Name.Split('|')[0]);
-            List<OutputProductReceiveAddress> ownList = _productReceiveAddress.GetProductReceiveAddressByUserId(ownerId);
             OutputProductReceiveAddress model = _productReceiveAddress.GetProductReceiveAddressById(id);
-            if (model == null || ownList == null || !ownList.Any(a => a.Id == id))
+            if (model == null || model.UserId != ownerId)
             {
                 return Content("无数据");
             }
