@@ -172,8 +172,12 @@ namespace MeltaRo.P2P.Core.Services
                         OperationLogRepository.Insert(log, true);
                         return new OperationResult(OperationResultType.WrongPassword, log.Description);
                     }
-                    var recentLogins = IsIpAuth ? admin.OperationLogs.Where(w => w.Category == OperationLogEnum.CateGory_Login_AccountLog && w.Description == "登陆成功|正常").OrderByDescending(o => o.AddDate).Take(5).ToList() : new List<OperationLog>();
-                    var isIp = IsIpAuth ? (recentLogins.Count <= 3 || recentLogins.Count(a => a.Ip == operation.Ip) > 3) : true;
+                    var isIp = true;
+                    if (IsIpAuth)
+                    {
+                        var recentLogins = admin.OperationLogs.Where(w => w.Category == OperationLogEnum.CateGory_Login_AccountLog && w.Description == "登陆成功|正常").OrderByDescending(o => o.AddDate).Take(5).ToList();
+                        isIp = recentLogins.Count <= 3 || recentLogins.Count(a => a.Ip == operation.Ip) > 3;
+                    }
                     // 自动判断是否异地登陆
                     if (!isIp)
                     {
