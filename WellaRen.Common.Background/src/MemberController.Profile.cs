@@ -119,6 +119,11 @@ namespace WellaRen.Common.Background.Controllers
                 r = new { Status = -1, Msg = "*请先输入图片验证码！！！" };
                 return Content(JsonHelper.ToJson(r));
             }
+            else if (Session["RegisterVerificationCode"] == null || Session["RegisterVerificationCode"].ToString().ToLower() != TanVerification.ToLower())
+            {
+                r = new { Status = -1, Msg = "*图片验证码不正确！！！" };
+                return Content(JsonHelper.ToJson(r));
+            }
             else
             {
                 //生成6位随机验证码
@@ -260,6 +265,11 @@ namespace WellaRen.Common.Background.Controllers
             if (VerificationCode == null || VerificationCode == "")
             {
                 r = new { Status = -1, Msg = "*请先输入图片验证码！！！" };
+                return Content(JsonHelper.ToJson(r));
+            }
+            else if (Session["VerificationCode"] == null || Session["VerificationCode"].ToString().ToLower() != VerificationCode.ToLower())
+            {
+                r = new { Status = -1, Msg = "*图片验证码不正确！！！" };
                 return Content(JsonHelper.ToJson(r));
             }
             else

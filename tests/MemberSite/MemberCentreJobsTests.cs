@@ -37,8 +37,15 @@ namespace Tests.MemberSite
             Assert.Contains("\"Status\":-1", site.Get("/Member/GetRegisterCode?mobile=" + mobile + "&TanVerification=ab12", "http://elsewhere.example/"));
             Assert.Equal(0L, site.Number("SELECT COUNT(*) FROM SendSms WHERE Mobile = @p0", mobile));
 
-            string captcha = ReadCaptcha(browser.Data("/Member/RegisterVerificationCode"));
-            Assert.Contains("\"Status\":0", browser.Get("/Member/GetRegisterCode?mobile=" + mobile + "&TanVerification=" + captcha));
+            // A wrong image code sends no SMS.
+            browser.Data("/Member/RegisterVerificationCode");
+            Assert.Contains("图片验证码不正确", browser.Get("/Member/GetRegisterCode?mobile=" + mobile + "&TanVerification=zzzzzz"));
+            Assert.Equal(0L, site.Number("SELECT COUNT(*) FROM SendSms WHERE Mobile = @p0", mobile));
+            string captcha;
+            for (int attempt = 0; !browser.Get("/Member/GetRegisterCode?mobile=" + mobile + "&TanVerification=" + (captcha = ReadCaptcha(browser.Data("/Member/RegisterVerificationCode")))).Contains("\"Status\":0"); attempt++)
+            {
+                Assert.True(attempt < 6, "the captcha was not read");
+            }
             string sms = SmsCode(mobile);
             for (int attempt = 0; !browser.Post("/Member/RegisterDataTan", Register(mobile, sms, captcha)).Contains("\"flag\":0"); attempt++)
             {
@@ -197,7 +204,14 @@ namespace Tests.MemberSite
             browser.SignIn(name);
             Assert.Contains("当前手机：" + name, browser.Get("/Member/PhoneAuthentication"));
             string mobile = Mobile();
-            Assert.Contains("\"Status\":0", browser.Post("/Member/GetCenterCode", Form("mobile", mobile, "VerificationCode", "x")));
+            // A wrong image code sends no SMS.
+            browser.Data("/Member/VerificationCode");
+            Assert.Contains("图片验证码不正确", browser.Post("/Member/GetCenterCode", Form("mobile", mobile, "VerificationCode", "zzzzzz")));
+            Assert.Equal(0L, site.Number("SELECT COUNT(*) FROM SendSms WHERE Mobile = @p0", mobile));
+            for (int attempt = 0; !browser.Post("/Member/GetCenterCode", Form("mobile", mobile, "VerificationCode", ReadCaptcha(browser.Data("/Member/VerificationCode")))).Contains("\"Status\":0"); attempt++)
+            {
+                Assert.True(attempt < 6, "the captcha was not read");
+            }
             Assert.Equal("\"error\"", browser.Post("/Member/UpdateCenterTel", Form("phoneNum", mobile, "telCode", "000000")));
             Assert.Equal("\"ok\"", browser.Post("/Member/UpdateCenterTel", Form("phoneNum", mobile, "telCode", SmsCode(mobile))));
             Assert.Equal(1L, site.Number("SELECT COUNT(*) FROM Users WHERE Name = @p0 AND Mobile = @p0", mobile));
