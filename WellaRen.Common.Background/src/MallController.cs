@@ -101,6 +101,7 @@ namespace WellaRen.Common.Background.Controllers
         /// 物品兑换
         /// </summary>
         /// <returns></returns>
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult PointToPay()
         {
             //验证
@@ -210,6 +211,7 @@ namespace WellaRen.Common.Background.Controllers
         /// 砸金蛋抽奖
         /// </summary>
         /// <returns></returns>
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult LotteryDraw()
         {
             if (!User.Identity.IsAuthenticated)

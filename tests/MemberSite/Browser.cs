@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests.MemberSite
@@ -33,6 +34,14 @@ namespace Tests.MemberSite
         public string Post(string path, NameValueCollection form)
         {
             return Encoding.UTF8.GetString(UploadValues(path, form));
+        }
+
+        /// <summary>
+        /// The anti-forgery token of the form on the page at path, as the page hands it to the form's post.
+        /// </summary>
+        public string FormToken(string path)
+        {
+            return Regex.Match(Get(path), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
         /// <summary>

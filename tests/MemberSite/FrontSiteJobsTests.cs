@@ -211,7 +211,7 @@ namespace Tests.MemberSite
             browser.SignIn(name);
             // The order is sent to the address and postcode the member saved in the profile.
             Assert.Equal("\"ok\"", browser.Post("/Member/MemberInfo", new NameValueCollection { { "NickName", "杯友" }, { "RealName", "王五" }, { "gainAdress", "人民路" + tag }, { "gainCode", "310000" } }));
-            Assert.Equal("\"ok\"", browser.Post("/Mall/PointToPay", Redeem(good, 2)));
+            Assert.Equal("\"ok\"", browser.Post("/Mall/PointToPay", Redeem(browser, good, 2)));
             Assert.Equal("人民路" + tag + "|310000", site.Scalar("SELECT o.ReceiveAddress || '|' || o.ReceiveZipCode FROM Orders o JOIN Users u ON u.Id = o.UserId WHERE u.Name = @p0", name));
             Assert.Equal(20L, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             Assert.Equal(3L, site.Number("SELECT GoodRestCount FROM Goods WHERE Id = @p0", good));
@@ -223,11 +223,11 @@ namespace Tests.MemberSite
         {
             long good = site.Insert("INSERT INTO Goods (GoodName, GoodCount, GoodRestCount, GoodPoint, AddTime) VALUES (@p0, 2, 2, 50, @p1)", "餐券" + Tag(), Now());
             var browser = new Browser();
-            Assert.Equal("\"nologin\"", browser.Post("/Mall/PointToPay", Redeem(good, 1)));
+            Assert.Equal("\"nologin\"", browser.Post("/Mall/PointToPay", Redeem(browser, good, 1)));
             string name = site.Member(60);
             browser.SignIn(name);
-            Assert.Equal("\"nocount\"", browser.Post("/Mall/PointToPay", Redeem(good, 3)));
-            Assert.Equal("\"nopoint\"", browser.Post("/Mall/PointToPay", Redeem(good, 2)));
+            Assert.Equal("\"nocount\"", browser.Post("/Mall/PointToPay", Redeem(browser, good, 3)));
+            Assert.Equal("\"nopoint\"", browser.Post("/Mall/PointToPay", Redeem(browser, good, 2)));
             Assert.Equal(60L, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             Assert.Equal(2L, site.Number("SELECT GoodRestCount FROM Goods WHERE Id = @p0", good));
         }
@@ -238,27 +238,35 @@ namespace Tests.MemberSite
             var browser = new Browser();
             string name = site.Member(1000);
             browser.SignIn(name);
+            // A plain GET (a link or image on any page) draws nothing.
+            Assert.Throws<WebException>(() => browser.Get("/Mall/LotteryDraw"));
+            Assert.Equal(1000L, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             long points = 1000, wins = 0;
             for (int i = 0; i < 3; i++)
             {
-                string[] result = browser.Post("/Mall/LotteryDraw", new NameValueCollection()).Split('|');
+                string[] result = Draw(browser).Split('|');
                 Assert.Equal(3, result.Length);
                 // 20 points a draw (UserPointRule 9); a "10积分" prize (type 2) gives 10 back; a prize is recorded
                 points += -20 + (result[2] == "2" ? 10 : 0);
                 wins += result[1] == "谢谢参与" ? 0 : 1;
             }
-            Assert.Equal("beyondcount", browser.Post("/Mall/LotteryDraw", new NameValueCollection()));
+            Assert.Equal("beyondcount", Draw(browser));
             Assert.Equal(points, site.Number("SELECT UserPoint FROM Users WHERE Name = @p0", name));
             Assert.Equal(wins, site.Number("SELECT COUNT(*) FROM LuckyRecord WHERE UserName = @p0", name));
 
             var poor = new Browser();
             poor.SignIn(site.Member(99));
-            Assert.Equal("nopoint", poor.Post("/Mall/LotteryDraw", new NameValueCollection()));
+            Assert.Equal("nopoint", Draw(poor));
         }
 
-        private static NameValueCollection Redeem(long good, int num)
+        private static string Draw(Browser browser)
         {
-            return new NameValueCollection { { "num", num.ToString() }, { "MaxNum", "5" }, { "pointId", good.ToString() } };
+            return browser.Post("/Mall/LotteryDraw", new NameValueCollection { { "__RequestVerificationToken", browser.FormToken("/Mall/Index") } });
+        }
+
+        private static NameValueCollection Redeem(Browser browser, long good, int num)
+        {
+            return new NameValueCollection { { "num", num.ToString() }, { "MaxNum", "5" }, { "pointId", good.ToString() }, { "__RequestVerificationToken", browser.FormToken("/Mall/PointDetail/" + good) } };
         }
 
         /// <summary>
