@@ -4,6 +4,7 @@ using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.IO;
 using System.Net.Security;
+using System.Security.Cryptography;
 using System.Xml;
 
 namespace MeltaRo.P2P.Common.WithdrawHelp
@@ -216,6 +217,18 @@ namespace MeltaRo.P2P.Common.WithdrawHelp
         /// <returns></returns>
         private Response ParseResponse(string xmlText)
         {
+            //验签：去掉SIGNED_MSG后按GBK取SHA-1摘要，用验签证书的公钥校验签名
+            int signStart = xmlText.IndexOf("<SIGNED_MSG>");
+            int signEnd = xmlText.IndexOf("</SIGNED_MSG>");
+            byte[] signature = signStart == -1 || signEnd < signStart ? null : ToBytes(xmlText.Substring(signStart + 12, signEnd - signStart - 12));
+            RSAPKCS1SignatureDeformatter verifier = new RSAPKCS1SignatureDeformatter(m_cerVerifyCert.PublicKey.Key);
+            verifier.SetHashAlgorithm("SHA1");
+            if (signature == null || !verifier.VerifySignature(new SHA1CryptoServiceProvider().ComputeHash(Encoding.GetEncoding("GBK").GetBytes(xmlText.Remove(signStart, signEnd + 13 - signStart))), signature))
+            {
+                m_strLastErrMsg = "校验返回包签名失败";
+                m_enumLastError = AipgError.VerifyError;
+                throw new Exception(m_strLastErrMsg);
+            }
 
             //解释XML报文，首先取到报文类型
             XmlDocument xmldoc = new XmlDocument();
