@@ -132,6 +132,10 @@ namespace Tests.AdminSite
             Assert.Contains(name, site.Send(cookies, "/Home/CheckEnd"));
             Assert.DoesNotContain(name, site.Send(cookies, "/Home/CheckEnd", "ids=" + project + "&type=1"));
             Assert.Equal("1/0", State(project));
+            // Passed in the second check (type 0), a project moves on to the final check with its status kept.
+            int passed = NewProject("复审" + AdminSiteFixture.Unique(6), 2, 3, member);
+            site.Send(cookies, "/Home/CheckAgain", "ids=" + passed + "&type=0");
+            Assert.Equal("3/3", State(passed));
 
             // Sent back: it waits in the fail list, then returns to the first check; deleted from there with the first one.
             string back = "退回" + AdminSiteFixture.Unique(6);

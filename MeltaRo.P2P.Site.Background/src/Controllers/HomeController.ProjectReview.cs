@@ -188,15 +188,15 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                     if (int.TryParse(item, out tranF))
                         idList.Add(tranF);
                 }
-                // type 0 sets 复审中, the state this list's projects are expected to be in, so the
-                // call goes through for the selected ids without moving them to another stage.
+                // type 0 passes the second review: the selected ids move on to the final review
+                // list, keeping their project status.
                 if (type == 0)
                 {
-                    //初审通过
+                    //复审通过
                     if (idList.Count() > 1)
-                        _ZCSiteService.SetProjectState(idList, (int)ProjectStatus.复审中);
+                        _ZCSiteService.SetProjectState(idList, (int)ProjectStatus.预热);
                     else if (idList.Count() == 1)
-                        _ZCSiteService.SetProjectState(idList[0], (int)ProjectStatus.复审中);
+                        _ZCSiteService.SetProjectState(idList[0], (int)ProjectStatus.预热);
                 }
                 // In second review, type 1 means warm-up and goes through SetPreHotProjectState,
                 // not the send-back used in first review.
