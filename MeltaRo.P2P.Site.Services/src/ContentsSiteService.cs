@@ -231,9 +231,8 @@ namespace MeltaRo.P2P.Site.Services
             foreach (int id in ids)
             {
                 List<MeltaRo.P2P.Common.Extensions.UpdateProperty> updateProperty = new List<Common.Extensions.UpdateProperty>();
-                // The bool is written into IsDeleted, so true sets the deleted flag despite the
-                // parameter name.
-                updateProperty.Add(new MeltaRo.P2P.Common.Extensions.UpdateProperty { Name = "IsDeleted", Value = isenbale });
+                // IsDeleted marks a disabled category, so enabling clears it.
+                updateProperty.Add(new MeltaRo.P2P.Common.Extensions.UpdateProperty { Name = "IsDeleted", Value = !isenbale });
                 // Id is sent among the properties as well as passed as the key argument.
                 updateProperty.Add(new MeltaRo.P2P.Common.Extensions.UpdateProperty { Name = "Id", Value = id });
                  result = base.UpdateContentCategory(id, updateProperty, operationInfo);
@@ -289,8 +288,8 @@ namespace MeltaRo.P2P.Site.Services
                 // Logged as the fixed platform operator, the same as the batch methods.
                 var operationInfo = new OperationInfo() { OperationUser = 1, Ip = "127.0.0.1", UserName = "平台系统", RealName = "平台系统" };
                 var updateProperty = new List<UpdateProperty>();
-                // The flag goes into IsDeleted, so a true value marks the content deleted.
-                updateProperty.Add(new MeltaRo.P2P.Common.Extensions.UpdateProperty { Name = "IsDeleted", Value = isenbale });
+                // IsDeleted marks disabled content, so enabling clears it.
+                updateProperty.Add(new MeltaRo.P2P.Common.Extensions.UpdateProperty { Name = "IsDeleted", Value = !isenbale });
                 updateProperty.Add(new MeltaRo.P2P.Common.Extensions.UpdateProperty { Name = "Id", Value = key });
                 var result= base.UpdateContents(key, updateProperty, operationInfo);
                 return result;
