@@ -1197,13 +1197,14 @@ namespace MeltaRo.P2P.Site.Services
                 if (uResult != null)
                 {
                     var u = uResult as Users;
-                    u.TotalMoney = u.TotalMoney - m.Money;
-                    u.AvailableMoney = u.AvailableMoney - m.Money;
+                    var change = isenbale ? m.Money : -m.Money;
+                    u.TotalMoney = u.TotalMoney - change;
+                    u.AvailableMoney = u.AvailableMoney - change;
                     var uoper = base.UpdateUsers(u, info);
                     if (uoper.ResultType == OperationResultType.Success)
                     {
                         m.IsEnbale = isenbale;
-                        var result = base.UpdateUserWithdraw(m, info);
+                        return base.UpdateUserWithdraw(m, info);
                     }
                 }
                 return new OperationResult(OperationResultType.ParameterError, OperationResultType.ParameterError.ToDescription(), "操作失败");
