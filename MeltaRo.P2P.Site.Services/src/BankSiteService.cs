@@ -80,15 +80,15 @@ namespace MeltaRo.P2P.Site.Services
         {
             try
             {
-                // Each id goes through the single-id overload, which catches its own errors and
-                // returns a result that is ignored here. One failing bank does not stop the rest.
+                // Each id goes through the single-id overload, which catches its own errors. One
+                // failing bank does not stop the rest, and the last failure is what is returned.
+                OperationResult failed = null;
                 foreach (var item in keys)
                 {
-                    BankActivate(item,isenbale);
+                    var single = BankActivate(item,isenbale);
+                    if (single.ResultType != OperationResultType.Success) failed = single;
                 }
-                // Success is reported once the loop ends, even if some of the single updates
-                // returned errors.
-                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功"); 
+                return failed ?? new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功"); 
                 
             }
             catch (Exception ex)

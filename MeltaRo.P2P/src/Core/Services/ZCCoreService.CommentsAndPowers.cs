@@ -209,10 +209,11 @@ namespace MeltaRo.P2P.Core.Services
 
         public virtual OperationResult UpdateBusinessShopList(List<BusinessShop> list, OperationInfo operation)
         {
-            // The result starts as Success and is overwritten by each insert or update, so the
-            // caller sees only the outcome of the last row processed; an empty list returns
-            // Success with nothing written.
+            // The result starts as Success and takes each insert's or update's outcome; a failed
+            // row does not stop the rest, and the last failure is what is returned. An empty list
+            // returns Success with nothing written.
             OperationResult result = new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
+            OperationResult failed = null;
             try
             {
                 foreach (var item in list)
@@ -234,6 +235,7 @@ namespace MeltaRo.P2P.Core.Services
                             if (item.Id > 0)
                                 result = UpdateBusinessShop(item, operation);
                         }
+                        if (result.ResultType != OperationResultType.Success) failed = result;
 
                     }
                 }
@@ -243,7 +245,7 @@ namespace MeltaRo.P2P.Core.Services
                 Logger.Debug("UpdateBusinessShop:" + ex);
                 result = new OperationResult(OperationResultType.Error, OperationResultType.Error.ToDescription());
             }
-            return result;
+            return failed ?? result;
         }
         #endregion
         #region 项目
