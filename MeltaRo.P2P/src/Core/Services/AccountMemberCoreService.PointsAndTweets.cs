@@ -264,8 +264,7 @@ namespace MeltaRo.P2P.Core.Services
             try
             {
                 List<MeltaRo.P2P.Data.Model.User.ProjectTweet> result = new List<MeltaRo.P2P.Data.Model.User.ProjectTweet>();
-                // The filter compares the post Id, not a user column, with userid.
-                result = ProjectTweets.Where(s => s.Id == userid).OrderByDescending(s => s.Id).ToPagedList(page, pagesize);
+                result = ProjectTweets.Where(s => s.FromUserId == userid).OrderByDescending(s => s.Id).ToPagedList(page, pagesize);
                 return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), result);
             }
             catch (Exception ex)
