@@ -17,10 +17,5 @@ namespace WellaRen.Common.Background.Models
         /// 预约的项目
         /// </summary>
         public OutputZCProjects Projects { get; set; }
-
-        /// <summary>
-        /// 分红年度
-        /// </summary>
-        public int BonusYear { get; set; }
     }
 }

@@ -220,7 +220,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             if (!string.IsNullOrEmpty(end_time))
             {
-                end = Convert.ToDateTime(end_time);
+                end = Convert.ToDateTime(end_time).Date.AddDays(1).AddSeconds(-1);
             }
             int count = 0;
             int id = int.Parse(User.Identity.Name.Split('|')[0]);

@@ -96,7 +96,7 @@ namespace WellaRen.Common.Background.Controllers
                 ViewData["periods"] = BonusList.Where(m => (m.Id == 1 || m.Id == 2)).Distinct(m => m.Id).ToList();
                 ViewData["year"] = BonusList.OrderByDescending(m => m.BonusYear).Distinct(m => m.BonusYear).ToList();
 
-                var filterList = biaoWaiInformationes.Where(m => m.BonusYear == 2015).ToList();
+                var filterList = biaoWaiInformationes.Where(m => m.Projects.ZhiChouState == 4).ToList();
                 var BonusListPage = filterList.Skip((page - 1) * size).Take(size).ToList();
                 ViewBag.Count = filterList.Count;
                 return View(BonusListPage);
@@ -159,7 +159,7 @@ namespace WellaRen.Common.Background.Controllers
                     ViewData["periods"] = BonusList.Where(m => (m.Id == 1 || m.Id == 2)).Distinct(m => m.Id).ToList();
                     ViewData["year"] = BonusList.OrderByDescending(m => m.BonusYear).Distinct(m => m.BonusYear).ToList();
 
-                    var filterList = biaoWaiInformationes.Where(m => m.BonusYear == 2015).ToList();
+                    var filterList = biaoWaiInformationes.Where(m => m.Projects.ZhiChouState == status).ToList();
                     var BonusListPage = filterList.Skip((page - 1) * size).Take(size).ToList();
                     ViewBag.Count = filterList.Count;
                     return View(BonusListPage);

@@ -459,9 +459,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             if (!string.IsNullOrEmpty(end_time))
             {
-                // A plain date parses to midnight, so records later on the end day fall outside
-                // the range unless a time is supplied.
-                eDate = Convert.ToDateTime(end_time);
+                eDate = Convert.ToDateTime(end_time).Date.AddDays(1).AddSeconds(-1);
             }
             int count = 0;
 

@@ -249,7 +249,7 @@ namespace WellaRen.Common.Background.Controllers
             }
             if (!string.IsNullOrEmpty(end_time))
             {
-                endD = Convert.ToDateTime(end_time);
+                endD = Convert.ToDateTime(end_time).Date.AddDays(1).AddSeconds(-1);
             }
 
             int Count = 0;

@@ -280,6 +280,11 @@ namespace Tests.MemberSite
             Assert.Contains("<td>提现</td>", browser.Post("/Member/CapitalSubsidiaryList", dates));
             dates["type"] = "20";
             Assert.DoesNotContain("<td>提现</td>", browser.Post("/Member/CapitalSubsidiaryList", dates));
+            // A plain end date takes in the whole of that day.
+            dates["type"] = "0";
+            dates["end_time"] = DateTime.Now.ToString("yyyy-MM-dd");
+            Assert.Matches(@"<td>TX\d+</td>\s*<td>60</td>", browser.Post("/Member/WithdrawRecordList", dates));
+            Assert.Contains("<td>提现</td>", browser.Post("/Member/CapitalSubsidiaryList", dates));
         }
 
         [Fact]
@@ -298,6 +303,7 @@ namespace Tests.MemberSite
             Assert.Contains("提现金额：300", details);
             Assert.Contains("户名：钱七", browser.Get("/Member/Recharge"));
             Assert.Contains("<td>888</td>", browser.Post("/Member/RechargeRecordList", Form("page", "1", "size", "10", "start_time", "", "end_time", "")));
+            Assert.Contains("<td>888</td>", browser.Post("/Member/RechargeRecordList", Form("page", "1", "size", "10", "start_time", "", "end_time", DateTime.Now.ToString("yyyy-MM-dd"))));
         }
 
         [Fact]
@@ -315,6 +321,7 @@ namespace Tests.MemberSite
             Assert.Contains("草稿" + tag, browser.Post("/Member/MyProjectList", page));
             Assert.Contains("别人的" + tag, browser.Post("/Member/MyAttentionProjectList", page));
             Assert.Matches("别人的" + tag + @"</td>\s*<td>2000</td>", browser.Post("/Member/MyFinancingProjectList", page));
+            Assert.Matches("别人的" + tag + @"</td>\s*<td>2000</td>", browser.Post("/Member/MyFinancingProjectList", Form("page", "1", "size", "10", "status", "2")));
             Assert.Matches(@"<td>1000</td>\s*<td>1</td>", browser.Post("/Member/MyReservationProjectList", page));
 
             Assert.Contains("不是您发布的", browser.Post("/Member/DelMyProject", Form("id", other.ToString())));
