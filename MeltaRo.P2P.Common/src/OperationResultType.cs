@@ -44,8 +44,12 @@ namespace MeltaRo.P2P.Common
         [Description("数据验证失败")]
         ValidationError = 10,
 
+        /// <summary>
+        /// The same result as NoChanged under the name some core services use, so callers that test for
+        /// NoChanged accept it.
+        /// </summary>
         [Description("数据没有变化")]
-        NoChanger = 11,
+        NoChanger = NoChanged,
 
         [Description("参数错误")]
         ParamError = 12,

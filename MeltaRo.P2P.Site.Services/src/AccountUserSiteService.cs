@@ -528,7 +528,7 @@ namespace MeltaRo.P2P.Site.Services
                 updateproperties.Add(new UpdateProperty() { Name = "IsRealName", Value = isenbale });
                 updateproperties.Add(new UpdateProperty() { Name = "Id", Value = key });
                 var result = base.UpdateUsers(key, updateproperties, info);
-                return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), "操作成功");
+                return result;
             }
             catch (Exception ex)
             {
@@ -1496,7 +1496,7 @@ namespace MeltaRo.P2P.Site.Services
         /// <returns>数据集对象</returns>
         public OperationResult GetProjectTweetList(int uid)
         {
-            return base.GetUserBank(uid);
+            return new OperationResult(OperationResultType.Success, OperationResultType.Success.ToDescription(), ProjectTweets.Where(s => s.FromUserId == uid).OrderByDescending(s => s.Id).ToList());
         }
 
         /// <summary>

@@ -227,6 +227,9 @@ namespace Tests.AdminSite
             Assert.NotEqual(Md5("888888"), site.Scalar("SELECT Password FROM Users WHERE Name = @p0", phone));
             Assert.Equal(5L, Number("SELECT BookNum FROM BookProject WHERE ProjectId = @p0", project));
             Assert.Equal("500|95", site.Scalar("SELECT CAST(ProjectMoney AS int) || '|' || ProjectResidueAmount FROM ZCProjects WHERE Id = @p0", project));
+            // 96 shares are more than the 95 left: refused, and the project keeps its figures.
+            Assert.Contains("剩余份数不足", site.Send(anonymous, "/api/notify_url", form + "&amount=9600&sign=" + Md5("YOUR_CUSTOMER_NO" + phone + project + "9600" + card + "YOUR_SIGN_KEY").ToLowerInvariant()));
+            Assert.Equal("500|95", site.Scalar("SELECT CAST(ProjectMoney AS int) || '|' || ProjectResidueAmount FROM ZCProjects WHERE Id = @p0", project));
             // The member's detail page (A32) lists the booking with its time.
             string detail = site.Send(site.SignIn(), "/Home/LookUserDetails/" + site.Scalar("SELECT Id FROM Users WHERE Name = @p0", phone));
             Assert.Matches("<td>" + name + "</td>\\s*<td>[^<]*</td>\\s*<td>5</td>\\s*<td>500[.0]*</td>\\s*<td>[^<]*</td>\\s*<td>[^<]*" + DateTime.Now.Year, detail);

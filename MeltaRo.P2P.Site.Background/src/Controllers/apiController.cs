@@ -43,8 +43,16 @@ namespace MeltaRo.P2P.Site.Background.Controllers
         /// <returns></returns>
         public ActionResult notify_url()
         {
-            return CommonNotifyUrl();
+            lock (NotifyLock)
+            {
+                return CommonNotifyUrl();
+            }
         }
+
+        /// <summary>
+        /// 认购通知逐个处理，项目的认购金额与剩余份数不会被同时改写
+        /// </summary>
+        private static readonly object NotifyLock = new object();
 
         /// <summary>
         /// 普通的通知方法
@@ -121,6 +129,10 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                 {                  
                     return Json(new ZCZJResult(ProjectId.ToString(), "0.00", false, "金额不够认购一份,认购失败"));
 
+                }
+                if (Convert.ToInt32(zcprojectprice / project.ProjectSingleMoney) > project.ProjectResidueAmount)//认购份数超过剩余份数
+                {
+                    return Json(new ZCZJResult(ProjectId.ToString(), "0.00", false, "剩余份数不足,认购失败"));
                 }
                 var bookitem = new BookProject();
                 bookitem.UserId = useritem.Id;

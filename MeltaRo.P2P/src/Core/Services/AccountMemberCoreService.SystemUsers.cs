@@ -417,14 +417,14 @@ namespace MeltaRo.P2P.Core.Services
                 MonitoringReport MonitoringReportSingle = new MonitoringReport();
 
 
-                // Each figure counts every matching row before etime, with etime exclusive. For
-                // example, three users who last logged in before etime give 3, even if two share
-                // an IP.
-                int VisitorSum = Math.Abs(Users.Where(u => u.LastLoginDate < etime).Select(u => u.UserIP).Count());////访问人数=总的ip数量-最后一次登录的时间
-                int RegisterUserSum = Math.Abs(Users.Where(u => u.RegisterDate < etime).Count()); //注册人数
+                // Each figure counts every matching row from stime up to etime, with etime exclusive.
+                // For example, three users who last logged in within the range give 3, even if two
+                // share an IP.
+                int VisitorSum = Math.Abs(Users.Where(u => u.LastLoginDate >= stime && u.LastLoginDate < etime).Select(u => u.UserIP).Count());////访问人数=总的ip数量-最后一次登录的时间
+                int RegisterUserSum = Math.Abs(Users.Where(u => u.RegisterDate >= stime && u.RegisterDate < etime).Count()); //注册人数
                 // Only tenders whose Status equals InvestmentTendersStatus.Nomal are counted, so
                 // each such tender adds one and a user with two tenders counts twice.
-                int InvestUserSum = Math.Abs(Tenders.Where(u => u.Status == (int)InvestmentTendersStatus.Nomal && u.AddDate < etime).Count());   ////投资人数统计
+                int InvestUserSum = Math.Abs(Tenders.Where(u => u.Status == (int)InvestmentTendersStatus.Nomal && u.AddDate >= stime && u.AddDate < etime).Count());   ////投资人数统计
                 
                 MonitoringReportSingle.VisitorsSum = VisitorSum;
                 MonitoringReportSingle.RegisterUserSum = RegisterUserSum;
