@@ -130,10 +130,6 @@ namespace MeltaRo.P2P.Site.Background.Controllers
                     return Json(new ZCZJResult(ProjectId.ToString(), "0.00", false, "金额不够认购一份,认购失败"));
 
                 }
-                if (Convert.ToInt32(zcprojectprice / project.ProjectSingleMoney) > project.ProjectResidueAmount)//认购份数超过剩余份数
-                {
-                    return Json(new ZCZJResult(ProjectId.ToString(), "0.00", false, "剩余份数不足,认购失败"));
-                }
                 var bookitem = new BookProject();
                 bookitem.UserId = useritem.Id;
                 bookitem.BookMoney = Convert.ToDecimal(Amount);//预约金额
@@ -142,6 +138,10 @@ namespace MeltaRo.P2P.Site.Background.Controllers
 
                 bookitem.Source = "众筹之家-大股东";
                 bookitem.BookNum = Convert.ToInt32(Convert.ToDecimal(Amount) / project.ProjectSingleMoney);//预约份数
+                if (bookitem.BookNum > project.ProjectResidueAmount)//认购份数超过剩余份数
+                {
+                    return Json(new ZCZJResult(ProjectId.ToString(), "0.00", false, "剩余份数不足,认购失败"));
+                }
                 bookitem.IsBook = false;
                 bookitem.AddTime = DateTime.Now;
                 BookProject ent = bookitem;
